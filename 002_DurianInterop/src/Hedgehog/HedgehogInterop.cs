@@ -112,7 +112,7 @@ namespace Durian.Interop.Hedgehog
         /// Must hold exactly 30 coordinates when marshalled, or marshalling fails.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, ArraySubType = UnmanagedType.Struct, SizeConst = 30)]
-        public TouchScreen.FloatCoordinate[] afPinCoords;
+        public Driver.DriverInterop.fpoint_t[] afPinCoords;
     }
 
     /// <summary>

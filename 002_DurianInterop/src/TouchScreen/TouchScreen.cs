@@ -820,7 +820,7 @@ namespace Durian.Interop.TouchScreen
     /// </summary>
     public delegate void TimestampedAnglesDataCallback(uint deviceId, ref TimestampedAnglesPacket anglesPacket);
     public delegate void OffscreenTouchCallback(uint deviceId, ref OffscreenTouch offscreenTouch);
-    public delegate void DeviceInfoCallback(uint deviceId, ref Durian.Interop.TouchScreen.Diagnostics diagnostics, uint size, uint p_eError);
+    public delegate void DeviceInfoCallback(uint deviceId, ref Durian.Interop.TouchScreen.DeviceInfo diagnostics, uint size, uint p_eError);
 
     public delegate void MultitouchDataCallback(uint deviceId, ref TouchPacket touchPacket, uint p_nNumTouches);
 

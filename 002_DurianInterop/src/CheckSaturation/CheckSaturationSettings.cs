@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace Durian.Interop.CheckSaturation
+{
+	/// <summary>
+	/// Settings block of NW_CheckSaturation, passed whole by reference with its size; no managed
+	/// code reads a field of it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+	public struct CheckSaturationSettings
+	{
+	}
+}
