@@ -7,7 +7,8 @@ namespace Gardenor.Device
     /// <summary>
     /// Receives the input reports of one opened device through the native monitor notification
     /// and hands each report (report id first) to the subscribers of its kind. Created on Open,
-    /// disposed on Close.
+    /// disposed on Close. The notification is registered when the first subscriber arrives, so a
+    /// device opened only for commands starts no stream.
     /// </summary>
     internal sealed class CallbackManager : IDisposable
     {
@@ -26,6 +27,7 @@ namespace Gardenor.Device
         /// </summary>
         private readonly BriteriaMonitorNotificationCallback monitorCallback;
         private readonly Dictionary<CallbackType, Action<byte[]>> callbacks;
+        private bool registered;
         private bool disposed;
 
         public CallbackManager(IntPtr handle)
@@ -33,7 +35,6 @@ namespace Gardenor.Device
             this.handle = handle;
             this.callbacks = new Dictionary<CallbackType, Action<byte[]>>();
             this.monitorCallback = this.OnMonitorNotification;
-            ODT_NotifyHelper.BriteriaRegisterMonitorNotification(this.monitorCallback);
         }
 
         public void AddCallback(CallbackType type, Action<byte[]> callback)
@@ -43,6 +44,11 @@ namespace Gardenor.Device
                 Action<byte[]> current;
                 this.callbacks.TryGetValue(type, out current);
                 this.callbacks[type] = current + callback;
+                if (!this.registered && !this.disposed)
+                {
+                    this.registered = true;
+                    ODT_NotifyHelper.BriteriaRegisterMonitorNotification(this.monitorCallback);
+                }
             }
         }
 
@@ -104,14 +110,18 @@ namespace Gardenor.Device
         /// </summary>
         public void Dispose()
         {
-            if (!this.disposed)
+            bool unregister;
+            lock (this.callbacks)
             {
+                unregister = this.registered && !this.disposed;
                 this.disposed = true;
+                this.callbacks.Clear();
+            }
+            // Outside the lock: the native side waits for a report being delivered, whose
+            // dispatch takes the lock.
+            if (unregister)
+            {
                 ODT_NotifyHelper.BriteriaUnRegisterMonitorNotification();
-                lock (this.callbacks)
-                {
-                    this.callbacks.Clear();
-                }
             }
         }
     }
