@@ -1,0 +1,249 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Gardenor.Device;
+using Xunit;
+
+namespace Gardenor.Device.Tests
+{
+    /// <summary>
+    /// DeviceManager's jobs against the Briteria.dll stand-in (one simulated frame: master at 128,
+    /// camera boards 1..4). The frame is shared by the process, so each test reads back what it
+    /// wrote itself.
+    /// </summary>
+    public class DeviceManagerTests
+    {
+        private static readonly DeviceID Camera = (DeviceID)2;
+
+        public DeviceManagerTests()
+        {
+            Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "x86");
+        }
+
+        private static DeviceManager OpenFirst()
+        {
+            DeviceManager dm = DeviceManager.Create();
+            dm.Open(DeviceManager.EnumDevices()[0]);
+            return dm;
+        }
+
+        private static byte[] Get(DeviceManager dm, byte commandId)
+        {
+            byte[] data;
+            dm.ImageProcessorGetCommand(Camera, dm.GetImageProcessorCommandInfo(Camera, commandId), out data, null);
+            return data;
+        }
+
+        private static void Set(DeviceManager dm, byte commandId, params byte[] data)
+        {
+            dm.ImageProcessorSetCommand(Camera, dm.GetImageProcessorCommandInfo(Camera, commandId), data, null);
+        }
+
+        [Fact]
+        public void EnumerateOpenAndClose()
+        {
+            var names = DeviceManager.EnumDeviceNames();
+            Assert.Single(names);
+            Assert.StartsWith("USB-#1 SIM", names.Keys.First());
+            using (DeviceManager dm = DeviceManager.Create())
+            {
+                dm.Open("no such device");
+                Assert.Equal(0, dm.DeviceCount);
+                Assert.Equal(string.Empty, dm.GetDeviceSerialNumber());
+
+                dm.Open(names.Values.First());
+                Assert.Equal(names.Keys.First(), "USB-#1 " + dm.GetDeviceSerialNumber());
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, dm.DeviceIDCollection.Select(id => (byte)id));
+                dm.Close();
+                Assert.Equal(string.Empty, dm.GetDeviceSerialNumber());
+            }
+        }
+
+        [Fact]
+        public void ChipInformationAndVersion()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                string master = dm.GetChipInformation(DeviceID.DeviceCcb).UID;
+                string camera = dm.GetChipInformation(Camera).UID;
+                Assert.False(string.IsNullOrEmpty(master));
+                Assert.NotEqual(master, camera);
+                Assert.Equal(master, dm.GetChipInformation(DeviceID.AzukiM).UID);
+                Assert.Matches(@"^\d+\.\d+\.\d+$", dm.GetDeviceVersion(Camera));
+            }
+        }
+
+        [Fact]
+        public void DeviceModeOfAllBoardsAndOfOne()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                dm.SetDeviceMode(DeviceMode.OtherMasterMode);
+                Assert.All(dm.DeviceIDCollection.Concat(new[] { DeviceID.DeviceCcb }),
+                    id => Assert.Equal(DeviceMode.OtherMasterMode, dm.GetDeviceMode(id)));
+                dm.SetDeviceMode(Camera, DeviceMode.On);
+                Assert.Equal(DeviceMode.On, dm.GetDeviceMode(Camera));
+                Assert.Equal(DeviceMode.OtherMasterMode, dm.GetDeviceMode((DeviceID)1));
+            }
+        }
+
+        [Fact]
+        public void CcbLightPwmIsKeptOnlyWhenSaved()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                dm.CacheLoadFromCcbSetting();
+                LedPwm pwm = dm.GetSettingLightSourcePwm();
+                pwm.Pulse = 123;
+                dm.SetSettingLightSourcePwm(pwm);
+                dm.CacheSaveToCcbSetting();
+                pwm.Pulse = 456;
+                dm.SetSettingLightSourcePwm(pwm);
+            }
+            using (DeviceManager dm = OpenFirst())
+            {
+                dm.CacheLoadFromCcbSetting();
+                Assert.Equal(123, dm.GetSettingLightSourcePwm().Pulse);
+            }
+        }
+
+        [Fact]
+        public void BoardParametersReadBack()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                CcbParam param = dm.GetParamCcb();
+                param.BoardSN.Value = "SN-TEST-1";
+                dm.SetParamCcb(param);
+                Assert.Equal("SN-TEST-1", dm.GetParamCcb().BoardSN.Value);
+                dm.SetParamFcb(Camera, dm.GetParamFcb(Camera));
+            }
+        }
+
+        [Fact]
+        public void SettingSectorsWrittenReadBack()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                byte[] written = Enumerable.Range(0, 300).Select(i => (byte)(i * 7)).ToArray();
+                int steps = 0;
+                dm.SetSetting(Camera, written, (c, m) => steps++);
+                byte[] read;
+                dm.GetSetting(Camera, out read, null);
+                Assert.Equal(written.Concat(new byte[read.Length - written.Length]), read);
+                Assert.True(steps > 1);
+                Assert.Throws<Exception>(() => dm.SetSetting(Camera, new byte[read.Length + 1], null));
+            }
+        }
+
+        [Fact]
+        public void CapturedImageFollowsExposureAndStartRow()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                Func<byte, ushort, byte[]> capture = (exposure, startRow) =>
+                {
+                    Set(dm, 0x55, exposure);
+                    Set(dm, 0x53, BitConverter.GetBytes(startRow));
+                    dm.CaptureImage(Camera);
+                    dm.ProcessImage(Camera);
+                    byte[] image;
+                    dm.GetImage(Camera, out image, null);
+                    return image;
+                };
+                ushort width, height;
+                dm.GetImageSize(Camera, out width, out height);
+                byte[] dim = capture(40, 224);
+                byte[] bright = capture(120, 224);
+                byte[] moved = capture(120, 0);
+                Assert.Equal(width * height, bright.Length);
+                Assert.True(bright.Max() > dim.Max());
+                Assert.True(moved.Max() < bright.Max() / 2);
+            }
+        }
+
+        [Fact]
+        public void ImageProcessorDirectAndBlockPaths()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                Set(dm, 0x59, 30, 0, 0x40, 0x02);
+                Assert.Equal(new byte[] { 30, 0, 0x40, 0x02 }, Get(dm, 0x58));
+                // The current setting (512 bytes) comes back in blocks and holds the edges.
+                byte[] setting = Get(dm, 0x73);
+                Assert.Equal(512, setting.Length);
+                Assert.Equal(new byte[] { 30, 0, 0x40, 0x02 }, setting.Skip(4).Take(4));
+                AlgInfo info = dm.GetImageProcessorCommandInfo(Camera, 0x58);
+                info.CommandType = 0x22;
+                byte[] unused;
+                Assert.Throws<BriteriaProtocolTokenException>(() => dm.ImageProcessorGetCommand(Camera, info, out unused, null));
+            }
+        }
+
+        [Fact]
+        public void ImageProcessorByCacheAndCacheBlocks()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                dm.CacheLoadFromImageProcessorSetting(Camera);
+                dm.SetExecuteImageProcessorCommandByCache(Camera, 0x15, new byte[] { 77 });
+                byte[] cached;
+                dm.GetExecuteImageProcessorCommandByCache(Camera, 0x14, out cached);
+                Assert.Equal(new byte[] { 77 }, cached);
+                byte[] block;
+                dm.GetCacheOfImageProcessorSetting(Camera, out block, null);
+                Assert.Equal(77, block[2]);
+                dm.CacheSaveToImageProcessorSetting(Camera);
+                Assert.Equal(new byte[] { 77 }, Get(dm, 0x14));
+
+                block[2] = 78;
+                dm.SetCacheOfImageProcessorContext(Camera, block, null);
+                dm.CacheSaveToImageProcessorContext(Camera);
+                Assert.Equal(new byte[] { 78 }, Get(dm, 0x54));
+            }
+        }
+
+        [Fact]
+        public void RawDataArrivesWhileSubscribed()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                int reports = 0;
+                byte reportId = 0;
+                Action<byte[]> received = data => { reportId = data[0]; Interlocked.Increment(ref reports); };
+                dm.ReceiveRawdata += received;
+                Thread.Sleep(200);
+                Assert.True(reports >= dm.DeviceCount);
+                Assert.Equal(0x04, reportId);
+            }
+        }
+
+        [Fact]
+        public void FailingExportsRaiseProtocolException()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                // The master has no camera; an unknown command is refused by both protocols.
+                Assert.Throws<BriteriaProtocolException>(() => dm.CaptureImage(DeviceID.DeviceCcb));
+                Assert.Throws<BriteriaProtocolException>(() => dm.GetImageProcessorCommandInfo(Camera, 0xEE));
+                dm.Close();
+                Assert.Throws<BriteriaProtocolException>(() => dm.GetChipInformation(Camera));
+            }
+        }
+
+        [Fact]
+        public void CreateRefusesOtherThanX86()
+        {
+            Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "AMD64");
+            try
+            {
+                Assert.Throws<PlatformNotSupportedException>(() => DeviceManager.Create());
+                Assert.Throws<PlatformNotSupportedException>(() => DeviceManager.EnumDevices());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "x86");
+            }
+        }
+    }
+}
