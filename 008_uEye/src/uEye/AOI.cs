@@ -417,7 +417,7 @@ namespace uEye
             s32MinPosX = s32MinPosY = s32MaxPosX = s32MaxPosY = s32IncPosX = s32IncPosY = 0;
             // The buffer size is two Int32 values, 8 bytes, which matches the X and Y fields of
             // IS_POINT_2D.
-            UInt32 n = Convert.ToUInt32(2 * sizeof(Int32));
+            UInt32 n = System.Convert.ToUInt32(2 * sizeof(Int32));
             unsafe
             {
                 // Command 0x0007 reads the minimum position.

@@ -145,7 +145,7 @@ namespace uEye
 
             // TEST asks whether the mode is available. Any nonzero reply becomes true.
             status = uEye.Interface.C.SetGainBoost(m_CameraHandle, (Int32)Defines.GainBoostMode.TEST);
-            bSupported = Convert.ToBoolean(status);
+            bSupported = System.Convert.ToBoolean(status);
 
             // This is always status 0. Only bSupported carries the driver's answer.
             return (Defines.Status)ret;

@@ -564,17 +564,17 @@ namespace uEye
         // --------------------------------------------------------------------
 
         // wird intern bei init aufgerufen
-        CameraEvent.CameraEventHandler m_CameraEvent;
+        CameraEventHandler m_CameraEvent;
         private void InitEvents()
         {
             // The handler is attached only after run() has been called on the event source.
-            m_CameraEvent = new CameraEvent.CameraEventHandler(m_CameraHandle);
+            m_CameraEvent = new CameraEventHandler(m_CameraHandle);
             m_CameraEvent.run();
-            m_CameraEvent.OnEvent += new CameraEvent.WhichEventHandler(eventHandler);
+            m_CameraEvent.OnEvent += new WhichEventHandler(eventHandler);
 
         }
 
-        private void eventHandler(object sender, CameraEvent.WhichEventArgs e) 
+        private void eventHandler(object sender, WhichEventArgs e) 
         {
             // The device's numeric event code selects which public event to raise. Codes not
             // listed here are dropped silently.
@@ -625,7 +625,7 @@ namespace uEye
             { 
                 // A new delegate for the same method and target compares equal, so this removes
                 // the handler added in InitEvents.
-                m_CameraEvent.OnEvent -= new CameraEvent.WhichEventHandler(eventHandler);
+                m_CameraEvent.OnEvent -= new WhichEventHandler(eventHandler);
                 m_CameraEvent.stop();
             }
         

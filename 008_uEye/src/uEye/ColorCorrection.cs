@@ -2,7 +2,6 @@ namespace uEye
 {
     using System;
 
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the color correction. The color correction is used for adapting the image to the color response of a monitor. For this purpose, an interpolated 3x3 matrix is stored for each of the 15 supported color temperatures (1,000K - 10,000K). The correction factor can be individually adjusted.
@@ -34,7 +33,7 @@ namespace uEye
             {
                 // Convert.ToInt32 on an enum converts through its numeric value, so this matches
                 // the Int32 overload below.
-                Status = uEye.Interface.C.SetColorCorrection(m_CameraHandle, Convert.ToInt32(correctionMode), &f64Factor);
+                Status = uEye.Interface.C.SetColorCorrection(m_CameraHandle, System.Convert.ToInt32(correctionMode), &f64Factor);
             }
             return (Defines.Status)Status;
 	    }

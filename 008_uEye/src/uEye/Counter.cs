@@ -8,7 +8,7 @@ namespace uEye
     /// Class for trigger counter
     /// </summary>
     public class Counter
-        : Interface.IBaseCamera
+        : uEye.IBaseCamera
     {
 
         /// <summary>

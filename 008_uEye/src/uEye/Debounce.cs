@@ -46,7 +46,7 @@ namespace uEye
         public uEye.Defines.Status Set(TriggerDebounceMode mode)
         {
             // The enum is converted to its numeric value and handed to the UInt32 overload.
-            return this.Set(Convert.ToUInt32(mode));
+            return this.Set(System.Convert.ToUInt32(mode));
         }
         /// <summary>
 		/// Gets the trigger debounce state.

@@ -9,7 +9,7 @@ namespace uEye
     /// Class for the (pre)trigger delay
     /// </summary>
     public class Delay
-        : Interface.IBaseCamera
+        : uEye.IBaseCamera
     {
 
         /// <summary>

@@ -2,8 +2,6 @@ namespace uEye
 {
     using System;
     using System.Runtime.InteropServices;
-    using Defines = uEye.Defines;
-    using Types = uEye.Types;
 
     /// <summary>
     /// Wraps the DirectRenderer native call; every command passes a command ID, an optional buffer
@@ -63,7 +61,7 @@ namespace uEye
             // Every DirectRenderer method starts as FUNCTION_NOT_SUPPORTED, which the native
             // result then replaces.
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetUserSyncPosition), &u32SyncPosition, (UInt32)Marshal.SizeOf(u32SyncPosition));
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetUserSyncPosition), &u32SyncPosition, (UInt32)Marshal.SizeOf(u32SyncPosition));
             return (Defines.Status)Status;
         }
 
@@ -71,7 +69,7 @@ namespace uEye
         {
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
             // The color mode is sent as a 4-byte Int32.
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetStealFormat), &s32ColorMode, (UInt32)Marshal.SizeOf(s32ColorMode));
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetStealFormat), &s32ColorMode, (UInt32)Marshal.SizeOf(s32ColorMode));
             return (Defines.Status)Status;
         }
         public Defines.Status SetStealFormat(Defines.ColorMode mode)
@@ -103,7 +101,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
             // The size passed is IntPtr.Size (8 on 64-bit) while the buffer is a 4-byte Int32, so
             // the declared size can exceed the actual data.
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetWindowHandle), &hWnd, (UInt32)IntPtr.Size);
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetWindowHandle), &hWnd, (UInt32)IntPtr.Size);
             return (Defines.Status)Status;
         }
 
@@ -119,7 +117,7 @@ namespace uEye
             {
                 fixed (Int32* Data = &s32ColorMode)
                 {
-                    Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.GetStealFormat), Data, (UInt32)Marshal.SizeOf(s32ColorMode));
+                    Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.GetStealFormat), Data, (UInt32)Marshal.SizeOf(s32ColorMode));
                 }
             }
             return (Defines.Status)Status;
@@ -161,8 +159,8 @@ namespace uEye
                 fixed (UInt32* sz = Data)
                 {
                     // 2 elements × 4 bytes = 8 bytes.
-                    UInt32 Size = Convert.ToUInt32((sizeof(UInt32) * Data.Length));
-                    Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.GetUserSyncPositionRange), sz, Size);
+                    UInt32 Size = System.Convert.ToUInt32((sizeof(UInt32) * Data.Length));
+                    Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.GetUserSyncPositionRange), sz, Size);
                     // Outputs stay 0 unless the call succeeds.
                     if (Status == (Int32)Defines.Status.SUCCESS)
                     {
@@ -183,7 +181,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
 
             // A command with no payload is sent as a null buffer with size 0.
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetScaling), null, 0);
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetScaling), null, 0);
             return (Defines.Status)Status;
         }
 
@@ -193,7 +191,7 @@ namespace uEye
         public unsafe Defines.Status EnableImageScaling()
         {
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetImageScaling), null, 0);
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetImageScaling), null, 0);
             return (Defines.Status)Status;
         }
 
@@ -219,7 +217,7 @@ namespace uEye
         {
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
 
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.DisableScaling), null, 0);
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.DisableScaling), null, 0);
             return (Defines.Status)Status;
         }
         #endregion Scaling
@@ -236,7 +234,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
 
             // Needs no data; the command alone selects automatic v-sync.
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetVsyncAuto), null, 0);
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetVsyncAuto), null, 0);
             return (Defines.Status)Status;
         }
         /// <summary>
@@ -248,7 +246,7 @@ namespace uEye
         {
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
 
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.SetVsyncOff), null, 0);
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.SetVsyncOff), null, 0);
             return (Defines.Status)Status;
         }
         #endregion Initialization
@@ -259,7 +257,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.FUNCTION_NOT_SUPPORTED;
 
             // The wait mode is sent by address as a 4-byte Int32.
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.StealNextFrame), &s32Wait, (UInt32)Marshal.SizeOf(s32Wait));
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.StealNextFrame), &s32Wait, (UInt32)Marshal.SizeOf(s32Wait));
 
             return (Defines.Status)Status;
         }
@@ -283,7 +281,7 @@ namespace uEye
 
             s32Data = (Int32)Defines.DeviceParameter.SupportDirect3D;
             // Each back end is probed separately with its own device parameter, Direct3D first.
-            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.CheckSupported), &s32Data, (UInt32)Marshal.SizeOf(s32Data));
+            Status = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.CheckSupported), &s32Data, (UInt32)Marshal.SizeOf(s32Data));
 
             if (Status == (Int32)Defines.Status.SUCCESS)
             {
@@ -293,7 +291,7 @@ namespace uEye
             s32Data = (Int32)Defines.DeviceParameter.SupportOpenGL;
             // The OpenGL result goes to s32Mode so that the Direct3D status is kept for the
             // combined check below.
-            s32Mode = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, Convert.ToUInt32(Defines.DirectRendererCommand.CheckSupported), &s32Data, (UInt32)Marshal.SizeOf(s32Data));
+            s32Mode = uEye.Interface.C.DirectRenderer(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DirectRendererCommand.CheckSupported), &s32Data, (UInt32)Marshal.SizeOf(s32Data));
             if (s32Mode == (Int32)Defines.Status.SUCCESS)
             {
                 mode = mode | Defines.DisplayMode.OpenGL;

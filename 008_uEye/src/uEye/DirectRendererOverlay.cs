@@ -78,7 +78,7 @@ namespace uEye
                 UInt32 len;
                 // The length is given in bytes, two per UTF-16 char. For example, "logo.bmp" has 8
                 // chars, so 16 bytes are passed. No terminating null char is added or counted.
-                len = Convert.ToUInt32(2 * charValue.Length);
+                len = System.Convert.ToUInt32(2 * charValue.Length);
                 ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.LoadImage, pcharValue, len);
             }
             return (uEye.Defines.Status)ret;
@@ -276,7 +276,7 @@ namespace uEye
             {
                 // Computed from the array length: 4 bytes times 2 elements gives 8, the same size
                 // GetSize passes as a literal.
-                UInt32 szSize = Convert.ToUInt32(4 * u32Size.Length);
+                UInt32 szSize = System.Convert.ToUInt32(4 * u32Size.Length);
                 ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetMaxSize, pu32Size, szSize);
                 if (ret == (Int32)Status.SUCCESS)
                 {

@@ -1,7 +1,6 @@
 using System;
 namespace uEye
 {
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The function group “Image display” contains functions that control the depiction of camera image in a display window on the screen.
@@ -42,7 +41,7 @@ namespace uEye
         public Defines.Status Set( Int32 s32MemID, Int32 hWnd, Defines.DisplayRenderMode mode)
         {
             // Converts the enum to its numeric value and reuses the Int32 overload.
-            return this.Set(s32MemID, hWnd, Convert.ToInt32(mode));
+            return this.Set(s32MemID, hWnd, System.Convert.ToInt32(mode));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace uEye
     /// Class for LEDs and GPIOs
     /// </summary>
     public class GPIO
-        : Interface.IBaseCamera
+        : uEye.IBaseCamera
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="GPIO"/> class.

@@ -1,7 +1,6 @@
 namespace uEye
 {
     using System;
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the virtual global shutter of the uEye CMOS XS and uEye LE cameras.

@@ -1,7 +1,6 @@
 namespace uEye
 {
     using System;
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the gamma correction function. In the case of uEye cameras with gamma correction in the hardware, the response characteristics of the uEye camera's sensor can be adapted. This allows the camera to provide color and grayscale images with a high contrast. Gamma correction has an influence on the color reproduction of a picture. A hardware gamma setting with values different from 1 will therefore influence the white balance of the picture.

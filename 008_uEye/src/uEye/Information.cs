@@ -240,7 +240,7 @@ namespace uEye
                         s32Position += 2;
 
                         // read BOOL bIsEnabledDHCP 
-                        deviceInfo.InfoAdapter.bIsEnabledDHCP = Convert.ToBoolean(pData[s32Position]);
+                        deviceInfo.InfoAdapter.bIsEnabledDHCP = System.Convert.ToBoolean(pData[s32Position]);
                         s32Position += 4;
 
                         // read UINT32 AutoCfgIp
@@ -251,7 +251,7 @@ namespace uEye
                         s32Position += 8;
 
                         // read BOOL bIsValidAutoCfgIpRange
-                        deviceInfo.InfoAdapter.bIsValidAutoCfgIpRange = Convert.ToBoolean(pData[s32Position]);
+                        deviceInfo.InfoAdapter.bIsValidAutoCfgIpRange = System.Convert.ToBoolean(pData[s32Position]);
                         s32Position += 4;
 
                         // read UINT32 u32CntDevicesKnown
@@ -400,22 +400,22 @@ namespace uEye
                 m_infoSensor.s32MaxHeight += sensorInfoData[40];
 
                 // read bMasterGain
-                m_infoSensor.bMasterGain = Convert.ToBoolean(sensorInfoData[44]);
+                m_infoSensor.bMasterGain = System.Convert.ToBoolean(sensorInfoData[44]);
 
                 // read bRGain
-                m_infoSensor.bRGain = Convert.ToBoolean(sensorInfoData[48]);
+                m_infoSensor.bRGain = System.Convert.ToBoolean(sensorInfoData[48]);
 
                 // read bGGain
-                m_infoSensor.bGGain = Convert.ToBoolean(sensorInfoData[52]);
+                m_infoSensor.bGGain = System.Convert.ToBoolean(sensorInfoData[52]);
 
                 // read bBGain
-                m_infoSensor.bBGain = Convert.ToBoolean(sensorInfoData[56]);
+                m_infoSensor.bBGain = System.Convert.ToBoolean(sensorInfoData[56]);
 
                 // read bGlobShutter
-                m_infoSensor.bGlobShutter = Convert.ToBoolean(sensorInfoData[60]);
+                m_infoSensor.bGlobShutter = System.Convert.ToBoolean(sensorInfoData[60]);
 
                 // read u16PixelSize
-                m_infoSensor.u16PixelSize = Convert.ToUInt16(sensorInfoData[65] << 8);
+                m_infoSensor.u16PixelSize = System.Convert.ToUInt16(sensorInfoData[65] << 8);
                 m_infoSensor.u16PixelSize += sensorInfoData[64];
 
                 // convert to wapper
@@ -469,7 +469,7 @@ namespace uEye
                 // Split throws no error for a missing part, but indexing [2] throws when the text
                 // has fewer than two dots. Convert.ToInt32 also throws on non-digit text.
                 m_Date[2] = m_Date[2].Trim('\0');
-                cameraInfo.Date = new DateTime(Convert.ToInt32(m_Date[2]), Convert.ToInt32(m_Date[1]), Convert.ToInt32(m_Date[0]));   // year
+                cameraInfo.Date = new DateTime(System.Convert.ToInt32(m_Date[2]), System.Convert.ToInt32(m_Date[1]), System.Convert.ToInt32(m_Date[0]));   // year
 
             }
             return (Defines.Status)s32Ret;
@@ -491,7 +491,7 @@ namespace uEye
             char[] tempChar = new char[s32Length];
             for (s32Position = 0; s32Position < s32Length; s32Position++)
             {
-                tempChar[s32Position] = Convert.ToChar(pByte[s32Start + s32Position]);
+                tempChar[s32Position] = System.Convert.ToChar(pByte[s32Start + s32Position]);
             }
             string sTemp = new string(tempChar);
             return sTemp;
@@ -566,19 +566,19 @@ namespace uEye
                 // per-counter offset.
                 Int32 s32BaseIndex = 60;
 
-                CaptureStatus.Api.NoDestMem = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 162));
-                CaptureStatus.Api.ConversionFailed = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 163));
-                CaptureStatus.Api.ImageLocked = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 165));
+                CaptureStatus.Api.NoDestMem = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 162));
+                CaptureStatus.Api.ConversionFailed = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 163));
+                CaptureStatus.Api.ImageLocked = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 165));
 
-                CaptureStatus.Driver.OutOfBuffer = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 178));
-                CaptureStatus.Driver.DeviceNotReady = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 180));
+                CaptureStatus.Driver.OutOfBuffer = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 178));
+                CaptureStatus.Driver.DeviceNotReady = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 180));
 
-                CaptureStatus.Usb.TransferFailed = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 199));
+                CaptureStatus.Usb.TransferFailed = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 199));
 
-                CaptureStatus.DevTimeout = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 214));
+                CaptureStatus.DevTimeout = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 214));
 
-                CaptureStatus.Eth.BufferOverrun = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 228));
-                CaptureStatus.Eth.MissedImages = Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 229));
+                CaptureStatus.Eth.BufferOverrun = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 228));
+                CaptureStatus.Eth.MissedImages = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 229));
             }
             return (uEye.Defines.Status)iRet;
         }

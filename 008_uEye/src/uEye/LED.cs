@@ -9,7 +9,7 @@ namespace uEye
     /// Class for LEDs and GPIOs
     /// </summary>
     public class LED
-        : Interface.IBaseCamera
+        : uEye.IBaseCamera
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="LED"/> class.

@@ -89,7 +89,7 @@ namespace uEye
             // The entry count comes from the red array alone. The green and blue arrays must be at
             // least this long, or the driver reads past their end. A null red array throws before
             // any driver call.
-            UInt32 nPara1 = Convert.ToUInt32(f64Red.Count());
+            UInt32 nPara1 = System.Convert.ToUInt32(f64Red.Count());
             // fixed pins all three arrays so the driver can read them through pointers during the
             // call.
             fixed (double* ptrRed = f64Red)

@@ -3,7 +3,6 @@ namespace uEye
     using System;
     using System.Runtime.InteropServices;
 
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the line scan mode of the uEye CCD USB2 SE cameras.
@@ -29,7 +28,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
             // Set commands go through DeviceFeature with a pointer to a 4-byte UInt32 and its
             // size.
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.SetLinescanMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.SetLinescanMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             return (Defines.Status)Status;
 
         }
@@ -44,7 +43,7 @@ namespace uEye
 
             u32Mode = (UInt32)mode;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.SetLinescanMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.SetLinescanMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
 
             return (Defines.Status)Status;
         }
@@ -58,7 +57,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
             // The value controls which lines and columns are blanked, e.g. 4 blanks every 4th line
             // and column.
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32( Defines.DeviceFeatureCommand.SetLinescanNumber), &u32Number, (UInt32)Marshal.SizeOf(u32Number));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32( Defines.DeviceFeatureCommand.SetLinescanNumber), &u32Number, (UInt32)Marshal.SizeOf(u32Number));
             return (Defines.Status)Status;
         }
 
@@ -75,7 +74,7 @@ namespace uEye
                 // The out parameter is pinned because its address is handed to native code.
                 fixed (UInt32* Data = &u32Mode)
                 {
-                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetLinescanMode), Data, (UInt32)Marshal.SizeOf(u32Mode));
+                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetLinescanMode), Data, (UInt32)Marshal.SizeOf(u32Mode));
                 }
             }
             return (Defines.Status)Status;
@@ -93,7 +92,7 @@ namespace uEye
             // after a failure.
             mode = 0;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetLinescanMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetLinescanMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             if(Status == (Int32)Defines.Status.SUCCESS)
             {
                 mode = (Defines.LinescanMode)u32Mode;
@@ -114,7 +113,7 @@ namespace uEye
             {
                 fixed (UInt32* Data = &u32Number)
                 {
-                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetLinescanNumber), Data, (UInt32)Marshal.SizeOf(u32Number));
+                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetLinescanNumber), Data, (UInt32)Marshal.SizeOf(u32Number));
                 }
             }
             return (Defines.Status)Status;
@@ -131,7 +130,7 @@ namespace uEye
             u32Supported = 0;
 
             // The reply is a bit mask with one bit per mode.
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedLinescanModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedLinescanModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
 
             if (Status == (Int32)Defines.Status.SUCCESS)
             {
@@ -155,7 +154,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
             UInt32 u32Mode = 0;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedLinescanModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedLinescanModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             // Unlike the UInt32 overload, no bits are masked and the value is assigned even after
             // a failure.
             mode = (Defines.LinescanMode)u32Mode;

@@ -8,7 +8,7 @@ namespace uEye
     /// <summary>
     /// Wraps the native focus call for manual focus distances.
     /// </summary>
-    public class Manual : IBaseCamera 
+    public partial class Manual : IBaseCamera 
     {
         public Manual(ref Int32 hCam) : base(ref hCam) { }
         public Manual() { }

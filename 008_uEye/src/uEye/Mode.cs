@@ -1,7 +1,6 @@
 namespace uEye
 {
     using System;
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group can be used to check, set and read out the current video mode.
@@ -36,7 +35,7 @@ namespace uEye
         /// <param name="mode">Video mode.</param>
         public  Defines.Status Set(Defines.DisplayMode mode)
 	    {
-		    return this.Set(Convert.ToInt32(mode));
+		    return this.Set(System.Convert.ToInt32(mode));
 	    }
 
         /// <summary>

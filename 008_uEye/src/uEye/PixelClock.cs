@@ -10,7 +10,7 @@ namespace uEye
     /// Class for PixelClock commands.
     /// </summary>
     public class PixelClock
-        : Interface.IBaseCamera
+        : uEye.IBaseCamera
     {
         /// <summary>
         /// The handle is passed by reference to the base class; every call in this class goes to

@@ -61,7 +61,7 @@ namespace uEye
         /// </summary>
         public Status Set(ColorMode mode)
         {
-            return Set(Convert.ToInt32(mode));
+            return Set(System.Convert.ToInt32(mode));
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 namespace uEye
 {
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used to position the camera image in a display window on the screen.

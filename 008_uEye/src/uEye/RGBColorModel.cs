@@ -3,7 +3,6 @@ namespace uEye
     using System;
     using System.Runtime.InteropServices;
 
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The uEye cameras can output data in the color models RGB, YUV or Y.
@@ -41,7 +40,7 @@ namespace uEye
             {
                 // The buffer size passed is 4 bytes, the size of one UInt32; the native side reads
                 // and may rewrite exactly that one value.
-                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.SetModel), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.SetModel), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             }
 
             // Assigning back to the by-value parameter has no effect for the caller, since
@@ -79,7 +78,7 @@ namespace uEye
             {
                 // u32Mode is never initialised here, so if the call fails the caller receives
                 // whatever the stack held, cast to the enum.
-                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.GetModel), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.GetModel), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             }
             modelMode = (Defines.ColorModelMode)u32Mode;
 
@@ -99,7 +98,7 @@ namespace uEye
                 // so it is pinned before its address goes to native code.
                 fixed (UInt32* Data = &u32Model)
                 {
-                    Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.GetModel), Data, (UInt32)Marshal.SizeOf(u32Model));
+                    Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.GetModel), Data, (UInt32)Marshal.SizeOf(u32Model));
                 }
             }
             return (Defines.Status)Status;
@@ -118,7 +117,7 @@ namespace uEye
                 {
                     // The result is a bit mask of supported models, not a single model; test
                     // individual bits rather than comparing for equality.
-                    Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.GetSupported), Data, (UInt32)Marshal.SizeOf(u32Supported));
+                    Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.GetSupported), Data, (UInt32)Marshal.SizeOf(u32Supported));
                 }
             }
             return (Defines.Status)Status;
@@ -134,7 +133,7 @@ namespace uEye
 
             unsafe
             {
-                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.GetSupported), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.GetSupported), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             }
             // Casting the mask to ColorModelMode can yield a value that matches no single named
             // member when several bits are set.
@@ -156,7 +155,7 @@ namespace uEye
                 {
                     // Same pattern as Get: the native code writes the default model into the
                     // pinned out parameter.
-                    Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.GetDefault), Data, (UInt32)Marshal.SizeOf(u32Default));
+                    Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.GetDefault), Data, (UInt32)Marshal.SizeOf(u32Default));
                 }
             }
             return (Defines.Status)Status;
@@ -172,7 +171,7 @@ namespace uEye
 
             unsafe
             {
-                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, Convert.ToUInt32(Defines.ColorTemperatureCommand.GetDefault), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+                Status = uEye.Interface.C.ColorTemperature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.ColorTemperatureCommand.GetDefault), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             }
             modelMode = (Defines.ColorModelMode)u32Mode;
 

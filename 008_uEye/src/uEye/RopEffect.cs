@@ -48,7 +48,7 @@ namespace uEye
         /// <param name="bEnable">true to enable rop effect function, false to disable it</param>
         public Defines.Status Set(Defines.RopEffectMode mode, bool bEnable)
         {
-            return Set(Convert.ToInt32(mode), bEnable);
+            return Set(System.Convert.ToInt32(mode), bEnable);
         }
 
         /// <summary>

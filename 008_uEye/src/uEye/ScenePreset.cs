@@ -36,7 +36,7 @@ namespace uEye
         {
             // Convert.ToUInt32 throws OverflowException if the enum's underlying value is
             // negative.
-            return Set(Convert.ToUInt32(mode));
+            return Set(System.Convert.ToUInt32(mode));
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace uEye
     /// <summary>
     /// Wraps the native sharpness call; command codes select set, get, default and support queries.
     /// </summary>
-    public class Sharpness : IBaseCamera
+    public partial class Sharpness : IBaseCamera
     {
         public Sharpness(ref Int32 hCam) : base(ref hCam) { }
         public Sharpness() {}

@@ -3,7 +3,6 @@ namespace uEye
     using System;
     using System.Runtime.InteropServices;
 
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the shutter mode of the UI52x Series cameras.
@@ -29,7 +28,7 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
             // Same DeviceFeature calling pattern as the line-scan setters, with a 4-byte mode
             // value.
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.SetShutterMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.SetShutterMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             return (Defines.Status)Status;
         }
         /// <summary>
@@ -43,7 +42,7 @@ namespace uEye
 
             u32Mode = (UInt32)mode;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32( Defines.DeviceFeatureCommand.SetShutterMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32( Defines.DeviceFeatureCommand.SetShutterMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
 
             return (Defines.Status)Status;
         }
@@ -60,7 +59,7 @@ namespace uEye
             {
                 fixed (UInt32* Data = &u32Mode)
                 {
-                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetShutterMode), Data, (UInt32)Marshal.SizeOf(u32Mode));
+                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetShutterMode), Data, (UInt32)Marshal.SizeOf(u32Mode));
                 }
             }
             return (Defines.Status)Status;
@@ -76,7 +75,7 @@ namespace uEye
 
             mode = 0;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetShutterMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetShutterMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             // Assigned without checking the status, so a failure returns whatever the buffer held,
             // which starts at 0 here.
             mode = (Defines.Shuttermode)u32Mode;
@@ -94,7 +93,7 @@ namespace uEye
             UInt32 u32Mode = 0;
             u32Supported = 0;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedShutterModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedShutterModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
 
             if (Status == (Int32)Defines.Status.SUCCESS)
             {

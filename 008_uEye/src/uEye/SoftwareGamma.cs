@@ -1,8 +1,6 @@
 namespace uEye
 {
     using System;
-    using Types = uEye.Types;
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the gamma correction function. The uEye camera offers the possibility of modifying the gain of the image memories in a digital way, in order to correct the non-linear luminance characteristic curve of output units.

@@ -56,7 +56,7 @@ namespace uEye
         /// <param name="mode">subsampling mode:subsampling disable, 2×2 ...8×8 subsampling, bin subsampling</param>
         public Status Set(SubsamplingMode mode)
         {
-            return Set(Convert.ToInt32(mode));
+            return Set(System.Convert.ToInt32(mode));
         }
 
         /// <summary>

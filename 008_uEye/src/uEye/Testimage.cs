@@ -52,7 +52,7 @@ namespace uEye
         {
             // Convert.ToInt32 gives the enum's numeric value, so this matches calling the int
             // overload directly.
-            return Set(Convert.ToInt32(mode), s32Param);
+            return Set(System.Convert.ToInt32(mode), s32Param);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 namespace uEye
 {
     using System;
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The timeout mode determines what action are to be taken if the timer elapses before an event has been completed.
@@ -41,7 +40,7 @@ namespace uEye
         {
             // Convert.ToUInt32 on an enum goes through its numeric value and throws
             // OverflowException for a negative one.
-            return Set(Convert.ToUInt32(timeout), u32Timeout);
+            return Set(System.Convert.ToUInt32(timeout), u32Timeout);
         }
 
         /// <summary>
@@ -68,7 +67,7 @@ namespace uEye
         /// <param name="u32Timeout">current timeout value in (ms).</param>
         public Defines.Status Get(Defines.TimeoutMode timeout, out UInt32 u32Timeout)
         {
-            return Get(Convert.ToUInt32(timeout), out u32Timeout);
+            return Get(System.Convert.ToUInt32(timeout), out u32Timeout);
         }
     }
 }

@@ -3,7 +3,6 @@ namespace uEye
     using System;
     using System.Runtime.InteropServices;
 
-    using Defines = uEye.Defines;
 
     /// <summary>
     /// The functions of this function group are used for controlling the shutter mode of the HighSpeed cameras UI54xxxXS and UI1554xxXS.
@@ -27,7 +26,7 @@ namespace uEye
 	    public unsafe Defines.Status Set(UInt32 u32Mode)
         {
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.SetXsHsMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.SetXsHsMode), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
             return (Defines.Status)Status;
         }
         /// <summary>
@@ -52,7 +51,7 @@ namespace uEye
             {
                 fixed (UInt32* Data = &u32Mode)
                 {
-                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetXsHsMode), Data, (UInt32)Marshal.SizeOf(u32Mode));
+                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetXsHsMode), Data, (UInt32)Marshal.SizeOf(u32Mode));
                 }
             }
 
@@ -92,7 +91,7 @@ namespace uEye
                 fixed (UInt32* Data = &u32DefMode)
                 {
                     // The default mode is written straight into the pinned out parameter.
-                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetDefaultXsHsMode), Data, (UInt32)Marshal.SizeOf(u32DefMode));
+                    Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetDefaultXsHsMode), Data, (UInt32)Marshal.SizeOf(u32DefMode));
                 }
             }
 
@@ -128,7 +127,7 @@ namespace uEye
             UInt32 u32Mode = 0;
             u32Supported = 0;
 
-            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedXsHsModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
+            Status = uEye.Interface.C.DeviceFeature(this.m_CameraHandle, System.Convert.ToUInt32(Defines.DeviceFeatureCommand.GetSupportedXsHsModes), &u32Mode, (UInt32)Marshal.SizeOf(u32Mode));
 
             if (Status == (Int32)Defines.Status.SUCCESS)
             {

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace uEye.Configuration
 {
+    using Convert = System.Convert;
     /// <summary>
     /// Static wrapper over the native BootBoost call; every method passes 0 as its first argument
     /// and returns the native status cast to Defines.Status.

@@ -7,6 +7,9 @@ namespace uEye.Defines
         /// values.
         /// </summary>
         Wait = 1,
-        DontWait = 0
+        DontWait = 0,
+        // Display back ends probed by DirectRenderer; values as SET_DM_DIRECT3D / SET_DM_OPENGL in Interface.DEFINES.DISPLAY_MODE.
+        SupportDirect3D = Interface.DEFINES.DISPLAY_MODE.SET_DM_DIRECT3D,
+        SupportOpenGL = Interface.DEFINES.DISPLAY_MODE.SET_DM_OPENGL
     }
 }

@@ -243,5 +243,12 @@ namespace uEye.Defines
         NETWORK_FRAME_SIZE_INCOMPATIBLE =		(202), // The frame size of the network adapter is incompatible
         NETWORK_CONFIGURATION_INVALID =			(203), // The network configuration of the network adapter is invalid
         ERROR_CPU_IDLE_STATES_CONFIGURATION =   (204), // The setting of the CPU idle state configuration failed.
+
+        //*
+        // *	Codes the wrapper sets itself; the folder holds no numbers for them, so they follow the last code above
+        // */
+        ALREADY_OPENED =						(205), // Init was called on a camera object that is already open
+        FUNCTION_NOT_SUPPORTED =				(206), // The function is not supported by this camera
+        TARGET_SYSTEM_ERROR =					(207), // The call could not be made on the target system
     }
 }

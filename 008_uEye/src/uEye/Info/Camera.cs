@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace uEye.Info
 {
+    using Convert = global::System.Convert;
     public class Camera
     {
         private static bool m_bEnabled = false;
@@ -36,7 +37,7 @@ namespace uEye.Info
                     DeviceChangeNotifier.Start();
                     // The handler is attached on every enable but never detached on disable. A
                     // disable followed by another enable therefore adds a second subscription.
-                    DeviceChangeNotifier.DeviceNotify += new uEye.Info.DeviceChangeNotifier.DeviceNotifyDelegate(MessageHandler);
+                    DeviceChangeNotifier.DeviceNotify += new uEye.DeviceChangeNotifier.DeviceNotifyDelegate(MessageHandler);
                 }
                 else
                 {

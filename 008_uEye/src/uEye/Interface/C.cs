@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using uEye.Interface.Component;
 
 namespace uEye.Interface
 {
@@ -259,7 +258,7 @@ namespace uEye.Interface
         [DllImport("uEyeDotNetApiLayer.dll")]
         unsafe public static extern Int32 DirectRenderer(Int32 s32CamHandle, UInt32 u32Mode, void* pParam, UInt32 u32SizeOfParam);
         [DllImport("uEyeDotNetApiLayer.dll")]
-        unsafe public static extern Int32 SetAutoParameter(Int32 s32CamHandle, Int32 s32Param, double* pf64Value1, double* pf64Value2);
+        unsafe public static extern Int32 SetAutoParameter(Int32 s32CamHandle, UInt32 s32Param, double* pf64Value1, double* pf64Value2);
         [DllImport("uEyeDotNetApiLayer.dll")]
         public static extern Int32 GetAutoInfo(Int32 s32CamHandle, Byte[] pParam, UInt32 u32SizeOfParam);
         [DllImport("uEyeDotNetApiLayer.dll")]

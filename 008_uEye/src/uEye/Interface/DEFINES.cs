@@ -28,6 +28,34 @@ namespace uEye.Interface
         /// </summary>
         public const int CAPTURE_STATUS_INFO_CMD_GET = 2;
 
+        /// <summary>
+        /// General query argument of the older set/get calls: passed instead of a value, it makes
+        /// the call return the current setting (the GET_* codes of 0x8000 below use the same number).
+        /// </summary>
+        public const int Get = 0x8000;
+
+        /// <summary>
+        /// Commands of is_ImageFile() and is_ParameterSet(). The folder holds no numbers for them,
+        /// so they are numbered here from 1.
+        /// </summary>
+        public const uint IS_IMAGE_FILE_CMD_LOAD = 1;
+        public const uint IS_IMAGE_FILE_CMD_SAVE = 2;
+        public const uint IS_PARAMETERSET_CMD_LOAD_EEPROM = 1;
+        public const uint IS_PARAMETERSET_CMD_LOAD_FILE = 2;
+        public const uint IS_PARAMETERSET_CMD_SAVE_EEPROM = 3;
+        public const uint IS_PARAMETERSET_CMD_SAVE_FILE = 4;
+
+        /// <summary>
+        /// Flat names for commands held under nested names below.
+        /// </summary>
+        public const uint IS_CONVERT_CMD_APPLY_PARAMS_AND_CONVERT_BUFFER = CONVERT_COMMANDS.APPLY_PARAMS_AND_CONVERT_BUFFER;
+        public const uint IS_AOI_MULTI_GET_SUPPORTED_MODES = AOI.MULTI_GET_SUPPORTED_MODES;
+        public const uint IS_AOI_SEQUENCE_GET_SUPPORTED = AOI.SEQUENCE_GET_SUPPORTED;
+        public const uint IS_AOI_SEQUENCE_SET_PARAMS = AOI.SEQUENCE_SET_PARAMS;
+        public const uint IS_AOI_SEQUENCE_GET_PARAMS = AOI.SEQUENCE_GET_PARAMS;
+        public const uint IS_AOI_SEQUENCE_SET_ENABLE = AOI.SEQUENCE_SET_ENABLE;
+        public const uint IS_AOI_SEQUENCE_GET_ENABLE = AOI.SEQUENCE_GET_ENABLE;
+
         #region Return values
 
         /// <summary>

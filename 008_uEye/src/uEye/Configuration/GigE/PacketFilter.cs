@@ -2,6 +2,7 @@ using System;
 
 namespace uEye.Configuration.GigE
 {
+    using Convert = System.Convert;
     /// <summary>
     /// Thin wrapper over the native adapter packet-filter call; the adapter is chosen by index, not
     /// by camera.
