@@ -1,0 +1,203 @@
+using System;
+using System.Drawing;
+using System.IO;
+using uEye;
+using uEye.Defines;
+using uEye.Types;
+using Xunit;
+
+namespace uEye.Tests
+{
+    /// <summary>
+    /// The camera jobs through uEye.dll against the camera stand-in (one simulated camera, so the tests of
+    /// this one class run one after another). Each test starts with an open camera and closes it.
+    /// </summary>
+    public class CameraTests : IDisposable
+    {
+        /// <summary>
+        /// The driver's answer for a handle that is not open (Status has no member for it).
+        /// </summary>
+        private const Status InvalidHandle = (Status)uEye.Interface.DEFINES.INVALID_CAMERA_HANDLE;
+
+        private readonly Camera m_Camera = new Camera();
+
+        public CameraTests()
+        {
+            Assert.Equal(Status.SUCCESS, m_Camera.Init(0));
+        }
+
+        public void Dispose()
+        {
+            m_Camera.Exit();
+        }
+
+        [Fact]
+        public void OpenAndClose()
+        {
+            Assert.True(m_Camera.IsOpened);
+            // the same object refuses a second open; a second object cannot open the camera in use
+            Assert.Equal(Status.ALREADY_OPENED, m_Camera.Init(0));
+            Camera other = new Camera();
+            Assert.NotEqual(Status.SUCCESS, other.Init(1));
+            Assert.False(other.IsOpened);
+
+            Assert.Equal(Status.SUCCESS, m_Camera.Exit());
+            Assert.False(m_Camera.IsOpened);
+            Assert.Equal(Status.SUCCESS, other.Init(1));
+            Assert.Equal(Status.SUCCESS, other.Exit());
+            Assert.Equal(Status.SUCCESS, m_Camera.Init(0));
+        }
+
+        [Fact]
+        public void ListCameras()
+        {
+            CameraInformation[] list;
+            Assert.Equal(Status.SUCCESS, uEye.Info.Camera.GetCameraList(out list));
+            CameraInformation cam = Assert.Single(list);
+            Assert.Equal(1, cam.CameraID);
+            Assert.Equal(1, cam.DeviceID);
+            Assert.True(cam.InUse);
+            Assert.Equal("STANDIN-CAM", cam.Model.TrimEnd('\0'));
+            Assert.Equal("SIM0000001", cam.SerialNumber.TrimEnd('\0'));
+
+            m_Camera.Exit();
+            Assert.Equal(Status.SUCCESS, uEye.Info.Camera.GetCameraList(out list));
+            Assert.False(list[0].InUse);
+            m_Camera.Init(0);
+        }
+
+        [Fact]
+        public void CameraAndSensorInformation()
+        {
+            CameraInfo cameraInfo;
+            Assert.Equal(Status.SUCCESS, m_Camera.Information.GetCameraInfo(out cameraInfo));
+            Assert.Equal("SIM0000001", cameraInfo.SerialNumber.TrimEnd('\0'));
+            Assert.Equal(1, cameraInfo.CameraID);
+            Assert.Equal(BoardType.Usb, cameraInfo.BoardType);
+            Assert.True(cameraInfo.Date.Year >= 2000);
+
+            SensorInfo sensorInfo;
+            Assert.Equal(Status.SUCCESS, m_Camera.Information.GetSensorInfo(out sensorInfo));
+            Assert.Equal("STANDIN1280C", sensorInfo.SensorName.TrimEnd('\0'));
+            Assert.Equal(SensorColorMode.Bayer, sensorInfo.SensorColorMode);
+            Assert.Equal(1280, sensorInfo.MaxSize.Width);
+            Assert.Equal(1024, sensorInfo.MaxSize.Height);
+            Assert.Equal(520, sensorInfo.PixelSize);
+            Assert.True(sensorInfo.MasterGain);
+            Assert.False(sensorInfo.GlobalShutter);
+        }
+
+        [Fact]
+        public void SettingsAreReadBack()
+        {
+            Assert.Equal(Status.SUCCESS, m_Camera.PixelFormat.Set(ColorMode.MONO8));
+            Assert.Equal(Status.SUCCESS, m_Camera.Size.AOI.Set(100, 50, 320, 240));
+            Assert.Equal(Status.SUCCESS, m_Camera.Timing.Framerate.Set(5.0));
+            Assert.Equal(Status.SUCCESS, m_Camera.Timing.Exposure.Set(150.0));
+            Assert.Equal(Status.SUCCESS, m_Camera.Gain.Hardware.Scaled.SetMaster(40));
+
+            ColorMode mode;
+            Rectangle aoi;
+            double f64Fps, f64Exposure;
+            int s32Gain, s32Bpp;
+            m_Camera.PixelFormat.Get(out mode);
+            m_Camera.Size.AOI.Get(out aoi);
+            m_Camera.Timing.Framerate.Get(out f64Fps);
+            m_Camera.Timing.Exposure.Get(out f64Exposure);
+            m_Camera.Gain.Hardware.Scaled.GetMaster(out s32Gain);
+            m_Camera.PixelFormat.GetBitsPerPixel(out s32Bpp);
+            Assert.Equal(ColorMode.MONO8, mode);
+            Assert.Equal(new Rectangle(100, 50, 320, 240), aoi);
+            Assert.Equal(5.0, f64Fps, 6);
+            Assert.Equal(150.0, f64Exposure, 6);
+            Assert.Equal(40, s32Gain);
+            Assert.Equal(8, s32Bpp);
+        }
+
+        [Fact]
+        public void CaptureToBitmap()
+        {
+            m_Camera.PixelFormat.Set(ColorMode.BGR8_PACKED);
+            m_Camera.Size.AOI.Set(480, 400, 64, 32);
+            int s32MemId;
+            Assert.Equal(Status.SUCCESS, m_Camera.Memory.Allocate(out s32MemId, true));
+
+            m_Camera.Timing.Exposure.Set(5.0);
+            Assert.Equal(Status.SUCCESS, m_Camera.Acquisition.Freeze(DeviceParameter.Wait));
+            Bitmap dark;
+            Assert.Equal(Status.SUCCESS, m_Camera.Memory.CopyToBitmap(s32MemId, out dark));
+
+            // the copy keeps the first frame while the next one, with a longer exposure, is brighter
+            m_Camera.Timing.Exposure.Set(15.0);
+            m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+            Bitmap bright;
+            Assert.Equal(Status.SUCCESS, m_Camera.Memory.CopyToBitmap(s32MemId, out bright));
+
+            Assert.Equal(new System.Drawing.Size(64, 32), bright.Size);
+            Assert.Equal(System.Drawing.Imaging.PixelFormat.Format24bppRgb, bright.PixelFormat);
+            Color c1 = dark.GetPixel(32, 16), c3 = bright.GetPixel(32, 16);
+            Assert.InRange(c1.R, 60, 68);                   // disc at 5 ms of 20 ms full scale
+            Assert.InRange(c3.R, 188, 194);                 // three times that at 15 ms
+            dark.Dispose();
+            bright.Dispose();
+        }
+
+        [Fact]
+        public void SaveImage()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "uEye.Tests.save.bmp");
+            File.Delete(strFile);
+            m_Camera.PixelFormat.Set(ColorMode.MONO8);
+            m_Camera.Size.AOI.Set(0, 0, 96, 40);
+            Assert.Equal(Status.NO_ACTIVE_IMG_MEM, m_Camera.Image.Save(strFile));
+            m_Camera.Memory.Allocate();
+            m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+
+            Assert.Equal(Status.SUCCESS, m_Camera.Image.Save(strFile));
+            using (Bitmap saved = new Bitmap(strFile))
+            {
+                Assert.Equal(new System.Drawing.Size(96, 40), saved.Size);
+                Color c = saved.GetPixel(10, 10);
+                Assert.True(c.R == c.G && c.G == c.B);
+            }
+            File.Delete(strFile);
+        }
+
+        [Fact]
+        public void CallsOnACameraThatIsNotOpenReturnTheError()
+        {
+            Camera closed = new Camera();
+            Assert.False(closed.IsOpened);
+            Assert.Equal(InvalidHandle, closed.PixelFormat.Set(ColorMode.MONO8));
+
+            // groups taken while open keep the old handle; after Exit the driver refuses them
+            AOI aoi = m_Camera.Size.AOI;
+            m_Camera.Exit();
+            Assert.Equal(InvalidHandle, aoi.Set(0, 0, 64, 64));
+            m_Camera.Init(0);
+        }
+
+        [Fact]
+        public void OutOfRangeSettingsAreRefusedAndKeepTheValue()
+        {
+            m_Camera.Timing.Framerate.Set(10.0);
+            m_Camera.Timing.Exposure.Set(20.0);
+
+            // checked by the wrapper against the ranges it reads from the camera
+            Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Timing.Exposure.Set(150.0));
+            Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Timing.Framerate.Set(1000.0));
+            Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Size.AOI.Set(Rectangle.Empty));
+            // checked by the camera
+            Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Size.AOI.Set(0, 0, 2000, 100));
+
+            double f64Exposure, f64Fps;
+            Rectangle aoi;
+            m_Camera.Timing.Exposure.Get(out f64Exposure);
+            m_Camera.Timing.Framerate.Get(out f64Fps);
+            m_Camera.Size.AOI.Get(out aoi);
+            Assert.Equal(20.0, f64Exposure, 6);
+            Assert.Equal(10.0, f64Fps, 6);
+            Assert.Equal(new Rectangle(0, 0, 1280, 1024), aoi);
+        }
+    }
+}
