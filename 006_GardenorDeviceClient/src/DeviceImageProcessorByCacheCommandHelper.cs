@@ -117,8 +117,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetContext(out byte[] data, ProcessStatusHandler progress = null)
 		{
-			// Reads through the same device manager call used by GetSetting.
-			this.dm.GetCacheOfImageProcessorSetting(this.deviceID, out data, progress);
+			this.dm.GetCacheOfImageProcessorContext(this.deviceID, out data, progress);
 		}
 		// <summary>
 		// 根据设备标识设置控制板图像处理器校正参数。
@@ -127,8 +126,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void SetContext(byte[] data, ProcessStatusHandler progress = null)
 		{
-			// Writes through the same device manager call used by SetSetting.
-			this.dm.SetCacheOfImageProcessorSetting(this.deviceID, data, progress);
+			this.dm.SetCacheOfImageProcessorContext(this.deviceID, data, progress);
 		}
 	}
 }

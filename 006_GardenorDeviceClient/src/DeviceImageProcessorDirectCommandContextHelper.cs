@@ -1,0 +1,256 @@
+using System;
+
+namespace Gardenor.Device.Client
+{
+	// <summary>
+	// 用于直接控制控制板图像处理器命令上下文的类。
+	// </summary>
+	internal class DeviceImageProcessorDirectCommandContextHelper : IDeviceImageProcessorCommandContextHelper
+	{
+		// <summary>
+		// 设备管理器。
+		// </summary>
+		private readonly DeviceManager dm;
+		// <summary>
+		// 设备标识。
+		// </summary>
+		private readonly DeviceID deviceID;
+
+		// <summary>
+		// 禁止使用本构造函数。
+		// </summary>
+		private DeviceImageProcessorDirectCommandContextHelper()
+		{
+			throw new ArgumentException();
+		}
+		// <summary>
+		// 初始化类的新实例。
+		// </summary>
+		// <param name="dm">设备管理器。</param>
+		// <param name="deviceID">设备标识。</param>
+		public DeviceImageProcessorDirectCommandContextHelper(DeviceManager dm, DeviceID deviceID)
+		{
+			this.dm = dm;
+			this.deviceID = deviceID;
+		}
+
+		// <summary>
+		// 释放当前实例使用的资源。
+		// </summary>
+		public void Dispose()
+		{
+		}
+		// <summary>
+		// 获取图像起始行的数值。
+		// </summary>
+		// <param name="startRow">图像起始行的数值。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetStartRow(out ushort startRow, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_START_ROW);
+			byte[] getData;
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out getData, progress);
+			// 将字节数组转为具体类型数组
+			startRow = BitConverter.ToUInt16(getData, 0);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 设置图像起始行的数值。
+		// </summary>
+		// <param name="startRow">图像起始行的数值。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void SetStartRow(ushort startRow, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.SET_START_ROW);
+			byte[] setData = new byte[info.DataSize];
+			// 将字节数组填充到设置数组中
+			Array.Copy(BitConverter.GetBytes(startRow), 0, setData, 0, 2);
+
+			// 设置图像处理器命令的参数
+			this.dm.ImageProcessorSetCommand(this.deviceID, info, setData, null);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取图像曝光的数值。
+		// </summary>
+		// <param name="exposure">图像曝光的数值。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetExposure(out byte exposure, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_EXPOSURE);
+			byte[] getData;
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out getData, progress);
+			// 将字节数组转为具体类型数组
+			exposure = getData[0];
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 设置图像曝光的数值。
+		// </summary>
+		// <param name="exposure">图像曝光的数值。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void SetExposure(byte exposure, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.SET_EXPOSURE);
+			byte[] setData = new byte[info.DataSize];
+			// 将数据赋值到设置数组中
+			setData[0] = exposure;
+
+			// 设置图像处理器命令的参数
+			this.dm.ImageProcessorSetCommand(this.deviceID, info, setData, null);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取图像的有效边界。
+		// </summary>
+		// <param name="left">左边界。</param>
+		// <param name="right">右边界。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetEdge(out ushort left, out ushort right, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_EDGE);
+			byte[] getData;
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out getData, progress);
+			// 将字节数组转为具体类型数组
+			left = BitConverter.ToUInt16(getData, 0);
+			right = BitConverter.ToUInt16(getData, 2);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 设置图像的有效边界。
+		// </summary>
+		// <param name="left">左边界。</param>
+		// <param name="right">右边界。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void SetEdge(ushort left, ushort right, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.SET_EDGE);
+			byte[] setData = new byte[info.DataSize];
+			// 将字节数组填充到设置数组中
+			Array.Copy(BitConverter.GetBytes(left), 0, setData, 0, 2);
+			Array.Copy(BitConverter.GetBytes(right), 0, setData, 2, 2);
+
+			// 设置图像处理器命令的参数
+			this.dm.ImageProcessorSetCommand(this.deviceID, info, setData, null);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取有效区域内每列的最大值。
+		// </summary>
+		// <param name="activeInnerMax">有效区域内每列的最大值。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetActiveInnerMax(out byte[] activeInnerMax, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_ACTIVE_INNER_MAX);
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out activeInnerMax, progress);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取参考区域内每列的最大值。
+		// </summary>
+		// <param name="referenceInnerMax">参考区域内每列的最大值。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetReferenceInnerMax(out byte[] referenceInnerMax, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_REFERENCE_INNER_MAX);
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out referenceInnerMax, progress);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取图像处理器算法的输出。
+		// </summary>
+		// <param name="algorithmOutput">图像处理器算法的输出。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetAlgorithmOutput(out byte[] algorithmOutput, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_ALGORITHM_OUTPUT);
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out algorithmOutput, progress);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取当前上下文对应的图像处理器参数。
+		// </summary>
+		// <param name="setting">图像处理器参数数据。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetCurrentSetting(out byte[] setting, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_CURRENT_SETTING);
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out setting, progress);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+		// <summary>
+		// 获取每列有效区域的位置和宽度。
+		// </summary>
+		// <param name="activePositionAndWidth">每列有效区域的位置和宽度，两个字节一组。</param>
+		// <param name="progress">操作进度通知。</param>
+		public void GetActivePositionAndWidth(out byte[] activePositionAndWidth, ProcessStatusHandler progress = null)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_ACTIVE_POSITION_AND_WIDTH);
+			// 读取图像处理器命令的参数
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out activePositionAndWidth, progress);
+
+			// 报告操作进度
+			if (progress != null)
+			{
+				progress(1, 1);
+			}
+		}
+	}
+}
