@@ -52,7 +52,51 @@ namespace Gardenor.Client.Tuner.Properties
         }
 
         /// <summary>
-        /// Looks up a localized string similar to Draw each shape along its path in order; pause one second between strokes..
+        /// Looks up a localized string similar to The fitted camera parameters are written to the frame..
+        /// </summary>
+        internal static string ApplyDone
+        {
+            get
+            {
+                return ResourceManager.GetString("ApplyDone", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        /// Looks up a localized string similar to Tuning cancelled; the camera parameters on the frame are unchanged..
+        /// </summary>
+        internal static string CancelDone
+        {
+            get
+            {
+                return ResourceManager.GetString("CancelDone", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        /// Looks up a localized string similar to Collecting: trace the numbered paths in order, lifting the finger for a second between them..
+        /// </summary>
+        internal static string Collecting
+        {
+            get
+            {
+                return ResourceManager.GetString("Collecting", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        /// Looks up a localized string similar to The camera parameters on the frame are reset to their defaults..
+        /// </summary>
+        internal static string ResetDone
+        {
+            get
+            {
+                return ResourceManager.GetString("ResetDone", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        /// Looks up a localized string similar to Select the touch frame, press Start and trace each shape along its path in order....
         /// </summary>
         internal static string Notice
         {
