@@ -18,6 +18,9 @@ namespace Gardenor.Common.Controls
 		/// </summary>
 		public AutoSaveControl()
 		{
+			// The size comes first: the anchors keep the children's distances to this size.
+			this.Size = new Size(284, 52);
+
 			this.EnableCheckBox = new CheckBox();
 			this.EnableCheckBox.Name = "EnableCheckBox";
 			this.EnableCheckBox.Text = "Auto snapshot to folder:";
@@ -44,7 +47,6 @@ namespace Gardenor.Common.Controls
 			this.Controls.Add(this.EnableCheckBox);
 			this.Controls.Add(this.PathTextBox);
 			this.Controls.Add(this.BrowseButton);
-			this.Size = new Size(284, 52);
 		}
 
 		#endregion
