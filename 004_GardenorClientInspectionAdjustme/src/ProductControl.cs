@@ -52,7 +52,8 @@ namespace Gardenor.Client.InspectionAdjustmentTool {
 
 		//Work
 		/// <summary>
-		/// Reads every board into the file; each board's entry carries its chip information.
+		/// Reads every board into the file, the CCB first and then the FCBs in the device's order;
+		/// each entry carries its board's chip information.
 		/// </summary>
 		private void Backup() {
 			string deviceKey = this.DeviceKey;
@@ -65,58 +66,58 @@ namespace Gardenor.Client.InspectionAdjustmentTool {
 				using( DeviceStorageHelper helper = new DeviceStorageHelper( deviceManager ) )
 					deviceData = helper.LoadDeviceData( new ProcessStatusHandler( this.SetProgress ) );
 
-				List<BoardInformation> boards = new List<BoardInformation>();
+				// The CCB first, then the FCBs in the order of the device's ID collection.
+				List<BoardData> boards = new List<BoardData>();
 				Gardenor.Device.Client.SerializableData.CcbData ccbData = new Gardenor.Device.Client.SerializableData.CcbData();
 				ccbData.Parameter = deviceData.CcbData.Parameter;
 				ccbData.ChipInformation = deviceManager.GetChipInformation( DeviceID.DeviceCcb );
-				boards.Add( new BoardInformation() { DeviceID = DeviceID.DeviceCcb, BoardData = ccbData } );
+				boards.Add( ccbData );
 				for( int i = 0; i < deviceManager.DeviceCount; i++ ) {
-					DeviceID deviceID = deviceManager.DeviceIDCollection[i];
 					Gardenor.Device.Client.SerializableData.FcbData fcbData = new Gardenor.Device.Client.SerializableData.FcbData();
 					fcbData.Parameter = deviceData.FcbDataCollection[i].Parameter;
 					fcbData.Setting = deviceData.FcbDataCollection[i].Setting;
-					fcbData.ChipInformation = deviceManager.GetChipInformation( deviceID );
-					boards.Add( new BoardInformation() { DeviceID = deviceID, BoardData = fcbData } );
+					fcbData.ChipInformation = deviceManager.GetChipInformation( deviceManager.DeviceIDCollection[i] );
+					boards.Add( fcbData );
 				}
 
 				using( FileStream stream = new FileStream( this.fileName, FileMode.Create ) )
-					new XmlSerializer( typeof( BoardInformation[] ) ).Serialize( stream, boards.ToArray() );
+					new XmlSerializer( typeof( BoardData[] ) ).Serialize( stream, boards.ToArray() );
 				this.ShowMessage( String.Format( this.StringProvider.SaveTo_X_, this.fileName ) );
 			}
 		}
 		/// <summary>
-		/// Writes the file back: the CCB entry to the CCB and each FCB entry to the board with its
-		/// device ID. A board without an entry leaves its setting empty, which the storage helper
-		/// refuses before anything is written.
+		/// Writes the file back: the CCB entry to the CCB and the FCB entries to the FCBs in the
+		/// device's order. A board without an entry keeps an empty setting, which the storage
+		/// helper refuses before anything is written.
 		/// </summary>
 		private void Restore() {
 			string deviceKey = this.DeviceKey;
 			if( String.IsNullOrEmpty( deviceKey ) )
 				throw new DeviceNullException();
-			BoardInformation[] boards;
+			BoardData[] boards;
 			using( FileStream stream = new FileStream( this.fileName, FileMode.Open, FileAccess.Read ) )
-				boards = (BoardInformation[])new XmlSerializer( typeof( BoardInformation[] ) ).Deserialize( stream );
+				boards = (BoardData[])new XmlSerializer( typeof( BoardData[] ) ).Deserialize( stream );
 			using( DeviceManager deviceManager = DeviceManager.Create() ) {
 				this.ShowMessage( this.StringProvider.ProductRestore );
 				deviceManager.Open( deviceKey );
 				DeviceData deviceData = DeviceData.Default;
 				deviceData.CcbData = Gardenor.Device.Client.CcbData.Default;
 				deviceData.FcbDataCollection = new Gardenor.Device.Client.FcbData[deviceManager.DeviceCount];
-				for( int i = 0; i < deviceManager.DeviceCount; i++ )
-					deviceData.FcbDataCollection[i] = Gardenor.Device.Client.FcbData.Default;
-				foreach( BoardInformation board in boards ) {
-					Gardenor.Device.Client.SerializableData.CcbData ccbData = board.BoardData as Gardenor.Device.Client.SerializableData.CcbData;
-					if( ccbData != null ) {
+				int index = 0;
+				foreach( BoardData board in boards ) {
+					Gardenor.Device.Client.SerializableData.CcbData ccbData = board as Gardenor.Device.Client.SerializableData.CcbData;
+					Gardenor.Device.Client.SerializableData.FcbData fcbData = board as Gardenor.Device.Client.SerializableData.FcbData;
+					if( ccbData != null )
 						deviceData.CcbData.Parameter = ccbData.Parameter;
-						continue;
-					}
-					Gardenor.Device.Client.SerializableData.FcbData fcbData = board.BoardData as Gardenor.Device.Client.SerializableData.FcbData;
-					int index = deviceManager.DeviceIDCollection.IndexOf( board.DeviceID );
-					if( fcbData != null && index >= 0 ) {
+					else if( fcbData != null && index < deviceData.FcbDataCollection.Length ) {
+						deviceData.FcbDataCollection[index] = Gardenor.Device.Client.FcbData.Default;
 						deviceData.FcbDataCollection[index].Parameter = fcbData.Parameter;
 						deviceData.FcbDataCollection[index].Setting = fcbData.Setting;
+						index++;
 					}
 				}
+				for( ; index < deviceData.FcbDataCollection.Length; index++ )
+					deviceData.FcbDataCollection[index] = Gardenor.Device.Client.FcbData.Default;
 				using( DeviceStorageHelper helper = new DeviceStorageHelper( deviceManager ) )
 					helper.SaveDeviceData( deviceData, new ProcessStatusHandler( this.SetProgress ) );
 				this.ShowMessage( this.StringProvider.Done );

@@ -128,7 +128,8 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
 					Ui.Run(form, Ui.Get<Button>(fcb, "LoadSettingButton"));
 					decimal saved = exposure.Value;
 					Ui.Run(form, Ui.Get<Button>(product, "BackupButton"));
-					Assert.Contains("<BoardInformation>", File.ReadAllText(file));
+					// The CCB and the four FCBs.
+					Assert.Equal(5, File.ReadAllText(file).Split(new[] { "<BoardData " }, StringSplitOptions.None).Length - 1);
 
 					exposure.Value = saved == 200 ? 100 : 200;
 					Ui.Run(form, Ui.Get<Button>(fcb, "SaveSettingButton"));
