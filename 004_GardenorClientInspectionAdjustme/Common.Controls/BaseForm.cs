@@ -136,9 +136,44 @@ namespace Gardenor.Common.Controls
 			OnStatusChanged(new StatusChangedEventArgs(status));
 		}
 
+		/// <summary>
+		/// Draws the form as it is shown (its client area with every child control) into the bitmap.
+		/// Control.DrawToBitmap under Mono paints only the form's own background and none of its
+		/// child controls, so the shown pixels are copied from the screen instead; the form has to
+		/// be shown and uncovered. The rest of the target is filled with the back color.
+		/// </summary>
+		/// <param name="bitmap">The bitmap to draw into</param>
+		/// <param name="targetBounds">Where in the bitmap to draw</param>
+		public new void DrawToBitmap(Bitmap bitmap, Rectangle targetBounds)
+		{
+			// Every control is painted now, so the screen shows the latest values.
+			this.Invalidate(true);
+			UpdateAll(this);
+			using (Graphics g = Graphics.FromImage(bitmap))
+			{
+				using (SolidBrush brush = new SolidBrush(this.BackColor))
+				{
+					g.FillRectangle(brush, targetBounds);
+				}
+				Size size = new Size(
+					Math.Min(this.ClientSize.Width, targetBounds.Width),
+					Math.Min(this.ClientSize.Height, targetBounds.Height));
+				g.CopyFromScreen(this.PointToScreen(Point.Empty), targetBounds.Location, size);
+			}
+		}
+
 		#endregion
 
 		#region Private Methods
+
+		private static void UpdateAll(Control control)
+		{
+			control.Update();
+			foreach (Control child in control.Controls)
+			{
+				UpdateAll(child);
+			}
+		}
 
 		private string Stamp(string message)
 		{
