@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 using Xunit;
@@ -32,6 +33,9 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
 				Ui.Get<Button>(fcb, "PreviewButton").PerformClick();
 				Ui.Pump(() => error != null);
 				Assert.Equal(new DeviceNullException().Message, error);
+
+				// The jobs end on the UI thread; wait for that before the panels go.
+				Ui.Pump(() => Ui.Get<Thread>(ccb, "thread") == null && Ui.Get<Thread>(fcb, "thread") == null);
 			}
 		}
 
