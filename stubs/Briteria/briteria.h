@@ -23,9 +23,9 @@
  *     the lit bezel as a bright band whose brightness follows exposure and the light PWM, with
  *     the shadow of the simulated touch point; processing (within the context's edges) gives the
  *     results read by the result commands.
- *   - a simulated finger (touch.c) tracing strokes over a SCREEN_WIDTH x SCREEN_HEIGHT screen:
- *     2 s down, 1.2 s up, in turn along y = 0.3H (left to right), y = 0.7H (right to left),
- *     x = 0.3W (down), x = 0.7W (up).
+ *   - a simulated finger (touch.c) tracing strokes over a SCREEN_WIDTH x SCREEN_HEIGHT screen,
+ *     the Tuner's form that the frame lies on, in its pixels: from the start of the raw-data
+ *     stream, 2 s down and 1.5 s up, along the Tuner's fit paths in their order.
  *
  * Image-processor command ids (AlgInfo.CommandID; type 0x11 get, 0x22 set):
  *   setting (flash setting; direct = flash, by-cache = setting cache), get/set:
@@ -56,10 +56,11 @@
  *   order), [2] frame counter (u8, the same for the cameras of one frame), [3] code count n
  *   (0 while the finger is up, else 1), then n codes of 4 bytes: u16 centre column in 1/16
  *   pixel, u16 width in pixels (little endian). The column where a camera sees a point is
- *   c0 + (c90 - c0) * a / (pi / 2), a being the angle between the screen edge along the top
- *   (cameras 0, 1) or bottom (cameras 2, 3) and the line from the camera to the point, and c0,
- *   c90 the camera's optics (touch.c: c0 = 48 + 3i, c90 = 592 - 5i); a code is reported only
- *   when its column lies between the camera's live edges.
+ *   SENSOR_WIDTH / 2 + (a - atan(H / W) - aim) * SENSOR_WIDTH / (span * pi / 2), a being the
+ *   angle between the screen edge along the top (cameras 0, 1) or bottom (cameras 2, 3) and the
+ *   line from the camera to the point; the camera sits a few pixels outside its corner and aim,
+ *   span are its optics (touch.c, aim within 0.02 rad, span within 2% of 1); a code is reported
+ *   only when its column lies between the camera's live edges.
  */
 #ifndef BRITERIA_STAND_IN_H
 #define BRITERIA_STAND_IN_H
@@ -77,8 +78,8 @@
 #define RAWDATA_REPORT_SIZE 64
 #define RAWDATA_PERIOD_MS 10
 
-#define SCREEN_WIDTH 1920.0
-#define SCREEN_HEIGHT 1080.0
+#define SCREEN_WIDTH 1024.0
+#define SCREEN_HEIGHT 768.0
 
 #define MAX_DATA_SIZE 60
 
@@ -169,6 +170,8 @@ INTERNAL uint16_t get_u16(const uint8_t *p);
 INTERNAL void put_u16(uint8_t *p, uint16_t v);
 
 /* touch.c */
+/* Starts the finger over at the first fit path (the raw-data stream starts). */
+INTERNAL void touch_restart(void);
 /* Position of the simulated finger at time t; returns 1 while it touches the screen. */
 INTERNAL int touch_at(double t, double *x, double *y);
 /* Where camera camera_index sees point (x, y): centre column and width in columns of its sensor

@@ -126,6 +126,7 @@ uint8_t BriteriaRegisterMonitorNotification(monitor_callback_t callback)
 	monitor_callback = callback;
 	if (!monitor_running) {
 		monitor_running = 1;
+		touch_restart();
 		ok = pthread_create(&monitor_thread, NULL, monitor_main, NULL) == 0;
 		if (!ok)
 			monitor_running = 0;

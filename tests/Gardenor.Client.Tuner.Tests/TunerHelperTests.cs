@@ -9,7 +9,8 @@ namespace Gardenor.Client.Tuner.Tests
 {
     /// <summary>
     /// TunerHelper's jobs as MainForm runs them, against the stand-ins (one simulated frame with
-    /// four cameras whose finger traces a stroke every 3.2 s: 2 s down, 1.2 s up).
+    /// four cameras whose finger traces the fit paths in order, a stroke every 3.5 s: 2 s down,
+    /// 1.5 s up).
     /// </summary>
     public class TunerHelperTests : IDisposable
     {
@@ -89,13 +90,17 @@ namespace Gardenor.Client.Tuner.Tests
             this.helper.Reset(this.name);
             double[] defaults = StoredParams();
             this.helper.Start(this.name);
-            this.WaitFor(() => this.Captured() > 20);
+            // Path 1 (the top edge, y = 76.8) traced, path 2 (the right edge, x = 947.2) begun.
+            this.WaitFor(() => { lock (this.points) return this.points.Any(p => p.Point.Y > 200); });
 
             this.helper.StopAndPreview();
             Assert.True(this.helper.ApplyEnable && this.helper.RetryEnable && this.helper.CancelEnable);
             Assert.False(this.helper.StopAndPreviewEnable);
             Assert.Equal(this.progress.Last().MaxProgressValue, this.progress.Last().CurrentProgressValue);
             Assert.Contains(this.points, p => p.Preview);
+            List<System.Drawing.Point> fitted = this.points.Where(p => p.Preview).Select(p => p.Point).ToList();
+            Assert.All(fitted, p => Assert.True(Math.Abs(p.Y - 77) <= 1 || Math.Abs(p.X - 947) <= 1, p.ToString()));
+            Assert.True(fitted.Any(p => p.X < 900) && fitted.Any(p => p.Y > 150));
 
             this.helper.Apply();
             Assert.True(this.helper.StartEnable);
@@ -124,7 +129,7 @@ namespace Gardenor.Client.Tuner.Tests
         public void StopWithoutAStrokeKeepsCollecting()
         {
             this.helper.Start(this.name);
-            // Between strokes: the finger has been up for a while and stays up for most of 1.2 s.
+            // Between strokes: the finger has been up for a while and stays up for most of 1.5 s.
             this.WaitFor(() => { lock (this.points) return this.points.Count > 0 && DateTime.Now - this.lastPoint > TimeSpan.FromMilliseconds(250); });
 
             this.helper.Clear();
