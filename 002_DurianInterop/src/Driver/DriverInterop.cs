@@ -173,6 +173,14 @@ namespace Durian.Interop.Driver
         public static extern bool NWDriver_Disconnect();
 
         /// <summary>
+        /// Fills the USB descriptor of the touch screen at the instance; false when no touch
+        /// screen answers there (none attached, or pulled out).
+        /// </summary>
+        [DllImport("NW_Driver.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool NWDriver_GetUsbDevice(uint p_nInstance, out UsbDevice p_device);
+
+        /// <summary>
         /// Controls whether firmware is reloaded the next time Connect runs, so it should be set
         /// before connecting.
         /// </summary>

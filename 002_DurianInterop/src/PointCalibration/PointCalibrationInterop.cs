@@ -43,5 +43,28 @@ namespace Durian.Interop.PointCalibration
         public static extern IntPtr pxi_otm_cali_output_coefferrory(int cameraIndex);
 
         #endregion Safe functions
+
+        #region Input functions
+
+        /// <summary>
+        /// Starts a calibration: the sensor size, the jig radius, and per camera its position
+        /// (x, y) and aperture (first, last pixel), NumberOfCameras pairs each.
+        /// </summary>
+        [DllImport("NW_PointCalibration.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern void pxi_otm_cali_input(int width, int height, double jigRadius, double[] position, UInt16[] aperture);
+
+        /// <summary>
+        /// One pin of the jig: where the pin is and where it was touched.
+        /// </summary>
+        [DllImport("NW_PointCalibration.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern void pxi_otm_cali_input_pin(int pinIndex, double pinX, double pinY, double touchX, double touchY);
+
+        /// <summary>
+        /// Fits the cameras to the pins given; the outputs are ready when it returns OutputReady.
+        /// </summary>
+        [DllImport("NW_PointCalibration.dll", CallingConvention = CallingConvention.Cdecl)]
+        public static extern PointCalibrationState pxi_otm_cali_run(int pinCount);
+
+        #endregion Input functions
     }
 }
