@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
@@ -5,7 +6,7 @@ using System.Xml.Linq;
 namespace BlackBox.Core {
 	/// <summary>
 	/// The station's texts by key, from the language file shipped with BlackBox
-	/// (Data/Language.xml beside BlackBox.Core.dll).
+	/// (Data/Language.xml in the program's folder).
 	/// </summary>
 	public class LanguageManager {
 		private static readonly LanguageManager instance = new LanguageManager();
@@ -16,7 +17,7 @@ namespace BlackBox.Core {
 		}
 
 		private LanguageManager() {
-			string path = Path.Combine(Path.GetDirectoryName(typeof(LanguageManager).Assembly.Location), "Data", "Language.xml");
+			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Language.xml");
 			foreach(XElement text in XDocument.Load(path).Root.Elements("text")) {
 				texts[(string)text.Attribute("key")] = text.Value;
 			}

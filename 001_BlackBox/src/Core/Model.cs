@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
@@ -5,7 +6,7 @@ using System.Xml.Linq;
 namespace BlackBox.Core {
 	/// <summary>
 	/// A touch screen model and the flow its units are tested with, from the models file shipped
-	/// with BlackBox (Data/Models.xml beside BlackBox.Core.dll).
+	/// with BlackBox (Data/Models.xml in the program's folder).
 	/// </summary>
 	public class Model {
 		private static readonly object sync = new object();
@@ -25,7 +26,7 @@ namespace BlackBox.Core {
 				lock(sync) {
 					if(models == null) {
 						models = new Dictionary<string, Model>();
-						string path = Path.Combine(Path.GetDirectoryName(typeof(Model).Assembly.Location), "Data", "Models.xml");
+						string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Models.xml");
 						foreach(XElement element in XDocument.Load(path).Root.Elements("model")) {
 							Model model = new Model {
 								Name = (string)element.Attribute("name"),

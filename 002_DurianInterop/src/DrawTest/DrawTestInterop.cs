@@ -59,6 +59,13 @@ namespace Durian.Interop.DrawTest
 		public static extern bool NWDrawTest_Start(uint deviceId, DrawTestFunnelStatusCallback drawTestFunnelStatusCallback, DrawTestCornerStatusCallback drawTestCornerStatusCallback, DrawTestModeCallback drawTestModeCallback, DrawTestAngleOffsetCallback drawTestAngleOffsetCallback, DrawTestDeltaCallback drawTestDeltaCallback, DrawTestMsgCallback drawTestMsgCallback, DrawTestLineCallback drawTestLineCallback, DrawTestClearCallback drawTestClearCallback, DrawTestCompleteCallback drawTestEndCallback);
 
 		/// <summary>
+		/// The same start, with the completion callback taking the error buffer as a pointer.
+		/// </summary>
+		[DllImport("NW_DrawTest.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
+		public static extern bool NWDrawTest_Start(uint deviceId, DrawTestFunnelStatusCallback drawTestFunnelStatusCallback, DrawTestCornerStatusCallback drawTestCornerStatusCallback, DrawTestModeCallback drawTestModeCallback, DrawTestAngleOffsetCallback drawTestAngleOffsetCallback, DrawTestDeltaCallback drawTestDeltaCallback, DrawTestMsgCallback drawTestMsgCallback, DrawTestLineCallback drawTestLineCallback, DrawTestClearCallback drawTestClearCallback, DrawTestCompletePointerCallback drawTestEndCallback);
+
+		/// <summary>
 		/// This End takes no error code, unlike CheckScopes and LedDeadzone.
 		/// </summary>
 		[DllImport("NW_DrawTest.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]

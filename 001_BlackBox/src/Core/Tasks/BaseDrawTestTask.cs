@@ -37,7 +37,7 @@ namespace BlackBox.Core.Tasks {
 		private readonly DrawTestMsgCallback msgCallback;
 		private readonly DrawTestLineCallback lineCallback;
 		private readonly DrawTestClearCallback clearCallback;
-		private readonly DrawTestCompleteCallback completeCallback;
+		private readonly DrawTestCompletePointerCallback completeCallback;
 
 		/// <summary>
 		/// The size of the active area the lines and touches are given in.
@@ -164,7 +164,7 @@ namespace BlackBox.Core.Tasks {
 			OnCurrent();
 		}
 
-		private void OnComplete(uint id, uint eError, DurianParam[] errorBuffer, uint errorBufferSize) {
+		private void OnComplete(uint id, uint eError, IntPtr errorBuffer, uint errorBufferSize) {
 			error = eError;
 			completeEvent.Set();
 		}
