@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace BlackBox.Utilities.ExceptionHandling
@@ -8,8 +9,26 @@ namespace BlackBox.Utilities.ExceptionHandling
     /// </summary>
     public static class ControlExtensions
     {
+        /// <summary>
+        /// Called from another thread before the control's window exists (a form still being set up),
+        /// this waits for the window, so that the action still runs on the UI thread.
+        /// </summary>
         public static void InvokeIfRequired(this Control control, MethodInvoker action)
         {
+            if (!control.IsHandleCreated && !(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                using (ManualResetEvent created = new ManualResetEvent(false))
+                {
+                    EventHandler onCreated = delegate { created.Set(); };
+                    control.HandleCreated += onCreated;
+                    if (!control.IsHandleCreated)
+                    {
+                        created.WaitOne();
+                    }
+                    control.HandleCreated -= onCreated;
+                }
+            }
+
             if (control.InvokeRequired)
             {
                 control.Invoke(action);
