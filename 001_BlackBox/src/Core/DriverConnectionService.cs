@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 
+using BlackBox.Utilities.ExceptionHandling;
 using Durian.Interop.Driver;
 using Durian.Interop.TouchScreen;
 
@@ -26,7 +27,8 @@ namespace BlackBox.Core {
 		public void Start() {
 			lock(stopEvent) {
 				if(thread == null) {
-					thread = new Thread(Run);
+					// The watch runs with the program's exception logging.
+					thread = new Thread(() => ExceptionHandlers.RunWithExceptionLogging(Run));
 					thread.IsBackground = true;
 					thread.Start();
 				}

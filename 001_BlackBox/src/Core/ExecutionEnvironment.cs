@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 
 using BlackBox.Core.Tasks;
+using BlackBox.Utilities.ExceptionHandling;
 
 namespace BlackBox.Core {
 	/// <summary>
@@ -234,7 +235,7 @@ namespace BlackBox.Core {
 		/// raised (from another thread).
 		/// </summary>
 		public void Terminate() {
-			Thread thread = new Thread(delegate() {
+			Thread thread = new Thread(() => ExceptionHandlers.RunWithExceptionLogging(delegate() {
 				MainTask task = running;
 				if(task != null) {
 					task.Abort();
@@ -245,7 +246,7 @@ namespace BlackBox.Core {
 				if(handler != null) {
 					handler(this, EventArgs.Empty);
 				}
-			});
+			}));
 			thread.IsBackground = true;
 			thread.Start();
 		}
