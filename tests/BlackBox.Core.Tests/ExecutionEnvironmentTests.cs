@@ -197,6 +197,20 @@ namespace BlackBox.Core.Tests {
 		}
 
 		[Fact]
+		public void TerminateDuringARunEndsItThenRaisesTerminated() {
+			MainTask main = SelectDeviceAndFlow();
+			List<string> events = new List<string>();
+			ManualResetEvent terminated = new ManualResetEvent(false);
+			main.Pausing += (sender, args) => environment.Terminate();
+			environment.NWZClosed += (sender, args) => events.Add("NWZClosed");
+			environment.Terminated += (sender, args) => { events.Add("Terminated"); terminated.Set(); };
+			environment.Execute(false);
+
+			Assert.True(terminated.WaitOne(Timeout));
+			Assert.Equal(new[] { "NWZClosed", "Terminated" }, events);
+		}
+
+		[Fact]
 		public void BadFlowDescriptionThrows() {
 			Assert.Throws<InvalidXmlTaskDescriptionException>(() => Flow.Load(XElement.Parse("<flow name='f'><task type='NoSuchTask' name='t'/></flow>")));
 			Assert.Throws<InvalidXmlTaskDescriptionException>(() => Flow.Load(XElement.Parse("<flow name='f'><task type='CyclopsCalibrationTask' name='t'/></flow>")));

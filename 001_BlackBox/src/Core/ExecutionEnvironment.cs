@@ -183,8 +183,8 @@ namespace BlackBox.Core {
 				nwzFile.Close(result);
 				nwzFile = null;
 				running = null;
-				idleEvent.Set();
 				OnNWZClosed();
+				idleEvent.Set();
 			}
 		}
 
