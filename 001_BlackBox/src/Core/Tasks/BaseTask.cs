@@ -99,7 +99,7 @@ namespace BlackBox.Core.Tasks {
 		}
 
 		/// <summary>
-		/// Reads a numeric attribute of the task's description, or the default when it is absent.
+		/// Reads a numeric attribute of (an element of) the task's description, or the default when it is absent.
 		/// </summary>
 		protected static double ReadNumber(XElement element, string name, double defaultValue) {
 			XAttribute attribute = element.Attribute(name);
@@ -108,7 +108,7 @@ namespace BlackBox.Core.Tasks {
 			}
 			double value;
 			if(!double.TryParse(attribute.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value)) {
-				throw new InvalidXmlTaskDescriptionException(string.Format("The attribute {0}=\"{1}\" of the task '{2}' is no number.", name, attribute.Value, element.Attribute("name").Value));
+				throw new InvalidXmlTaskDescriptionException(string.Format("The attribute {0}=\"{1}\" is no number in {2}.", name, attribute.Value, element));
 			}
 			return value;
 		}
