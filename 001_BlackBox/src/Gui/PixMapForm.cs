@@ -102,6 +102,11 @@ namespace BlackBox.Gui {
 			if(e.CloseReason == CloseReason.UserClosing) {
 				e.Cancel = true;
 				this.Hide();
+				// Hand the keyboard back to the main form (Mono without a window manager leaves it here)
+				if(this.Owner != null) {
+					this.Owner.Activate();
+					this.Owner.Focus();
+				}
 			}
 			base.OnFormClosing(e);
 		}
