@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using BlackBox.Core.Tasks;
@@ -59,6 +60,8 @@ namespace BlackBox.Gui {
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {
+			// The ink first, so the lines' state stays visible over it
+			base.OnPaint(e);
 			BaseDrawTestTask task = DrawTestTask;
 			if(task != null) {
 				Graphics g = e.Graphics;
@@ -68,18 +71,23 @@ namespace BlackBox.Gui {
 						g.DrawLine(pen, FromArea(line.X1, line.Y1, task.Width, task.Height), FromArea(line.X2, line.Y2, task.Width, task.Height));
 					}
 				}
-				float size = task.Tolerance * AreaBounds(task.Width, task.Height).Width / task.Width * 2;
+				// The corners are where the lines meet (the area's corners while there are no lines)
+				DrawTestLine[] lines = task.Lines;
+				float left = lines.Length > 0 ? lines.Min(l => Math.Min(l.X1, l.X2)) : 0;
+				float top = lines.Length > 0 ? lines.Min(l => Math.Min(l.Y1, l.Y2)) : 0;
+				float right = lines.Length > 0 ? lines.Max(l => Math.Max(l.X1, l.X2)) : task.Width;
+				float bottom = lines.Length > 0 ? lines.Max(l => Math.Max(l.Y1, l.Y2)) : task.Height;
+				float size = task.Tolerance * AreaBounds(task.Width, task.Height).Width / task.Width;
 				foreach(KeyValuePair<DrawTestCorner, DrawTestState> corner in task.Corners) {
-					bool right = corner.Key == DrawTestCorner.DTC_TOP_RIGHT_CORNER || corner.Key == DrawTestCorner.DTC_BOTTOM_RIGHT_CORNER;
-					bool bottom = corner.Key == DrawTestCorner.DTC_BOTTOM_LEFT_CORNER || corner.Key == DrawTestCorner.DTC_BOTTOM_RIGHT_CORNER;
-					PointF at = FromArea(right ? task.Width : 0, bottom ? task.Height : 0, task.Width, task.Height);
-					using(Brush brush = new SolidBrush(StateColor(corner.Value))) {
-						g.FillRectangle(brush, right ? at.X - size : at.X, bottom ? at.Y - size : at.Y, size, size);
+					bool isRight = corner.Key == DrawTestCorner.DTC_TOP_RIGHT_CORNER || corner.Key == DrawTestCorner.DTC_BOTTOM_RIGHT_CORNER;
+					bool isBottom = corner.Key == DrawTestCorner.DTC_BOTTOM_LEFT_CORNER || corner.Key == DrawTestCorner.DTC_BOTTOM_RIGHT_CORNER;
+					PointF at = FromArea(isRight ? right : left, isBottom ? bottom : top, task.Width, task.Height);
+					using(Pen pen = new Pen(StateColor(corner.Value), 3)) {
+						g.DrawRectangle(pen, at.X - size, at.Y - size, size * 2, size * 2);
 					}
 				}
 				TextRenderer.DrawText(g, task.Status, Font, new Rectangle(0, 10, ClientSize.Width, 40), ForeColor, TextFormatFlags.HorizontalCenter);
 			}
-			base.OnPaint(e);
 		}
 
 		private static Color StateColor(DrawTestState state) {

@@ -53,10 +53,10 @@ namespace BlackBox.Gui {
 		}
 
 		/// <summary>
-		/// Shows that no unit is in the station.
+		/// Clears the unit's information: it was removed, or its session has ended.
 		/// </summary>
 		public void NoDeviceInfo() {
-			SetStatus("No device connected");
+			SetStatus("No device information");
 		}
 
 		private void SetStatus(string text) {

@@ -36,6 +36,7 @@ namespace BlackBox.Gui {
 			this.ControlBox = false;
 			this.ShowInTaskbar = false;
 			this.TopMost = true;
+			this.BackColor = Color.White;
 
 			lblResult.Font = new Font("Microsoft Sans Serif", 36F, FontStyle.Bold);
 			lblResult.ForeColor = Color.White;
