@@ -203,6 +203,9 @@ namespace BlackBox {
 
 		private void OnNWZFileClosed(object sender, EventArgs e) {
 			this.InvokeIfRequired(delegate {
+				// A run aborted while paused must not leave the next Start resuming it
+				isPausing = false;
+				btnStart.Text = LanguageManager.Instance.GetText("Start");
 				btnAbort.Enabled = false;
 				btnAbort.Visible = false;
 				btnStart.Visible = true;
