@@ -13,7 +13,8 @@ namespace BlackBox.Gui {
 	public abstract class TaskUi : UserControl, Ui {
 		private readonly Timer runningTimer = new Timer();
 		private ITask task;
-		private bool seenRunning;
+		// Ticks in a row the task was seen stopped; the task starts just after its screen is shown
+		private int stoppedTicks;
 
 		protected TaskUi() {
 			this.Dock = DockStyle.Fill;
@@ -37,7 +38,7 @@ namespace BlackBox.Gui {
 					task.Update -= OnTaskUpdate;
 				}
 				task = value;
-				seenRunning = false;
+				stoppedTicks = 0;
 				if(task != null) {
 					task.Update += OnTaskUpdate;
 				}
@@ -63,6 +64,7 @@ namespace BlackBox.Gui {
 
 		protected override void OnVisibleChanged(EventArgs e) {
 			base.OnVisibleChanged(e);
+			stoppedTicks = 0;
 			runningTimer.Enabled = this.Visible;
 		}
 
@@ -71,9 +73,8 @@ namespace BlackBox.Gui {
 				return;
 			}
 			if(task.IsRunning) {
-				seenRunning = true;
-			} else if(seenRunning) {
-				seenRunning = false;
+				stoppedTicks = 0;
+			} else if(++stoppedTicks >= 2) {
 				Hide();
 			}
 		}
