@@ -11,9 +11,9 @@ using Durian.Interop.Driver;
 namespace BlackBox.Gui {
 	/// <summary>
 	/// Shows the pixel map of each camera of a device: one raster image per camera, captured by the driver
-	/// each time the window is shown. Closing it only hides it, so the main form can show it again.
+	/// each time the window is shown; closing it only hides it.
 	/// </summary>
-	public class PixMapForm : Form {
+	public class PixMapForm : HidingForm {
 		private readonly IDevice device;
 		// Kept referenced for as long as the driver may call it
 		private readonly RasterImageCallback rasterImageCallback;
@@ -96,19 +96,6 @@ namespace BlackBox.Gui {
 					row++;
 				}
 			}
-		}
-
-		protected override void OnFormClosing(FormClosingEventArgs e) {
-			if(e.CloseReason == CloseReason.UserClosing) {
-				e.Cancel = true;
-				this.Hide();
-				// Hand the keyboard back to the main form (Mono without a window manager leaves it here)
-				if(this.Owner != null) {
-					this.Owner.Activate();
-					this.Owner.Focus();
-				}
-			}
-			base.OnFormClosing(e);
 		}
 	}
 }
