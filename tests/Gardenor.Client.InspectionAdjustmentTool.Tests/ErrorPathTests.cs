@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
+using Gardenor.Device;
 using Xunit;
 
 namespace Gardenor.Client.InspectionAdjustmentTool.Tests
@@ -55,6 +56,44 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
 				Assert.EndsWith(refused, Ui.Message(form));
 				Ui.Run(form, Ui.Get<Button>(fcb, "SaveAsSettingButton"));
 				Assert.EndsWith(refused, Ui.Message(form));
+			}
+		}
+	
+		[Fact]
+		public void CcbLoadOfAnOffDefaultLightPwmShowsTheInvalidParametersError()
+		{
+			using (MainForm form = Ui.OpenDevice())
+			{
+				string path = DeviceManager.EnumDevices()[0];
+				using (DeviceManager dm = DeviceManager.Create())
+				{
+					dm.Open(path);
+					dm.CacheLoadFromCcbSetting();
+					dm.SetSettingLightSourcePwm(new LedPwm() { Frequence = 12000000, Period = 400, Pulse = 300 });
+					dm.CacheSaveToCcbSetting();
+				}
+				CcbControl ccb = Ui.CcbPanel(form);
+				string error = null;
+				ccb.Error += delegate(string message) { error = message; };
+				NumericUpDown pulse = Ui.Get<NumericUpDown>(ccb, "PulseEasyEditNumericUpDown");
+				pulse.Value = 100;
+				try
+				{
+					Ui.Run(form, Ui.Get<Button>(ccb, "LoadButton"));
+					Ui.Pump(() => error != null);
+					Assert.Equal(Ui.Get<StringProvider>(form, "MainStringProvider").InvalidLightPwmParameters, error);
+					Assert.Equal(0, pulse.Value);
+				}
+				finally
+				{
+					using (DeviceManager dm = DeviceManager.Create())
+					{
+						dm.Open(path);
+						dm.CacheLoadFromCcbSetting();
+						dm.SetSettingLightSourcePwm(new LedPwm() { Frequence = 24000000, Period = 792, Pulse = 396 });
+						dm.CacheSaveToCcbSetting();
+					}
+				}
 			}
 		}
 	}
