@@ -133,14 +133,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetActiveInnerMax(out byte[] activeInnerMax, ProcessStatusHandler progress = null)
 		{
-			// 获取图像处理器命令的参数
-			this.dm.GetExecuteImageProcessorCommandByCache(this.deviceID, CommandIDContext.GET_ACTIVE_INNER_MAX, out activeInnerMax);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_ACTIVE_INNER_MAX, out activeInnerMax, progress);
 		}
 		// <summary>
 		// 获取参考区域内每列的最大值。
@@ -149,14 +142,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetReferenceInnerMax(out byte[] referenceInnerMax, ProcessStatusHandler progress = null)
 		{
-			// 获取图像处理器命令的参数
-			this.dm.GetExecuteImageProcessorCommandByCache(this.deviceID, CommandIDContext.GET_REFERENCE_INNER_MAX, out referenceInnerMax);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_REFERENCE_INNER_MAX, out referenceInnerMax, progress);
 		}
 		// <summary>
 		// 获取图像处理器算法的输出。
@@ -165,14 +151,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetAlgorithmOutput(out byte[] algorithmOutput, ProcessStatusHandler progress = null)
 		{
-			// 获取图像处理器命令的参数
-			this.dm.GetExecuteImageProcessorCommandByCache(this.deviceID, CommandIDContext.GET_ALGORITHM_OUTPUT, out algorithmOutput);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_ALGORITHM_OUTPUT, out algorithmOutput, progress);
 		}
 		// <summary>
 		// 获取当前上下文对应的图像处理器参数。
@@ -181,14 +160,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetCurrentSetting(out byte[] setting, ProcessStatusHandler progress = null)
 		{
-			// 获取图像处理器命令的参数
-			this.dm.GetExecuteImageProcessorCommandByCache(this.deviceID, CommandIDContext.GET_CURRENT_SETTING, out setting);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_CURRENT_SETTING, out setting, progress);
 		}
 		// <summary>
 		// 获取每列有效区域的位置和宽度。
@@ -197,8 +169,18 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetActivePositionAndWidth(out byte[] activePositionAndWidth, ProcessStatusHandler progress = null)
 		{
+			this.GetResult(CommandIDContext.GET_ACTIVE_POSITION_AND_WIDTH, out activePositionAndWidth, progress);
+		}
+		// <summary>
+		// 读取一个只读结果命令的数据。
+		// </summary>
+		// <param name="commandID">结果命令的标识。</param>
+		// <param name="data">结果数据。</param>
+		// <param name="progress">操作进度通知。</param>
+		private void GetResult(byte commandID, out byte[] data, ProcessStatusHandler progress)
+		{
 			// 获取图像处理器命令的参数
-			this.dm.GetExecuteImageProcessorCommandByCache(this.deviceID, CommandIDContext.GET_ACTIVE_POSITION_AND_WIDTH, out activePositionAndWidth);
+			this.dm.GetExecuteImageProcessorCommandByCache(this.deviceID, commandID, out data);
 
 			// 报告操作进度
 			if (progress != null)

@@ -174,15 +174,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetActiveInnerMax(out byte[] activeInnerMax, ProcessStatusHandler progress = null)
 		{
-			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_ACTIVE_INNER_MAX);
-			// 读取图像处理器命令的参数
-			this.dm.ImageProcessorGetCommand(this.deviceID, info, out activeInnerMax, progress);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_ACTIVE_INNER_MAX, out activeInnerMax, progress);
 		}
 		// <summary>
 		// 获取参考区域内每列的最大值。
@@ -191,15 +183,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetReferenceInnerMax(out byte[] referenceInnerMax, ProcessStatusHandler progress = null)
 		{
-			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_REFERENCE_INNER_MAX);
-			// 读取图像处理器命令的参数
-			this.dm.ImageProcessorGetCommand(this.deviceID, info, out referenceInnerMax, progress);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_REFERENCE_INNER_MAX, out referenceInnerMax, progress);
 		}
 		// <summary>
 		// 获取图像处理器算法的输出。
@@ -208,15 +192,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetAlgorithmOutput(out byte[] algorithmOutput, ProcessStatusHandler progress = null)
 		{
-			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_ALGORITHM_OUTPUT);
-			// 读取图像处理器命令的参数
-			this.dm.ImageProcessorGetCommand(this.deviceID, info, out algorithmOutput, progress);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_ALGORITHM_OUTPUT, out algorithmOutput, progress);
 		}
 		// <summary>
 		// 获取当前上下文对应的图像处理器参数。
@@ -225,15 +201,7 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetCurrentSetting(out byte[] setting, ProcessStatusHandler progress = null)
 		{
-			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_CURRENT_SETTING);
-			// 读取图像处理器命令的参数
-			this.dm.ImageProcessorGetCommand(this.deviceID, info, out setting, progress);
-
-			// 报告操作进度
-			if (progress != null)
-			{
-				progress(1, 1);
-			}
+			this.GetResult(CommandIDContext.GET_CURRENT_SETTING, out setting, progress);
 		}
 		// <summary>
 		// 获取每列有效区域的位置和宽度。
@@ -242,9 +210,19 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void GetActivePositionAndWidth(out byte[] activePositionAndWidth, ProcessStatusHandler progress = null)
 		{
-			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDContext.GET_ACTIVE_POSITION_AND_WIDTH);
+			this.GetResult(CommandIDContext.GET_ACTIVE_POSITION_AND_WIDTH, out activePositionAndWidth, progress);
+		}
+		// <summary>
+		// 读取一个只读结果命令的数据。
+		// </summary>
+		// <param name="commandID">结果命令的标识。</param>
+		// <param name="data">结果数据。</param>
+		// <param name="progress">操作进度通知。</param>
+		private void GetResult(byte commandID, out byte[] data, ProcessStatusHandler progress)
+		{
+			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, commandID);
 			// 读取图像处理器命令的参数
-			this.dm.ImageProcessorGetCommand(this.deviceID, info, out activePositionAndWidth, progress);
+			this.dm.ImageProcessorGetCommand(this.deviceID, info, out data, progress);
 
 			// 报告操作进度
 			if (progress != null)
