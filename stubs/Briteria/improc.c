@@ -140,8 +140,8 @@ uint8_t BriteriaGetImageProcessorCommandInfo(void *handle, uint8_t devId, uint8_
 	return (uint8_t)(b && cmd && info);
 }
 
-/* Direct path: the whole value in one exchange of at most MAX_DATA_SIZE bytes. */
-uint8_t BriteriaGetExecuteImageProcessorCommandDirect(void *handle, uint8_t devId, uint8_t algCmdId, uint8_t *data, uint8_t *dataLength)
+/* One exchange of at most MAX_DATA_SIZE bytes, on the live values or (by_cache) on the caches. */
+static uint8_t command_get(void *handle, uint8_t devId, uint8_t algCmdId, int by_cache, uint8_t *data, uint8_t *dataLength)
 {
 	uint8_t value[MAX_DATA_SIZE];
 	const command_t *cmd = command_find(algCmdId);
@@ -152,7 +152,7 @@ uint8_t BriteriaGetExecuteImageProcessorCommandDirect(void *handle, uint8_t devI
 	frame_lock();
 	b = camera_of(handle, devId);
 	if (b)
-		n = command_read(b, cmd, 0, value);
+		n = command_read(b, cmd, by_cache, value);
 	frame_unlock();
 	if (n < 0 || n > *dataLength)
 		return 0;
@@ -161,19 +161,32 @@ uint8_t BriteriaGetExecuteImageProcessorCommandDirect(void *handle, uint8_t devI
 	return 1;
 }
 
-uint8_t BriteriaSetExecuteImageProcessorCommandDirect(void *handle, uint8_t devId, uint8_t algCmdId, const uint8_t *data, uint8_t *dataLength)
+static uint8_t command_set(void *handle, uint8_t devId, const command_t *cmd, int by_cache, const uint8_t *data, uint8_t *dataLength)
 {
-	const command_t *cmd = command_find(algCmdId);
 	board_t *b;
 	int ok = 0;
-	if (!cmd || cmd->size > MAX_DATA_SIZE || !dataLength || (*dataLength && !data))
+	if (!cmd || !dataLength || (*dataLength && !data))
 		return 0;
 	frame_lock();
 	b = camera_of(handle, devId);
 	if (b)
-		ok = command_write(b, cmd, 0, data, *dataLength);
+		ok = command_write(b, cmd, by_cache, data, *dataLength);
 	frame_unlock();
 	return (uint8_t)ok;
+}
+
+/* Direct path: the whole value in one exchange of at most MAX_DATA_SIZE bytes. */
+uint8_t BriteriaGetExecuteImageProcessorCommandDirect(void *handle, uint8_t devId, uint8_t algCmdId, uint8_t *data, uint8_t *dataLength)
+{
+	return command_get(handle, devId, algCmdId, 0, data, dataLength);
+}
+
+uint8_t BriteriaSetExecuteImageProcessorCommandDirect(void *handle, uint8_t devId, uint8_t algCmdId, const uint8_t *data, uint8_t *dataLength)
+{
+	const command_t *cmd = command_find(algCmdId);
+	if (cmd && cmd->size > MAX_DATA_SIZE)
+		return 0;
+	return command_set(handle, devId, cmd, 0, data, dataLength);
 }
 
 /* Block path: parameter blocks first, then the command; a get command's reply is read back in
@@ -235,37 +248,15 @@ uint8_t BriteriaGetImageProcessorCommandResult(void *handle, uint8_t devId, uint
 /* By-cache path: setting and context commands on the caches. */
 uint8_t BriteriaGetExecuteImageProcessorCommandByCache(void *handle, uint8_t devId, uint8_t algCmdId, uint8_t *data, uint8_t *dataLength)
 {
-	uint8_t value[MAX_DATA_SIZE];
-	const command_t *cmd = command_find(algCmdId);
-	board_t *b;
-	int n = -1;
-	if (!cmd || cmd->size > MAX_DATA_SIZE || !data || !dataLength)
-		return 0;
-	frame_lock();
-	b = camera_of(handle, devId);
-	if (b)
-		n = command_read(b, cmd, 1, value);
-	frame_unlock();
-	if (n < 0 || n > *dataLength)
-		return 0;
-	memcpy(data, value, n);
-	*dataLength = (uint8_t)n;
-	return 1;
+	return command_get(handle, devId, algCmdId, 1, data, dataLength);
 }
 
 uint8_t BriteriaSetExecuteImageProcessorCommandByCache(void *handle, uint8_t devId, uint8_t algCmdId, const uint8_t *data, uint8_t *dataLength)
 {
 	const command_t *cmd = command_find(algCmdId);
-	board_t *b;
-	int ok = 0;
-	if (!cmd || !dataLength || (*dataLength && !data) || (cmd->area != AREA_SETTING && cmd->area != AREA_CONTEXT))
+	if (cmd && cmd->area != AREA_SETTING && cmd->area != AREA_CONTEXT)
 		return 0;
-	frame_lock();
-	b = camera_of(handle, devId);
-	if (b)
-		ok = command_write(b, cmd, 1, data, *dataLength);
-	frame_unlock();
-	return (uint8_t)ok;
+	return command_set(handle, devId, cmd, 1, data, dataLength);
 }
 
 /* Caches: load from / save to the flash setting and the live context. */
