@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
@@ -307,7 +308,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 				// only changes once per second.
 				string filePath = Path.Combine(path,
 					string.Format("{0}_{1}.bmp", this.Text, DateTime.Now.ToString("yyyyMMdd_HHmmss")));
-				snap.Save(filePath);
+				snap.Save(filePath, ImageFormat.Bmp);
 				ShowMessage(string.Format(this.MainStringProvider.SaveTo_X_, filePath));
 			}
 		}
@@ -330,7 +331,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 					return; // early exit
 				}
 				string filePath = SnapshotSaveFileDialog.FileName;
-				snap.Save(filePath);
+				snap.Save(filePath, ImageFormat.Bmp);
 				ShowMessage(string.Format(this.MainStringProvider.SaveTo_X_, filePath));
 			}
 		}

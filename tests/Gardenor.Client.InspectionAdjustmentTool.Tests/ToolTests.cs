@@ -146,7 +146,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
 		}
 
 		[Fact]
-		public void AutoSnapshotSavesTheWindowIntoTheFolderAfterALoad()
+		public void AutoSnapshotSavesTheWindowAsBmpIntoTheFolderAfterALoad()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "iat-auto-" + Guid.NewGuid().ToString("N"));
 			try
@@ -157,7 +157,8 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
 					Ui.Get<TextBox>(autoSave, "PathTextBox").Text = folder;
 					Ui.Get<CheckBox>(autoSave, "EnableCheckBox").Checked = true;
 					Ui.Run(form, Ui.Get<Button>(Ui.CcbPanel(form), "LoadButton"));
-					Assert.Single(Directory.GetFiles(folder, "*.bmp"));
+					byte[] data = File.ReadAllBytes(Assert.Single(Directory.GetFiles(folder, "*.bmp")));
+					Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(data, 0, 2));
 				}
 			}
 			finally

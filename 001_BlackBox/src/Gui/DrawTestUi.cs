@@ -10,7 +10,7 @@ using Durian.Interop.DrawTest;
 namespace BlackBox.Gui {
 	/// <summary>
 	/// The draw test: shows the draw test's lines and corners in their state and feeds the operator's
-	/// strokes to it. C clears the ink shown.
+	/// strokes to it.
 	/// </summary>
 	public class DrawTestUi : InkUi {
 		public override Type OwnedTaskType {
@@ -49,14 +49,6 @@ namespace BlackBox.Gui {
 			if(DrawTestTask != null) {
 				DrawTestTask.TouchUp((int)point.X, (int)point.Y);
 			}
-		}
-
-		public override bool HandleOnKeyUp(KeyEventArgs e) {
-			if(e.KeyCode == Keys.C) {
-				ClearInk();
-				return true;
-			}
-			return false;
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {

@@ -6,7 +6,7 @@ using BlackBox.Core.Tasks;
 
 namespace BlackBox.Gui {
 	/// <summary>
-	/// Free-hand drawing: the operator draws anywhere and judges the ink: P passes, F fails, C clears.
+	/// Free-hand drawing: the operator draws anywhere and judges the ink: P passes, F fails.
 	/// </summary>
 	public class FreeHandDrawTestUi : InkUi {
 		public override Type OwnedTaskType {
@@ -37,16 +37,13 @@ namespace BlackBox.Gui {
 				case Keys.F:
 					task.SetVerdict(TaskResult.Fail);
 					return true;
-				case Keys.C:
-					ClearInk();
-					return true;
 			}
 			return false;
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
-			TextRenderer.DrawText(e.Graphics, "Draw freely over the whole screen. P: pass   F: fail   C: clear", Font, new Rectangle(0, 10, ClientSize.Width, 40), Color.Gray, TextFormatFlags.HorizontalCenter);
+			TextRenderer.DrawText(e.Graphics, "Draw freely over the whole screen. P: pass   F: fail", Font, new Rectangle(0, 10, ClientSize.Width, 40), Color.Gray, TextFormatFlags.HorizontalCenter);
 		}
 	}
 }
