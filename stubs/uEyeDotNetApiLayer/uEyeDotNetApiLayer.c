@@ -371,10 +371,10 @@ EXPORT int32_t AlloctedImageMem(int32_t hCam, int32_t w, int32_t h, int32_t bpp,
     cam_t *c = cam_of(hCam);
     if (!c) return INVALID_CAMERA_HANDLE;
     if (!pId) return NULL_POINTER;
-    if (w <= 0 || h <= 0 || (bpp != 8 && bpp != 16 && bpp != 24 && bpp != 32)) return INVALID_PARAMETER;
+    if (w <= 0 || h <= 0 || (bpp != 8 && bpp != 15 && bpp != 16 && bpp != 24 && bpp != 32)) return INVALID_PARAMETER;
     mem_t *m = calloc(1, sizeof *m);
     if (!m) return INVALID_PARAMETER;
-    m->pitch = ((w * (bpp / 8)) + 3) & ~3;               /* rows padded to 4 bytes */
+    m->pitch = ((w * ((bpp + 7) / 8)) + 3) & ~3;         /* 15 bits take 2 bytes; rows padded to 4 bytes */
     m->data = calloc((size_t)m->pitch, (size_t)h);
     if (!m->data) { free(m); return INVALID_PARAMETER; }
     m->id = c->nextMemId++;
