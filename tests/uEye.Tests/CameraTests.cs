@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
 using uEye;
 using uEye.Defines;
 using uEye.Types;
@@ -85,6 +87,36 @@ namespace uEye.Tests
             Assert.Equal(520, sensorInfo.PixelSize);
             Assert.True(sensorInfo.MasterGain);
             Assert.False(sensorInfo.GlobalShutter);
+
+            // the packed DLL version splits into the version the camera information names
+            int s32Major, s32Minor, s32Build;
+            Assert.Equal(Status.SUCCESS, uEye.Info.System.GetDLLVersion(out s32Major, out s32Minor, out s32Build));
+            Assert.Equal("V" + s32Major + "." + s32Minor, cameraInfo.Version.TrimEnd('\0'));
+        }
+
+        [Fact]
+        public void CameraID()
+        {
+            try
+            {
+                Assert.Equal(Status.SUCCESS, m_Camera.Device.SetCameraID(7));
+                int s32Id;
+                m_Camera.Device.GetCameraID(out s32Id);
+                Assert.Equal(7, s32Id);
+                CameraInformation[] list;
+                uEye.Info.Camera.GetCameraList(out list);
+                Assert.Equal(7, list[0].CameraID);
+
+                // the camera keeps its ID over a close and opens by it
+                m_Camera.Exit();
+                Assert.NotEqual(Status.SUCCESS, m_Camera.Init(1));
+                Assert.Equal(Status.SUCCESS, m_Camera.Init(7));
+                Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Device.SetCameraID(255));
+            }
+            finally
+            {
+                m_Camera.Device.SetCameraID(1);
+            }
         }
 
         [Fact]
@@ -164,6 +196,140 @@ namespace uEye.Tests
         }
 
         [Fact]
+        public void LoadSavedImage()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "uEye.Tests.load.bmp");
+            m_Camera.PixelFormat.Set(ColorMode.BGR555_PACKED);
+            m_Camera.Size.AOI.Set(0, 0, 96, 40);
+            int s32FrameId, s32LoadId;
+            Assert.Equal(Status.SUCCESS, m_Camera.Memory.Allocate(out s32FrameId, true));
+            m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+            Assert.Equal(Status.SUCCESS, m_Camera.Image.Save(strFile));
+            m_Camera.Memory.Allocate(out s32LoadId, false);
+
+            Assert.Equal(Status.FILE_READ_OPEN_ERROR, m_Camera.Image.Load(strFile + ".missing", s32LoadId));
+            Assert.Equal(Status.SUCCESS, m_Camera.Image.Load(strFile, s32LoadId));
+            Assert.Equal(ReadMemory(s32FrameId), ReadMemory(s32LoadId));
+            File.Delete(strFile);
+        }
+
+        [Fact]
+        public void SaveAndLoadParameters()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), "uEye.Tests.parameters.ini");
+            m_Camera.PixelFormat.Set(ColorMode.MONO8);
+            m_Camera.Size.AOI.Set(100, 50, 320, 240);
+            m_Camera.Timing.Framerate.Set(5.0);
+            m_Camera.Timing.Exposure.Set(150.0);
+            m_Camera.Gain.Hardware.Scaled.SetMaster(40);
+            Assert.Equal(Status.SUCCESS, m_Camera.Parameter.Save(strFile));
+
+            // reopened with the camera's defaults, the file brings every setting back
+            m_Camera.Exit();
+            m_Camera.Init(0);
+            Assert.Equal(Status.SUCCESS, m_Camera.Parameter.Load(strFile));
+            ColorMode mode;
+            Rectangle aoi;
+            double f64Fps, f64Exposure;
+            int s32Gain;
+            m_Camera.PixelFormat.Get(out mode);
+            m_Camera.Size.AOI.Get(out aoi);
+            m_Camera.Timing.Framerate.Get(out f64Fps);
+            m_Camera.Timing.Exposure.Get(out f64Exposure);
+            m_Camera.Gain.Hardware.Scaled.GetMaster(out s32Gain);
+            Assert.Equal(ColorMode.MONO8, mode);
+            Assert.Equal(new Rectangle(100, 50, 320, 240), aoi);
+            Assert.Equal(5.0, f64Fps, 6);
+            Assert.Equal(150.0, f64Exposure, 6);
+            Assert.Equal(40, s32Gain);
+
+            // a file with a key the camera does not know changes nothing
+            File.WriteAllText(strFile, "exposure=20\nshutter=fast\n");
+            Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Parameter.Load(strFile));
+            m_Camera.Timing.Exposure.Get(out f64Exposure);
+            Assert.Equal(150.0, f64Exposure, 6);
+            File.Delete(strFile);
+        }
+
+        [Fact]
+        public void LiveCapture()
+        {
+            m_Camera.Size.AOI.Set(0, 0, 64, 32);
+            m_Camera.Timing.Framerate.Set(20.0);
+            int s32MemId;
+            m_Camera.Memory.Allocate(out s32MemId, true);
+
+            Assert.Equal(Status.SUCCESS, m_Camera.Acquisition.Capture(DeviceParameter.Wait));
+            Assert.Equal(Status.CAPTURE_RUNNING, m_Camera.Acquisition.Capture());
+            bool bStarted, bFinished;
+            m_Camera.Acquisition.HasStarted(out bStarted);
+            m_Camera.Acquisition.IsFinished(out bFinished);
+            Assert.True(bStarted);
+            Assert.False(bFinished);
+            Thread.Sleep(500);
+            double f64Fps;
+            Assert.Equal(Status.SUCCESS, m_Camera.Timing.Framerate.GetCurrentFps(out f64Fps));
+            Assert.Equal(Status.SUCCESS, m_Camera.Acquisition.Stop());
+
+            // about ten frames at 20 fps in half a second, and none after the stop
+            ImageInfo info, later;
+            m_Camera.Information.GetImageInfo(s32MemId, out info);
+            Thread.Sleep(150);
+            m_Camera.Information.GetImageInfo(s32MemId, out later);
+            Assert.InRange(f64Fps, 15.0, 21.0);
+            Assert.InRange(info.FrameNumber, 6UL, 12UL);
+            Assert.Equal(info.FrameNumber, later.FrameNumber);
+            m_Camera.Acquisition.HasStarted(out bStarted);
+            Assert.False(bStarted);
+        }
+
+        [Fact]
+        public void SoftwareTrigger()
+        {
+            m_Camera.Size.AOI.Set(0, 0, 64, 32);
+            int s32MemId;
+            m_Camera.Memory.Allocate(out s32MemId, true);
+            Assert.Equal(Status.SUCCESS, m_Camera.Trigger.Set(TriggerMode.Software));
+            TriggerMode mode;
+            m_Camera.Trigger.Get(out mode);
+            Assert.Equal(TriggerMode.Software, mode);
+
+            // the freeze waits for the trigger, and its frame comes with it
+            ImageInfo info;
+            bool bFinished;
+            Assert.Equal(Status.SUCCESS, m_Camera.Acquisition.Freeze(DeviceParameter.DontWait));
+            m_Camera.Acquisition.IsFinished(out bFinished);
+            Assert.False(bFinished);
+            Assert.Equal(Status.IMAGE_NOT_PRESENT, m_Camera.Information.GetImageInfo(s32MemId, out info));
+            Assert.Equal(Status.SUCCESS, m_Camera.Trigger.Force());
+            m_Camera.Acquisition.IsFinished(out bFinished);
+            Assert.True(bFinished);
+            Assert.Equal(Status.SUCCESS, m_Camera.Information.GetImageInfo(s32MemId, out info));
+            Assert.Equal(1UL, info.FrameNumber);
+
+            m_Camera.Trigger.Set(TriggerMode.Off);
+            Assert.Equal(Status.TRIGGER_NOT_ACTIVATED, m_Camera.Trigger.Force());
+        }
+
+        [Fact]
+        public void ImageInformation()
+        {
+            m_Camera.Size.AOI.Set(0, 0, 96, 40);
+            int s32MemId;
+            m_Camera.Memory.Allocate(out s32MemId, true);
+            m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+            m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+
+            ImageInfo info;
+            Assert.Equal(Status.SUCCESS, m_Camera.Information.GetImageInfo(s32MemId, out info));
+            Assert.Equal(2UL, info.FrameNumber);
+            Assert.Equal(96, info.ImageSize.Width);
+            Assert.Equal(40, info.ImageSize.Height);
+            Assert.InRange(info.TimestampSystem, DateTime.Now.AddSeconds(-5), DateTime.Now);
+            Assert.Equal(Status.INVALID_PARAMETER, m_Camera.Information.GetImageInfo(s32MemId + 1, out info));
+        }
+
+        [Fact]
         public void CallsOnACameraThatIsNotOpenReturnTheError()
         {
             Camera closed = new Camera();
@@ -198,6 +364,20 @@ namespace uEye.Tests
             Assert.Equal(20.0, f64Exposure, 6);
             Assert.Equal(10.0, f64Fps, 6);
             Assert.Equal(new Rectangle(0, 0, 1280, 1024), aoi);
+        }
+
+        /// <summary>
+        /// The bytes of an image memory, pitch times height.
+        /// </summary>
+        private byte[] ReadMemory(int s32MemId)
+        {
+            int s32Width, s32Height, s32Bpp, s32Pitch;
+            IntPtr ptr;
+            m_Camera.Memory.Inquire(s32MemId, out s32Width, out s32Height, out s32Bpp, out s32Pitch);
+            m_Camera.Memory.ToIntPtr(s32MemId, out ptr);
+            byte[] data = new byte[s32Pitch * s32Height];
+            Marshal.Copy(ptr, data, 0, data.Length);
+            return data;
         }
     }
 }
