@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Runtime.InteropServices;
 
 using uEye.Defines;
 using uEye.Types;
@@ -8,9 +9,10 @@ namespace uEye.Example
 {
     /// <summary>
     /// Runs every camera job of uEye.dll once: open, list, camera and sensor information, colour mode, image
-    /// size, frame rate, exposure and gain, image memory, one frozen frame copied to a Bitmap, saved to a file,
-    /// close. Each wrapper call's status is printed; the first one that fails ends the run (the camera is
-    /// still closed).
+    /// size, frame rate, exposure and gain, image memory, one frozen frame copied to a Bitmap, saved to a file
+    /// and loaded back, the settings saved to a parameter file and loaded back, a short live capture, a frame on
+    /// the software trigger, camera ID, DLL version and image information, close. Each wrapper call's status is
+    /// printed; the first one that fails ends the run (the camera is still closed).
     /// </summary>
     internal static class Program
     {
@@ -95,17 +97,7 @@ namespace uEye.Example
             if (!Report("Gain.Hardware.Scaled.SetMaster " + s32Gain, camera.Gain.Hardware.Scaled.SetMaster(s32Gain)))
                 return false;
 
-            // read the settings back from the camera
-            System.Drawing.Rectangle rect;
-            double f64ExposureNow;
-            int s32GainNow;
-            ColorMode colorModeNow;
-            camera.Size.AOI.Get(out rect);
-            camera.Timing.Exposure.Get(out f64ExposureNow);
-            camera.Gain.Hardware.Scaled.GetMaster(out s32GainNow);
-            camera.PixelFormat.Get(out colorModeNow);
-            Console.WriteLine("  now: {0}, AOI {1}, {2:0.##} fps, exposure {3:0.##} ms, gain {4}",
-                colorModeNow, rect, f64Fps, f64ExposureNow, s32GainNow);
+            PrintSettings(camera, "now");
 
             // one frame into a new image memory (AOI size, colour mode's bit depth)
             int s32MemId;
@@ -125,7 +117,109 @@ namespace uEye.Example
 
             if (!Report("Image.Save " + strFile, camera.Image.Save(strFile)))
                 return false;
+
+            // the saved file loaded back into a second memory and compared with the frame
+            int s32LoadId;
+            if (!Report("Memory.Allocate", camera.Memory.Allocate(out s32LoadId, false)))
+                return false;
+            if (!Report("Image.Load " + strFile, camera.Image.Load(strFile, s32LoadId)))
+                return false;
+            byte[] frame = ReadMemory(camera, s32MemId), loaded = ReadMemory(camera, s32LoadId);
+            int s32Differ = 0;
+            for (int i = 0; i < frame.Length; i++)
+                s32Differ += frame[i] != loaded[i] ? 1 : 0;
+            Console.WriteLine("  {0} of {1} bytes differ from the frame", s32Differ, frame.Length);
+
+            // the settings saved next to the image, changed, and loaded back
+            string strParameters = System.IO.Path.ChangeExtension(strFile, ".ini");
+            if (!Report("Parameter.Save " + strParameters, camera.Parameter.Save(strParameters)))
+                return false;
+            camera.Timing.Exposure.Set(f64Exposure == 1.0 ? 2.0 : 1.0);
+            camera.Gain.Hardware.Scaled.SetMaster(s32Gain == 50 ? 0 : 50);
+            PrintSettings(camera, "changed");
+            if (!Report("Parameter.Load " + strParameters, camera.Parameter.Load(strParameters)))
+                return false;
+            PrintSettings(camera, "loaded");
+
+            // live capture into the frame's memory for one second
+            ImageInfo imageInfo;
+            camera.Information.GetImageInfo(s32MemId, out imageInfo);
+            ulong u64Frames = imageInfo.FrameNumber;
+            bool bStarted;
+            if (!Report("Acquisition.Capture", camera.Acquisition.Capture(DeviceParameter.Wait)))
+                return false;
+            System.Threading.Thread.Sleep(1000);
+            camera.Acquisition.HasStarted(out bStarted);
+            camera.Timing.Framerate.GetCurrentFps(out f64Fps);
+            if (!Report("Acquisition.Stop", camera.Acquisition.Stop()))
+                return false;
+            camera.Information.GetImageInfo(s32MemId, out imageInfo);
+            Console.WriteLine("  started {0}; 1 s live: {1} frames, {2:0.##} fps", bStarted,
+                imageInfo.FrameNumber - u64Frames, f64Fps);
+
+            // a frame on the software trigger: the freeze waits for it
+            if (!Report("Trigger.Set Software", camera.Trigger.Set(TriggerMode.Software)))
+                return false;
+            TriggerMode triggerMode, triggerSupported;
+            bool bFinished;
+            camera.Trigger.Get(out triggerMode);
+            camera.Trigger.GetSupported(out triggerSupported);
+            if (!Report("Acquisition.Freeze DontWait", camera.Acquisition.Freeze(DeviceParameter.DontWait)))
+                return false;
+            camera.Acquisition.IsFinished(out bFinished);
+            Console.WriteLine("  mode {0} (supported {1}), finished before the trigger: {2}", triggerMode,
+                triggerSupported, bFinished);
+            if (!Report("Trigger.Force", camera.Trigger.Force()))
+                return false;
+            camera.Acquisition.IsFinished(out bFinished);
+            camera.Information.GetImageInfo(s32MemId, out imageInfo);
+            Console.WriteLine("  finished after the trigger: {0}, frame {1}", bFinished, imageInfo.FrameNumber);
+            camera.Trigger.Set(TriggerMode.Off);
+
+            // camera ID, DLL version and the image information of the last frame
+            int s32CameraId, s32Major, s32Minor, s32Build;
+            if (!Report("Device.GetCameraID", camera.Device.GetCameraID(out s32CameraId)))
+                return false;
+            if (!Report("Info.System.GetDLLVersion", uEye.Info.System.GetDLLVersion(out s32Major, out s32Minor, out s32Build)))
+                return false;
+            Console.WriteLine("  camera ID {0}, DLL version {1}.{2}.{3}", s32CameraId, s32Major, s32Minor, s32Build);
+            if (!Report("Information.GetImageInfo", camera.Information.GetImageInfo(s32MemId, out imageInfo)))
+                return false;
+            Console.WriteLine("  frame {0}, {1} x {2}, taken {3:HH:mm:ss.fff}, device tick {4}", imageInfo.FrameNumber,
+                imageInfo.ImageSize.Width, imageInfo.ImageSize.Height, imageInfo.TimestampSystem, imageInfo.TimestampTick);
             return true;
+        }
+
+        /// <summary>
+        /// Prints the settings read back from the camera.
+        /// </summary>
+        private static void PrintSettings(Camera camera, string strWhen)
+        {
+            System.Drawing.Rectangle rect;
+            double f64Fps, f64Exposure;
+            int s32Gain;
+            ColorMode colorMode;
+            camera.Size.AOI.Get(out rect);
+            camera.Timing.Framerate.Get(out f64Fps);
+            camera.Timing.Exposure.Get(out f64Exposure);
+            camera.Gain.Hardware.Scaled.GetMaster(out s32Gain);
+            camera.PixelFormat.Get(out colorMode);
+            Console.WriteLine("  {0}: {1}, AOI {2}, {3:0.##} fps, exposure {4:0.##} ms, gain {5}",
+                strWhen, colorMode, rect, f64Fps, f64Exposure, s32Gain);
+        }
+
+        /// <summary>
+        /// The bytes of an image memory, pitch times height.
+        /// </summary>
+        private static byte[] ReadMemory(Camera camera, int s32MemId)
+        {
+            int s32Width, s32Height, s32Bpp, s32Pitch;
+            IntPtr ptr;
+            camera.Memory.Inquire(s32MemId, out s32Width, out s32Height, out s32Bpp, out s32Pitch);
+            camera.Memory.ToIntPtr(s32MemId, out ptr);
+            byte[] data = new byte[s32Pitch * s32Height];
+            Marshal.Copy(ptr, data, 0, data.Length);
+            return data;
         }
 
         /// <summary>
