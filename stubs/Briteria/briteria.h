@@ -43,8 +43,9 @@
  *   results of the last processed image (get only):
  *     ACTIVE_INNER_MAX 0x70 (u8 per column, 640), REFERENCE_INNER_MAX 0x71 (640),
  *     ALGORITHM_OUTPUT 0x72 (up to 60: u8 run count, u8 shadow count, then one byte per run of
- *       columns from the left edge to the right edge: (length - 1) << 2 | state, state 1 = shadow,
- *       0 = lit), CURRENT_SETTING 0x73 (the live context in the 512-byte setting layout),
+ *       columns from column 0 to the right edge: (length - 1) << 2 | state, state 1 = shadow,
+ *       0 = lit; columns left of the left edge are lit), CURRENT_SETTING 0x73 (the live context in
+ *       the 512-byte setting layout),
  *     ACTIVE_POSITION_AND_WIDTH 0x74 (per column u8 top row in the image, u8 height of the band).
  *   A field description (information commands) is 6 bytes: u16 offset in the setting layout,
  *   u16 size, u8 minimum, u8 maximum.

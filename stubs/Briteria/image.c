@@ -2,8 +2,9 @@
  * Stand-in for Briteria.dll (the touch-frame library): the camera boards' image. A capture takes
  * IMAGE_HEIGHT sensor rows from the live start row; the lit bezel is a bright band a few rows
  * high whose brightness follows the live exposure and the master's light PWM, darkened where
- * the simulated finger casts its shadow. Processing derives, within the live edges, the column
- * maxima, the band's position and the run-length touch output.
+ * the simulated finger casts its shadow. Processing derives the column maxima, the band's
+ * position and the run-length touch output, which covers the columns from 0 and looks for the
+ * shadow only within the live edges.
  */
 #include <math.h>
 #include <string.h>
@@ -82,11 +83,12 @@ int image_process(board_t *b)
 		b->position[c * 2] = top;
 		b->position[c * 2 + 1] = height;
 	}
-	/* Touch output: runs of lit (0) and shadowed (1) columns from the left edge to the right. */
+	/* Touch output: runs of lit (0) and shadowed (1) columns from column 0 to the right edge;
+	   columns left of the left edge are not searched and count as lit. */
 	if (right > SENSOR_WIDTH)
 		right = SENSOR_WIDTH;
-	for (c = left; c <= right && runs < MAX_DATA_SIZE - 2; c++) {
-		int s = c < right ? (b->inner_max[c] * 2 < b->reference_max[c]) : -1;
+	for (c = 0; c <= right && runs < MAX_DATA_SIZE - 2; c++) {
+		int s = c < right ? (c >= left && b->inner_max[c] * 2 < b->reference_max[c]) : -1;
 		if (s == state && length < 64) {
 			length++;
 			continue;

@@ -181,6 +181,29 @@ namespace Gardenor.Device.Tests
         }
 
         [Fact]
+        public void TouchOutputRunsFromColumnZeroAndMarksTheDip()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                // Subscribing starts the finger on its first stroke, in view of the camera.
+                dm.ReceiveRawdata += data => { };
+                Set(dm, 0x59, 60, 0, 0x58, 0x02);
+                Set(dm, 0x55, 255);
+                Set(dm, 0x53, 224, 0);
+                dm.CaptureImage(Camera);
+                dm.ProcessImage(Camera);
+                byte[] inner = Get(dm, 0x70), reference = Get(dm, 0x71), output = Get(dm, 0x72);
+                // One state per column, as the tool's strip lays the runs out from column 0.
+                int[] columns = output.Skip(2).Take(output[0])
+                    .SelectMany(run => Enumerable.Repeat(run & 3, run / 4 + 1)).ToArray();
+                Assert.Equal(600, columns.Length);
+                Assert.All(columns.Take(60), state => Assert.Equal(0, state));
+                Assert.Equal(Enumerable.Range(60, 540).Select(c => inner[c] * 2 < reference[c] ? 1 : 0), columns.Skip(60));
+                Assert.Contains(1, columns);
+            }
+        }
+
+        [Fact]
         public void ImageProcessorByCacheAndCacheBlocks()
         {
             using (DeviceManager dm = OpenFirst())
