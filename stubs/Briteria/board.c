@@ -89,14 +89,16 @@ uint8_t BriteriaSetCacheLoadFromCcbSetting(void *handle, uint8_t devId)
 uint8_t BriteriaSetCacheSaveToCcbSetting(void *handle, uint8_t devId)
 {
 	board_t *b;
+	int ok;
 	frame_lock();
 	b = master_of(handle, devId);
-	if (b) {
+	ok = b && !b->flash_protected;
+	if (ok) {
 		b->pwm_setting = b->pwm_cache;
 		b->pwm_live = b->pwm_setting;
 	}
 	frame_unlock();
-	return (uint8_t)(b != NULL);
+	return (uint8_t)ok;
 }
 
 uint8_t BriteriaGetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm *pwm)

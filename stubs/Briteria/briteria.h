@@ -13,9 +13,13 @@
  *   - a master board (CCB) at address 128 and SIM_CAMERA_COUNT camera boards (FCB) whose slave
  *     ids are 1..SIM_CAMERA_COUNT; camera i (0-based, in slave-id order) sits at a screen
  *     corner: 0 top-left, 1 top-right, 2 bottom-right, 3 bottom-left;
- *   - each board: chip UID, firmware version, mode, light on/off;
+ *   - each board: chip UID, firmware version, mode, light on/off (the image is lit while both the
+ *     master's and the camera's light are on), test flag (set by SetTest, read by GetTest),
+ *     flash protection (after SetProtectFlash the board refuses to write its flash: setting
+ *     sectors, stored PWM, stored image-processor setting); a reset of the master brings every
+ *     board back to its power-on state (flash kept, the rest taken from it, see board_power_on);
  *   - master: light-source PWM (setting in flash, a cache loaded/saved from it, and the live
- *     value), parameter block (CcbParam: board serial number);
+ *     value), parameter block (CcbParam: board serial number), beeper (last beep, beep count);
  *   - camera: setting sectors (flash, SETTING_SECTOR_COUNT x SETTING_SECTOR_SIZE bytes) that
  *     hold the image-processor setting (layout IP_*), a setting cache, the live image-processor
  *     context (same layout) and a context cache, a sensor of SENSOR_WIDTH x SENSOR_HEIGHT from
@@ -112,6 +116,9 @@
 #pragma pack(push, 1)
 typedef struct { uint32_t Frequence; uint16_t Period; uint16_t Pulse; } LedPwm;
 typedef struct { uint8_t Major; uint8_t Minor; uint16_t Build; } DeviceVersion;
+typedef struct { uint16_t Period, Length; } BeepParameter;
+/* No fields on the C# side: no bytes cross (Mono passes none), only the board is checked. */
+typedef struct { } DeviceStatus;
 typedef struct { char UID[32]; } ChipInformation;
 typedef struct { uint16_t SectorCount, SectorSize, BlockCount, BlockSize; } SectorInfo;
 typedef struct { uint16_t SectorIndex, BlockIndex; } DataIndex;
@@ -130,9 +137,13 @@ typedef struct board {
 	DeviceVersion version;
 	uint8_t mode;
 	uint8_t light;
+	uint8_t tested;
+	uint8_t flash_protected;
 	/* master */
 	LedPwm pwm_setting, pwm_cache, pwm_live;
 	CcbParam ccb_param;
+	BeepParameter beep;
+	uint16_t beep_count;
 	/* camera */
 	uint8_t setting[SETTING_SIZE];       /* setting sectors (flash) */
 	uint8_t setting_cache[SETTING_SIZE];
@@ -167,6 +178,8 @@ INTERNAL void *handle_open(void);
 INTERNAL int handle_close(void *handle);
 INTERNAL int handle_list(void **handles, int max);
 INTERNAL double sim_time(void);
+/* Brings a board back to its power-on state: its flash stays, the rest starts over from it. */
+INTERNAL void board_power_on(board_t *b);
 INTERNAL uint16_t get_u16(const uint8_t *p);
 INTERNAL void put_u16(uint8_t *p, uint16_t v);
 

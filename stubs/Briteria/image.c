@@ -1,10 +1,10 @@
 /*
  * Stand-in for Briteria.dll (the touch-frame library): the camera boards' image. A capture takes
  * IMAGE_HEIGHT sensor rows from the live start row; the lit bezel is a bright band a few rows
- * high whose brightness follows the live exposure and the master's light PWM, darkened where
- * the simulated finger casts its shadow. Processing derives the column maxima, the band's
- * position and the run-length touch output, which covers the columns from 0 and looks for the
- * shadow only within the live edges.
+ * high whose brightness follows the live exposure and the master's light PWM (dark while the
+ * master's or the camera's light is off), darkened where the simulated finger casts its shadow.
+ * Processing derives the column maxima, the band's position and the run-length touch output,
+ * which covers the columns from 0 and looks for the shadow only within the live edges.
  */
 #include <math.h>
 #include <string.h>
@@ -24,7 +24,7 @@ int image_capture(board_t *b)
 	uint16_t start_row = get_u16(b->context + IP_START_ROW);
 	double exposure = b->context[IP_EXPOSURE];
 	const LedPwm *pwm = &frame.master.pwm_live;
-	double light = frame.master.light && pwm->Period ? (double)pwm->Pulse / pwm->Period : 0.0;
+	double light = frame.master.light && b->light && pwm->Period ? (double)pwm->Pulse / pwm->Period : 0.0;
 	double x, y, shadow_column = -1000.0, shadow_width = 0.0;
 	int r, c;
 

@@ -106,7 +106,8 @@ static int command_read(board_t *b, const command_t *cmd, int by_cache, uint8_t 
 	}
 }
 
-/* Writes the value of a set command; values out of the sensor's range are refused. */
+/* Writes the value of a set command; values out of the sensor's range, and writes to a protected
+   flash setting, are refused. */
 static int command_write(board_t *b, const command_t *cmd, int by_cache, const uint8_t *data, int length)
 {
 	uint8_t *dst;
@@ -117,6 +118,8 @@ static int command_write(board_t *b, const command_t *cmd, int by_cache, const u
 	if (cmd->offset == IP_EDGE && (get_u16(data) >= get_u16(data + 2) || get_u16(data + 2) > SENSOR_WIDTH))
 		return 0;
 	if (cmd->size == 1 && cmd->offset != IP_EXPOSURE && data[0] > 1)
+		return 0;
+	if (cmd->area == AREA_SETTING && !by_cache && b->flash_protected)
 		return 0;
 	dst = area_of(b, cmd, by_cache);
 	memcpy(dst + cmd->offset, data, cmd->size);
@@ -263,9 +266,11 @@ uint8_t BriteriaSetExecuteImageProcessorCommandByCache(void *handle, uint8_t dev
 static uint8_t cache_copy(void *handle, uint8_t devId, int context, int save)
 {
 	board_t *b;
+	int ok;
 	frame_lock();
 	b = camera_of(handle, devId);
-	if (b) {
+	ok = b && !(save && !context && b->flash_protected);
+	if (ok) {
 		uint8_t *stored = context ? b->context : b->setting;
 		uint8_t *cache = context ? b->context_cache : b->setting_cache;
 		if (save)
@@ -274,7 +279,7 @@ static uint8_t cache_copy(void *handle, uint8_t devId, int context, int save)
 			memcpy(cache, stored, SETTING_SIZE);
 	}
 	frame_unlock();
-	return (uint8_t)(b != NULL);
+	return (uint8_t)ok;
 }
 
 uint8_t BriteriaSetCacheLoadFromImageProcessorSetting(void *handle, uint8_t devId) { return cache_copy(handle, devId, 0, 0); }

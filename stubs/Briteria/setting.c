@@ -1,6 +1,7 @@
 /*
  * Stand-in for Briteria.dll (the touch-frame library): the setting sectors (flash) of the camera
- * boards. Erasing a sector fills it with 0xFF; written blocks read back.
+ * boards. Erasing a sector fills it with 0xFF; written blocks read back; a protected flash is
+ * neither erased nor written.
  */
 #include <string.h>
 #include "briteria.h"
@@ -34,7 +35,7 @@ uint8_t BriteriaSetSettingErase(void *handle, uint8_t devId, uint16_t sectorInde
 	int ok;
 	frame_lock();
 	b = camera_of(handle, devId);
-	ok = b && sectorIndex < SETTING_SECTOR_COUNT;
+	ok = b && !b->flash_protected && sectorIndex < SETTING_SECTOR_COUNT;
 	if (ok)
 		memset(b->setting + sectorIndex * SETTING_SECTOR_SIZE, 0xFF, SETTING_SECTOR_SIZE);
 	frame_unlock();
@@ -62,9 +63,11 @@ uint8_t BriteriaGetSettingBlock(void *handle, uint8_t devId, DataIndex dataIndex
 
 uint8_t BriteriaSetSettingBlock(void *handle, uint8_t devId, DataIndex dataIndex, const uint8_t *buffer, uint8_t bufferLength)
 {
+	board_t *b;
 	uint8_t *block;
 	frame_lock();
-	block = block_of(camera_of(handle, devId), dataIndex, bufferLength);
+	b = camera_of(handle, devId);
+	block = b && !b->flash_protected ? block_of(b, dataIndex, bufferLength) : NULL;
 	if (block && buffer)
 		memcpy(block, buffer, bufferLength);
 	frame_unlock();

@@ -49,12 +49,9 @@ static void frame_init(void)
 	frame.master.version.Major = 2;
 	frame.master.version.Minor = 3;
 	frame.master.version.Build = 17;
-	frame.master.light = 1;
 	frame.master.pwm_setting.Frequence = 24000000;
 	frame.master.pwm_setting.Period = 792;
 	frame.master.pwm_setting.Pulse = 396;
-	frame.master.pwm_cache = frame.master.pwm_setting;
-	frame.master.pwm_live = frame.master.pwm_setting;
 	snprintf(frame.master.ccb_param.BoardSN.Value, sizeof(frame.master.ccb_param.BoardSN.Value),
 		"CCB-%.8s", frame.master.chip.UID);
 	for (i = 0; i < SIM_CAMERA_COUNT; i++) {
@@ -65,7 +62,6 @@ static void frame_init(void)
 		b->version.Major = 1;
 		b->version.Minor = 8;
 		b->version.Build = 5;
-		b->light = 1;
 		put_u16(b->setting + IP_START_ROW, 224);
 		b->setting[IP_EXPOSURE] = 100;
 		b->setting[IP_AUTO_EXPOSURE] = 0;
@@ -74,10 +70,29 @@ static void frame_init(void)
 		b->setting[IP_AUTO_ACTIVE_POSITION] = 1;
 		b->setting[IP_CAMERA_QUALITY_EFFECT] = 0;
 		memset(b->setting + IP_CAMERA_QUALITY, 128, IP_CAMERA_QUALITY_SIZE);
-		/* At power-on the caches and the live context start from the flash setting. */
+		board_power_on(b);
+	}
+	board_power_on(&frame.master);
+}
+
+void board_power_on(board_t *b)
+{
+	b->mode = 0;
+	b->light = 1;
+	b->tested = 0;
+	b->flash_protected = 0;
+	if (b->camera_index < 0) {
+		b->pwm_cache = b->pwm_setting;
+		b->pwm_live = b->pwm_setting;
+		memset(&b->beep, 0, sizeof(b->beep));
+		b->beep_count = 0;
+	} else {
+		/* The caches and the live context start from the flash setting; no image yet. */
 		memcpy(b->setting_cache, b->setting, SETTING_SIZE);
 		memcpy(b->context, b->setting, SETTING_SIZE);
 		memcpy(b->context_cache, b->setting, SETTING_SIZE);
+		b->captured = 0;
+		b->processed = 0;
 	}
 }
 

@@ -227,6 +227,40 @@ namespace Gardenor.Device.Tests
         }
 
         [Fact]
+        public void LightProtectionModeAndTestLastUntilReset()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                Func<int> brightest = () =>
+                {
+                    Set(dm, 0x53, 224, 0);
+                    Set(dm, 0x55, 200);
+                    dm.CaptureImage(Camera);
+                    byte[] image;
+                    dm.GetImage(Camera, out image, null);
+                    return image.Max();
+                };
+                byte[] setting;
+                dm.GetSetting(Camera, out setting, null);
+                int lit = brightest();
+                dm.SetDeviceLightOff();
+                Assert.True(brightest() < lit / 2);
+                dm.ProtectFlash();
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetSetting(Camera, setting, null));
+                Assert.Throws<BriteriaProtocolException>(() => dm.CacheSaveToCcbSetting());
+                Assert.True(dm.SetTest(Camera));
+                Assert.True(dm.GetTest(Camera));
+                Assert.False(dm.GetTest((DeviceID)1));
+
+                dm.Reset();
+                Assert.True(brightest() > lit / 2);
+                Assert.False(dm.GetTest(Camera));
+                Assert.Equal(DeviceMode.On, dm.GetDeviceMode(Camera));
+                dm.SetSetting(Camera, setting, null);
+            }
+        }
+
+        [Fact]
         public void RawDataArrivesWhileSubscribed()
         {
             using (DeviceManager dm = OpenFirst())
