@@ -1,7 +1,7 @@
 /*
  * Stand-in for Briteria.dll (the touch-frame library): board identity and mode, the slave list
  * of the master, the master's light-source PWM (flash setting, cache, live value) and the
- * boards' parameter blocks.
+ * boards' parameter blocks (written, read and emptied).
  */
 #include <string.h>
 #include "briteria.h"
@@ -126,6 +126,31 @@ uint8_t BriteriaSetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm pwm
 	return (uint8_t)ok;
 }
 
+/* The live PWM drives the light now; the flash setting stays as it is. */
+uint8_t BriteriaGetLightSourcePwm(void *handle, uint8_t devId, LedPwm *pwm)
+{
+	board_t *b;
+	frame_lock();
+	b = master_of(handle, devId);
+	if (b && pwm)
+		*pwm = b->pwm_live;
+	frame_unlock();
+	return (uint8_t)(b && pwm);
+}
+
+uint8_t BriteriaSetLightSourcePwm(void *handle, uint8_t devId, LedPwm pwm)
+{
+	board_t *b;
+	int ok;
+	frame_lock();
+	b = master_of(handle, devId);
+	ok = b && pwm.Period > 0 && pwm.Pulse <= pwm.Period;
+	if (ok)
+		b->pwm_live = pwm;
+	frame_unlock();
+	return (uint8_t)ok;
+}
+
 uint8_t ODT_GetCcbParam(void *handle, CcbParam *param)
 {
 	board_t *b;
@@ -163,4 +188,25 @@ uint8_t ODT_GetFcbParam(void *handle, uint8_t devId, void *param)
 uint8_t ODT_SetFcbParam(void *handle, uint8_t devId, const void *param)
 {
 	return ODT_GetFcbParam(handle, devId, (void *)param);
+}
+
+uint8_t ODT_ExeCcbEmptyParam(void *handle)
+{
+	board_t *b;
+	frame_lock();
+	b = board_of(handle, MASTER_ADDRESS);
+	if (b)
+		memset(&b->ccb_param, 0, sizeof(b->ccb_param));
+	frame_unlock();
+	return (uint8_t)(b != NULL);
+}
+
+/* The camera boards' block has no fields: there is nothing to empty. */
+uint8_t ODT_ExeFcbEmptyParam(void *handle, uint8_t devId)
+{
+	board_t *b;
+	frame_lock();
+	b = board_of(handle, devId);
+	frame_unlock();
+	return (uint8_t)(b && b->camera_index >= 0);
 }

@@ -19,7 +19,11 @@
  *     sectors, stored PWM, stored image-processor setting); a reset of the master brings every
  *     board back to its power-on state (flash kept, the rest taken from it, see board_power_on);
  *   - master: light-source PWM (setting in flash, a cache loaded/saved from it, and the live
- *     value), parameter block (CcbParam: board serial number), beeper (last beep, beep count);
+ *     value), parameter block (CcbParam: board serial number; emptied by ExeCcbEmptyParam),
+ *     beeper (last beep, beep count), touch driver (version, mode and input mode, any byte,
+ *     0 at power-on), image stream (the camera board whose image it streams, chosen by
+ *     SetImageDeviceId, and whether its stream info was given since; refused before a camera is
+ *     chosen);
  *   - camera: setting sectors (flash, SETTING_SECTOR_COUNT x SETTING_SECTOR_SIZE bytes) that
  *     hold the image-processor setting (layout IP_*), a setting cache, the live image-processor
  *     context (same layout) and a context cache, a sensor of SENSOR_WIDTH x SENSOR_HEIGHT from
@@ -116,9 +120,11 @@
 #pragma pack(push, 1)
 typedef struct { uint32_t Frequence; uint16_t Period; uint16_t Pulse; } LedPwm;
 typedef struct { uint8_t Major; uint8_t Minor; uint16_t Build; } DeviceVersion;
+typedef struct { uint8_t Major; uint8_t Minor; uint16_t Build; } DriverVersion;
 typedef struct { uint16_t Period, Length; } BeepParameter;
 /* No fields on the C# side: no bytes cross (Mono passes none), only the board is checked. */
 typedef struct { } DeviceStatus;
+typedef struct { } StreamInfo;
 typedef struct { char UID[32]; } ChipInformation;
 typedef struct { uint16_t SectorCount, SectorSize, BlockCount, BlockSize; } SectorInfo;
 typedef struct { uint16_t SectorIndex, BlockIndex; } DataIndex;
@@ -144,6 +150,9 @@ typedef struct board {
 	CcbParam ccb_param;
 	BeepParameter beep;
 	uint16_t beep_count;
+	DriverVersion driver_version;
+	uint8_t driver_mode, driver_input_mode;
+	uint8_t image_device, image_stream;
 	/* camera */
 	uint8_t setting[SETTING_SIZE];       /* setting sectors (flash) */
 	uint8_t setting_cache[SETTING_SIZE];

@@ -4,7 +4,8 @@
  * high whose brightness follows the live exposure and the master's light PWM (dark while the
  * master's or the camera's light is off), darkened where the simulated finger casts its shadow.
  * Processing derives the column maxima, the band's position and the run-length touch output,
- * which covers the columns from 0 and looks for the shadow only within the live edges.
+ * which covers the columns from 0 and looks for the shadow only within the live edges. The master
+ * streams the image of the camera board chosen by its address.
  */
 #include <math.h>
 #include <string.h>
@@ -155,6 +156,36 @@ uint8_t BriteriaGetImageBlock(void *handle, uint8_t devId, uint16_t blockIndex, 
 	ok = b && b->captured && buffer && blockIndex < IMAGE_BLOCK_COUNT && bufferLength == IMAGE_BLOCK_SIZE;
 	if (ok)
 		memcpy(buffer, b->image + blockIndex * IMAGE_BLOCK_SIZE, IMAGE_BLOCK_SIZE);
+	frame_unlock();
+	return (uint8_t)ok;
+}
+
+/* The master streams the image of one camera board, chosen by its address. */
+uint8_t ODT_SetImageDeviceId(void *handle, uint8_t devId, uint8_t imageDeviceId)
+{
+	board_t *b;
+	int ok;
+	frame_lock();
+	b = board_of(handle, devId);
+	ok = b == &frame.master && camera_of(handle, imageDeviceId);
+	if (ok) {
+		b->image_device = imageDeviceId;
+		b->image_stream = 0;
+	}
+	frame_unlock();
+	return (uint8_t)ok;
+}
+
+/* The stream info (no fields, see briteria.h) is for the chosen camera: refused before one is. */
+uint8_t ODT_SetStreamDeviceInfo_Image(void *handle, uint8_t devId, StreamInfo *info)
+{
+	board_t *b;
+	int ok;
+	frame_lock();
+	b = board_of(handle, devId);
+	ok = b == &frame.master && b->image_device && info;
+	if (ok)
+		b->image_stream = 1;
 	frame_unlock();
 	return (uint8_t)ok;
 }

@@ -49,6 +49,9 @@ static void frame_init(void)
 	frame.master.version.Major = 2;
 	frame.master.version.Minor = 3;
 	frame.master.version.Build = 17;
+	frame.master.driver_version.Major = 3;
+	frame.master.driver_version.Minor = 1;
+	frame.master.driver_version.Build = 9;
 	frame.master.pwm_setting.Frequence = 24000000;
 	frame.master.pwm_setting.Period = 792;
 	frame.master.pwm_setting.Pulse = 396;
@@ -86,6 +89,10 @@ void board_power_on(board_t *b)
 		b->pwm_live = b->pwm_setting;
 		memset(&b->beep, 0, sizeof(b->beep));
 		b->beep_count = 0;
+		b->driver_mode = 0;
+		b->driver_input_mode = 0;
+		b->image_device = 0;
+		b->image_stream = 0;
 	} else {
 		/* The caches and the live context start from the flash setting; no image yet. */
 		memcpy(b->setting_cache, b->setting, SETTING_SIZE);

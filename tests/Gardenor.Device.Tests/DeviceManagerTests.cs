@@ -227,7 +227,36 @@ namespace Gardenor.Device.Tests
         }
 
         [Fact]
-        public void LightProtectionModeAndTestLastUntilReset()
+        public void DriverStatusParametersAndImageStreamKeepTheirState()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                dm.Reset();
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetStreamDeviceInfo_Image(new StreamInfo()));
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetImageDeviceId(DeviceID.DeviceCcb));
+                dm.SetImageDeviceId(Camera);
+                dm.SetStreamDeviceInfo_Image(new StreamInfo());
+
+                Assert.Matches(@"^\d+\.\d+\.\d+$", dm.GetDriverVersion());
+                dm.SetDriverMode((DriverMode)2);
+                dm.SetDriverInputMode((DriverInputMode)5);
+                Assert.Equal((DriverMode)2, dm.GetDriverMode());
+                Assert.Equal((DriverInputMode)5, dm.GetDriverInputMode());
+                dm.SetDeviceStatus(Camera, dm.GetDeviceStatus(Camera));
+                Assert.Throws<BriteriaProtocolException>(() => dm.GetDeviceStatus((DeviceID)9));
+
+                CcbParam param = dm.GetParamCcb();
+                param.BoardSN.Value = "SN-TEST-2";
+                dm.SetParamCcb(param);
+                dm.CleanParamCcb();
+                Assert.Equal(string.Empty, dm.GetParamCcb().BoardSN.Value);
+                dm.CleanParamFcb(Camera);
+                Assert.Throws<BriteriaProtocolException>(() => dm.CleanParamFcb(DeviceID.DeviceCcb));
+            }
+        }
+
+        [Fact]
+        public void LightPwmProtectionModeAndTestLastUntilReset()
         {
             using (DeviceManager dm = OpenFirst())
             {
@@ -243,6 +272,15 @@ namespace Gardenor.Device.Tests
                 byte[] setting;
                 dm.GetSetting(Camera, out setting, null);
                 int lit = brightest();
+                dm.CacheLoadFromCcbSetting();
+                LedPwm stored = dm.GetSettingLightSourcePwm(), live = dm.GetLightSourcePwm();
+                live.Pulse /= 4;
+                dm.SetLightSourcePwm(live);
+                Assert.Equal(live.Pulse, dm.GetLightSourcePwm().Pulse);
+                Assert.Equal(stored.Pulse, dm.GetSettingLightSourcePwm().Pulse);
+                Assert.True(brightest() < lit);
+                live.Pulse = (ushort)(live.Period + 1);
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetLightSourcePwm(live));
                 dm.SetDeviceLightOff();
                 Assert.True(brightest() < lit / 2);
                 dm.ProtectFlash();
@@ -253,6 +291,7 @@ namespace Gardenor.Device.Tests
                 Assert.False(dm.GetTest((DeviceID)1));
 
                 dm.Reset();
+                Assert.Equal(stored.Pulse, dm.GetLightSourcePwm().Pulse);
                 Assert.True(brightest() > lit / 2);
                 Assert.False(dm.GetTest(Camera));
                 Assert.Equal(DeviceMode.On, dm.GetDeviceMode(Camera));
