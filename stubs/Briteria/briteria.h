@@ -58,6 +58,14 @@
  *   A field description (information commands) is 6 bytes: u16 offset in the setting layout,
  *   u16 size, u8 minimum, u8 maximum.
  *
+ * Debug context (GetDebugContextInformation / GetDebugContextBlock): 20 bytes in blocks of 8,
+ * computed from the board when read: [0] address, [1] mode, [2] light, [3] flash protected,
+ * [4] tested; master: [5] driver mode, [6] driver input mode, [7] address of the streamed camera
+ * (0 none), [8] stream info given, u16 at [10] beep count, [12] last beep period, [14] last beep
+ * length, [16] live PWM period, [18] live PWM pulse; camera: [5] captured, [6] processed, and of
+ * the last processed image [7] shadow count, u16 at [8] centre column of the first shadow
+ * (0xFFFF none), [10] the brightest column of the image without the shadow.
+ *
  * Raw-data monitor stream (started by BriteriaRegisterMonitorNotification, stopped by its
  * unregistration): every RAWDATA_PERIOD_MS, for each open handle, one input report of
  * RAWDATA_REPORT_SIZE bytes per camera:

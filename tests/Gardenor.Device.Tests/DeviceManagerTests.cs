@@ -39,6 +39,18 @@ namespace Gardenor.Device.Tests
             dm.ImageProcessorSetCommand(Camera, dm.GetImageProcessorCommandInfo(Camera, commandId), data, null);
         }
 
+        /// <summary>
+        /// Captures and processes with the band in view, bright, between edges 60 and 600.
+        /// </summary>
+        private static void Capture(DeviceManager dm)
+        {
+            Set(dm, 0x53, 224, 0);
+            Set(dm, 0x55, 255);
+            Set(dm, 0x59, 60, 0, 0x58, 0x02);
+            dm.CaptureImage(Camera);
+            dm.ProcessImage(Camera);
+        }
+
         [Fact]
         public void EnumerateOpenAndClose()
         {
@@ -187,11 +199,7 @@ namespace Gardenor.Device.Tests
             {
                 // Subscribing starts the finger on its first stroke, in view of the camera.
                 dm.ReceiveRawdata += data => { };
-                Set(dm, 0x59, 60, 0, 0x58, 0x02);
-                Set(dm, 0x55, 255);
-                Set(dm, 0x53, 224, 0);
-                dm.CaptureImage(Camera);
-                dm.ProcessImage(Camera);
+                Capture(dm);
                 byte[] inner = Get(dm, 0x70), reference = Get(dm, 0x71), output = Get(dm, 0x72);
                 // One state per column, as the tool's strip lays the runs out from column 0.
                 int[] columns = output.Skip(2).Take(output[0])
@@ -200,6 +208,32 @@ namespace Gardenor.Device.Tests
                 Assert.All(columns.Take(60), state => Assert.Equal(0, state));
                 Assert.Equal(Enumerable.Range(60, 540).Select(c => inner[c] * 2 < reference[c] ? 1 : 0), columns.Skip(60));
                 Assert.Contains(1, columns);
+            }
+        }
+
+        [Fact]
+        public void DebugItemsFollowTheBoards()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                byte[] before, master, camera;
+                dm.GetDebugItem(DeviceID.DeviceCcb, out before);
+                dm.Beep(440, 120);
+                dm.SetImageDeviceId(Camera);
+                dm.GetDebugItem(DeviceID.DeviceCcb, out master);
+                Assert.Equal(20, master.Length);
+                Assert.Equal(new byte[] { 128, (byte)Camera }, new[] { master[0], master[7] });
+                Assert.Equal(BitConverter.ToUInt16(before, 10) + 1, BitConverter.ToUInt16(master, 10));
+                Assert.Equal(new byte[] { 0xB8, 1, 120, 0 }, master.Skip(12).Take(4));
+
+                dm.ReceiveRawdata += data => { };
+                Capture(dm);
+                byte[] inner = Get(dm, 0x70), reference = Get(dm, 0x71);
+                dm.GetDebugItem(Camera, out camera);
+                int[] dip = Enumerable.Range(0, inner.Length).Where(c => inner[c] * 2 < reference[c]).ToArray();
+                Assert.Equal(new byte[] { 1, 1, Get(dm, 0x72)[1] }, camera.Skip(5).Take(3));
+                Assert.InRange(BitConverter.ToUInt16(camera, 8), dip.First(), dip.Last());
+                Assert.Equal(reference.Max(), camera[10]);
             }
         }
 
@@ -262,9 +296,7 @@ namespace Gardenor.Device.Tests
             {
                 Func<int> brightest = () =>
                 {
-                    Set(dm, 0x53, 224, 0);
-                    Set(dm, 0x55, 200);
-                    dm.CaptureImage(Camera);
+                    Capture(dm);
                     byte[] image;
                     dm.GetImage(Camera, out image, null);
                     return image.Max();
