@@ -32,7 +32,7 @@
  *     the shadow of the simulated touch point; processing (within the context's edges) gives the
  *     results read by the result commands.
  *   - a simulated finger (touch.c) tracing strokes over a SCREEN_WIDTH x SCREEN_HEIGHT screen,
- *     the Tuner's form that the frame lies on, in its pixels: from the start of the raw-data
+ *     the Tuner's form that the frame lies on, in its pixels: from the start of the monitor
  *     stream, 2 s down and 1.5 s up, along the Tuner's fit paths in their order.
  *
  * Image-processor command ids (AlgInfo.CommandID; type 0x11 get, 0x22 set):
@@ -66,9 +66,12 @@
  * the last processed image [7] shadow count, u16 at [8] centre column of the first shadow
  * (0xFFFF none), [10] the brightest column of the image without the shadow.
  *
- * Raw-data monitor stream (started by BriteriaRegisterMonitorNotification, stopped by its
- * unregistration): every RAWDATA_PERIOD_MS, for each open handle, one input report of
- * RAWDATA_REPORT_SIZE bytes per camera:
+ * Monitor stream (started by BriteriaRegisterMonitorNotification, stopped by its
+ * unregistration): every RAWDATA_PERIOD_MS, for each open handle, input reports of
+ * RAWDATA_REPORT_SIZE bytes (zero padded), the report id first: one raw-data report per camera,
+ * then one touch, one virtual-key and one raw-point report. The native registration is one for
+ * all kinds (CallbackManager hands each report to the subscribers of its kind), so every kind is
+ * sent while it is registered. Raw data:
  *   [0] report id 0x04 (ODT_ReportID.ReportID_Rawdata), [1] camera index (0-based, slave-id
  *   order), [2] frame counter (u8, the same for the cameras of one frame), [3] code count n
  *   (0 while the finger is up, else 1), then n codes of 4 bytes: u16 centre column in 1/16
@@ -78,6 +81,13 @@
  *   line from the camera to the point; the camera sits a few pixels outside its corner and aim,
  *   span are its optics (touch.c, aim within 0.02 rad, span within 2% of 1); a code is reported
  *   only when its column lies between the camera's live edges.
+ * Touch (0x01, ReportID_Touch): [1] status (TouchStatus: 0x07 down while the finger touches,
+ *   0x04 up), [2] contact id 0, u16 at [3] x and at [5] y of the finger in screen pixels (0 while
+ *   up). Raw point (0x03, ReportID_Rawpoint): the same layout, the point as the frame finds it
+ *   before tuning: triangulated from the columns of cameras 0 and 1 taking their optics as
+ *   nominal (at the corner, aim 0, span 1), so it lies a few pixels off the finger. Virtual key
+ *   (0x02, ReportID_VirtualKey): [1] bitmap of the keys the finger is on, bit i for the round key
+ *   of KEY_RADIUS pixels at corner i (numbered as the cameras).
  */
 #ifndef BRITERIA_STAND_IN_H
 #define BRITERIA_STAND_IN_H
@@ -91,9 +101,15 @@
 #define SIM_CAMERA_COUNT 4
 #define SIM_DEVICE_PATH "\\\\?\\hid#vid_ffff&pid_0001&col02#sim-frame-1#{feature}"
 #define FEATURE_REPORT_ID 0x05
+#define TOUCH_REPORT_ID 0x01
+#define VIRTUALKEY_REPORT_ID 0x02
+#define RAWPOINT_REPORT_ID 0x03
 #define RAWDATA_REPORT_ID 0x04
 #define RAWDATA_REPORT_SIZE 64
 #define RAWDATA_PERIOD_MS 10
+#define TOUCH_STATUS_DOWN 0x07
+#define TOUCH_STATUS_UP 0x04
+#define KEY_RADIUS 160.0
 
 #define SCREEN_WIDTH 1024.0
 #define SCREEN_HEIGHT 768.0
@@ -208,6 +224,10 @@ INTERNAL int touch_at(double t, double *x, double *y);
 /* Where camera camera_index sees point (x, y): centre column and width in columns of its sensor
    (the optics of each camera differ a little, see touch.c). */
 INTERNAL void touch_seen_by(int camera_index, double x, double y, double *column, double *width);
+/* Where the frame finds point (x, y) before tuning (the raw point, see above). */
+INTERNAL void touch_raw_point(double x, double y, double *rx, double *ry);
+/* Bitmap of the virtual keys at point (x, y). */
+INTERNAL int touch_keys(double x, double y);
 
 /* image.c */
 INTERNAL int image_capture(board_t *b);

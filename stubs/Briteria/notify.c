@@ -1,8 +1,8 @@
 /*
  * Stand-in for Briteria.dll (the touch-frame library): notifications. A registered device
  * notification hears the arrival of the one device; a registered monitor notification receives
- * the raw-data stream of the open handles (report layout in briteria.h), computed from the
- * simulated finger, until it is unregistered.
+ * the input reports of the open handles (raw data, touch, virtual key, raw point; layouts in
+ * briteria.h), computed from the simulated finger, until it is unregistered.
  */
 #include <pthread.h>
 #include <string.h>
@@ -89,9 +89,33 @@ static int rawdata_report(int camera, uint8_t frame_no, double t, uint8_t *repor
 	return RAWDATA_REPORT_SIZE;
 }
 
+static void put_point(uint8_t *report, double x, double y)
+{
+	put_u16(report + 3, (uint16_t)(x < 0.0 ? 0.0 : x > 65535.0 ? 65535.0 : x + 0.5));
+	put_u16(report + 5, (uint16_t)(y < 0.0 ? 0.0 : y > 65535.0 ? 65535.0 : y + 0.5));
+}
+
+/* Builds the touch, virtual-key and raw-point reports of the finger at time t. */
+static void point_reports(double t, uint8_t (*reports)[RAWDATA_REPORT_SIZE])
+{
+	double x, y, rx, ry;
+	int down = touch_at(t, &x, &y);
+	memset(reports, 0, 3 * RAWDATA_REPORT_SIZE);
+	reports[0][0] = TOUCH_REPORT_ID;
+	reports[1][0] = VIRTUALKEY_REPORT_ID;
+	reports[2][0] = RAWPOINT_REPORT_ID;
+	reports[0][1] = reports[2][1] = down ? TOUCH_STATUS_DOWN : TOUCH_STATUS_UP;
+	if (down) {
+		touch_raw_point(x, y, &rx, &ry);
+		put_point(reports[0], x, y);
+		reports[1][1] = (uint8_t)touch_keys(x, y);
+		put_point(reports[2], rx, ry);
+	}
+}
+
 static void *monitor_main(void *arg)
 {
-	uint8_t reports[SIM_CAMERA_COUNT][RAWDATA_REPORT_SIZE];
+	uint8_t reports[SIM_CAMERA_COUNT + 3][RAWDATA_REPORT_SIZE];
 	void *handles[16];
 	uint8_t frame_no = 0;
 	for (;;) {
@@ -108,8 +132,9 @@ static void *monitor_main(void *arg)
 		for (c = 0; c < SIM_CAMERA_COUNT; c++)
 			rawdata_report(c, frame_no, t, reports[c]);
 		frame_unlock();
+		point_reports(t, reports + SIM_CAMERA_COUNT);
 		for (h = 0; h < n; h++)
-			for (c = 0; c < SIM_CAMERA_COUNT; c++)
+			for (c = 0; c < SIM_CAMERA_COUNT + 3; c++)
 				cb(handles[h], reports[c], RAWDATA_REPORT_SIZE);
 		frame_no++;
 		usleep(RAWDATA_PERIOD_MS * 1000);

@@ -2,7 +2,7 @@
  * Stand-in for Briteria.dll (the touch-frame library): the simulated finger and the camera
  * optics. The finger is an operator tuning the frame: from the start of the raw-data stream it
  * traces the Tuner's fit paths in their order, each stroke 2 s down followed by 1.5 s up, and
- * starts over after the last path.
+ * starts over after the last path. Also the raw point and the virtual keys of a point.
  */
 #include <math.h>
 #include "briteria.h"
@@ -70,4 +70,32 @@ void touch_seen_by(int camera_index, double x, double y, double *column, double 
 	*width = d > FINGER_RADIUS ? 2.0 * atan(FINGER_RADIUS / d) * per_radian : 2.0 * per_radian;
 	if (*width < 1.0)
 		*width = 1.0;
+}
+
+/*
+ * Nominal optics: a camera at its corner whose centre column looks along the diagonal, its
+ * sensor spanning a quarter turn. Each top camera's column gives the angle below the top edge;
+ * the two angles cross at the point.
+ */
+void touch_raw_point(double x, double y, double *rx, double *ry)
+{
+	double column, width, t[2];
+	int i;
+	for (i = 0; i < 2; i++) {
+		touch_seen_by(i, x, y, &column, &width);
+		t[i] = tan(atan2(SCREEN_HEIGHT, SCREEN_WIDTH) + (column - SENSOR_WIDTH / 2) * (M_PI / 2) / SENSOR_WIDTH);
+	}
+	*rx = SCREEN_WIDTH * t[1] / (t[0] + t[1]);
+	*ry = *rx * t[0];
+}
+
+int touch_keys(double x, double y)
+{
+	int i, keys = 0;
+	for (i = 0; i < 4; i++) {
+		double cx = (i == 1 || i == 2) ? SCREEN_WIDTH : 0.0, cy = i >= 2 ? SCREEN_HEIGHT : 0.0;
+		if (hypot(x - cx, y - cy) <= KEY_RADIUS)
+			keys |= 1 << i;
+	}
+	return keys;
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using Gardenor.Device;
@@ -332,17 +333,26 @@ namespace Gardenor.Device.Tests
         }
 
         [Fact]
-        public void RawDataArrivesWhileSubscribed()
+        public void InputReportsArriveByKindWhileSubscribed()
         {
             using (DeviceManager dm = OpenFirst())
             {
-                int reports = 0;
-                byte reportId = 0;
-                Action<byte[]> received = data => { reportId = data[0]; Interlocked.Increment(ref reports); };
-                dm.ReceiveRawdata += received;
+                var first = new ConcurrentDictionary<byte, byte[]>();
+                int rawdata = 0;
+                Action<byte[]> received = data => first.TryAdd(data[0], data);
+                // The finger starts at the left end of the top stroke, on the top-left key.
+                dm.ReceiveVirtualKey += received;
+                dm.ReceiveTouch += received;
+                dm.ReceiveRawpoint += received;
+                dm.ReceiveRawdata += data => { if (data[0] == 0x04) Interlocked.Increment(ref rawdata); };
                 Thread.Sleep(200);
-                Assert.True(reports >= dm.DeviceCount);
-                Assert.Equal(0x04, reportId);
+                Assert.True(rawdata >= dm.DeviceCount);
+                Assert.Equal(new byte[] { 0x02, 0x01, 0x07, 0x03, 0x07 }, new[] { first[2][0], first[2][1], first[1][1], first[3][0], first[3][1] });
+                int x = BitConverter.ToUInt16(first[1], 3), y = BitConverter.ToUInt16(first[1], 5);
+                Assert.Equal(77, y);
+                Assert.InRange(x, 77, 150);
+                Assert.InRange(BitConverter.ToUInt16(first[3], 3), x + 1, x + 48);
+                Assert.InRange(BitConverter.ToUInt16(first[3], 5), y - 32, y + 32);
             }
         }
 
