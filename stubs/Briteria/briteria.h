@@ -1,8 +1,8 @@
 /*
  * Stand-in for Briteria.dll, the native library of the optical touch frame (HID access and the
  * board protocol). It replaces the real device library and the frame behind it: it simulates one
- * frame in memory and answers the exports that Gardenor.Device (005) declares. Every export
- * returns a byte, 1 on success and 0 on failure, as the callers expect.
+ * frame in memory and answers the exports of Gardenor.Device (005) that its DeviceManager calls
+ * reach. Every export returns a byte, 1 on success and 0 on failure, as the callers expect.
  *
  * This header holds the simulated frame state shared by the .c files of the stand-in; each .c
  * file serves one topic. A missing export can be added as a new .c file that includes this
