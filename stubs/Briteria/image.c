@@ -1,9 +1,11 @@
 /*
  * Stand-in for Briteria.dll (the touch-frame library): the camera boards' image. A capture takes
  * IMAGE_HEIGHT sensor rows from the live start row; the lit bezel is a bright band a few rows
- * high whose brightness follows the live exposure and the master's light PWM, darkened where
- * the simulated finger casts its shadow. Processing derives, within the live edges, the column
- * maxima, the band's position and the run-length touch output.
+ * high whose brightness follows the live exposure and the master's light PWM (dark while the
+ * master's or the camera's light is off), darkened where the simulated finger casts its shadow.
+ * Processing derives the column maxima, the band's position and the run-length touch output,
+ * which covers the columns from 0 and looks for the shadow only within the live edges. The master
+ * streams the image of the camera board chosen by its address.
  */
 #include <math.h>
 #include <string.h>
@@ -23,7 +25,7 @@ int image_capture(board_t *b)
 	uint16_t start_row = get_u16(b->context + IP_START_ROW);
 	double exposure = b->context[IP_EXPOSURE];
 	const LedPwm *pwm = &frame.master.pwm_live;
-	double light = frame.master.light && pwm->Period ? (double)pwm->Pulse / pwm->Period : 0.0;
+	double light = frame.master.light && b->light && pwm->Period ? (double)pwm->Pulse / pwm->Period : 0.0;
 	double x, y, shadow_column = -1000.0, shadow_width = 0.0;
 	int r, c;
 
@@ -82,11 +84,12 @@ int image_process(board_t *b)
 		b->position[c * 2] = top;
 		b->position[c * 2 + 1] = height;
 	}
-	/* Touch output: runs of lit (0) and shadowed (1) columns from the left edge to the right. */
+	/* Touch output: runs of lit (0) and shadowed (1) columns from column 0 to the right edge;
+	   columns left of the left edge are not searched and count as lit. */
 	if (right > SENSOR_WIDTH)
 		right = SENSOR_WIDTH;
-	for (c = left; c <= right && runs < MAX_DATA_SIZE - 2; c++) {
-		int s = c < right ? (b->inner_max[c] * 2 < b->reference_max[c]) : -1;
+	for (c = 0; c <= right && runs < MAX_DATA_SIZE - 2; c++) {
+		int s = c < right ? (c >= left && b->inner_max[c] * 2 < b->reference_max[c]) : -1;
 		if (s == state && length < 64) {
 			length++;
 			continue;
@@ -153,6 +156,36 @@ uint8_t BriteriaGetImageBlock(void *handle, uint8_t devId, uint16_t blockIndex, 
 	ok = b && b->captured && buffer && blockIndex < IMAGE_BLOCK_COUNT && bufferLength == IMAGE_BLOCK_SIZE;
 	if (ok)
 		memcpy(buffer, b->image + blockIndex * IMAGE_BLOCK_SIZE, IMAGE_BLOCK_SIZE);
+	frame_unlock();
+	return (uint8_t)ok;
+}
+
+/* The master streams the image of one camera board, chosen by its address. */
+uint8_t ODT_SetImageDeviceId(void *handle, uint8_t devId, uint8_t imageDeviceId)
+{
+	board_t *b;
+	int ok;
+	frame_lock();
+	b = board_of(handle, devId);
+	ok = b == &frame.master && camera_of(handle, imageDeviceId);
+	if (ok) {
+		b->image_device = imageDeviceId;
+		b->image_stream = 0;
+	}
+	frame_unlock();
+	return (uint8_t)ok;
+}
+
+/* The stream info (no fields, see briteria.h) is for the chosen camera: refused before one is. */
+uint8_t ODT_SetStreamDeviceInfo_Image(void *handle, uint8_t devId, StreamInfo *info)
+{
+	board_t *b;
+	int ok;
+	frame_lock();
+	b = board_of(handle, devId);
+	ok = b == &frame.master && b->image_device && info;
+	if (ok)
+		b->image_stream = 1;
 	frame_unlock();
 	return (uint8_t)ok;
 }

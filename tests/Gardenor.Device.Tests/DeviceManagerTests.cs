@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using Gardenor.Device;
@@ -37,6 +38,18 @@ namespace Gardenor.Device.Tests
         private static void Set(DeviceManager dm, byte commandId, params byte[] data)
         {
             dm.ImageProcessorSetCommand(Camera, dm.GetImageProcessorCommandInfo(Camera, commandId), data, null);
+        }
+
+        /// <summary>
+        /// Captures and processes with the band in view, bright, between edges 60 and 600.
+        /// </summary>
+        private static void Capture(DeviceManager dm)
+        {
+            Set(dm, 0x53, 224, 0);
+            Set(dm, 0x55, 255);
+            Set(dm, 0x59, 60, 0, 0x58, 0x02);
+            dm.CaptureImage(Camera);
+            dm.ProcessImage(Camera);
         }
 
         [Fact]
@@ -181,6 +194,51 @@ namespace Gardenor.Device.Tests
         }
 
         [Fact]
+        public void TouchOutputRunsFromColumnZeroAndMarksTheDip()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                // Subscribing starts the finger on its first stroke, in view of the camera.
+                dm.ReceiveRawdata += data => { };
+                Capture(dm);
+                byte[] inner = Get(dm, 0x70), reference = Get(dm, 0x71), output = Get(dm, 0x72);
+                // One state per column, as the tool's strip lays the runs out from column 0.
+                int[] columns = output.Skip(2).Take(output[0])
+                    .SelectMany(run => Enumerable.Repeat(run & 3, run / 4 + 1)).ToArray();
+                Assert.Equal(600, columns.Length);
+                Assert.All(columns.Take(60), state => Assert.Equal(0, state));
+                Assert.Equal(Enumerable.Range(60, 540).Select(c => inner[c] * 2 < reference[c] ? 1 : 0), columns.Skip(60));
+                Assert.Contains(1, columns);
+            }
+        }
+
+        [Fact]
+        public void DebugItemsFollowTheBoards()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                byte[] before, master, camera;
+                dm.GetDebugItem(DeviceID.DeviceCcb, out before);
+                dm.Beep(440, 120);
+                dm.SetImageDeviceId(Camera);
+                dm.GetDebugItem(DeviceID.DeviceCcb, out master);
+                Assert.Equal(20, master.Length);
+                Assert.Equal(new byte[] { 128, (byte)Camera }, new[] { master[0], master[7] });
+                Assert.Equal(BitConverter.ToUInt16(before, 10) + 1, BitConverter.ToUInt16(master, 10));
+                Assert.Equal(new byte[] { 0xB8, 1, 120, 0 }, master.Skip(12).Take(4));
+
+                dm.ReceiveRawdata += data => { };
+                Capture(dm);
+                byte[] inner = Get(dm, 0x70), reference = Get(dm, 0x71);
+                dm.GetDebugItem(Camera, out camera);
+                int[] dip = Enumerable.Range(0, inner.Length).Where(c => inner[c] * 2 < reference[c]).ToArray();
+                Assert.Equal(new byte[] { 1, 1, Get(dm, 0x72)[1] }, camera.Skip(5).Take(3));
+                Assert.InRange(BitConverter.ToUInt16(camera, 8), dip.First(), dip.Last());
+                Assert.Equal(reference.Max(), camera[10]);
+            }
+        }
+
+        [Fact]
         public void ImageProcessorByCacheAndCacheBlocks()
         {
             using (DeviceManager dm = OpenFirst())
@@ -204,17 +262,97 @@ namespace Gardenor.Device.Tests
         }
 
         [Fact]
-        public void RawDataArrivesWhileSubscribed()
+        public void DriverStatusParametersAndImageStreamKeepTheirState()
         {
             using (DeviceManager dm = OpenFirst())
             {
-                int reports = 0;
-                byte reportId = 0;
-                Action<byte[]> received = data => { reportId = data[0]; Interlocked.Increment(ref reports); };
-                dm.ReceiveRawdata += received;
+                dm.Reset();
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetStreamDeviceInfo_Image(new StreamInfo()));
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetImageDeviceId(DeviceID.DeviceCcb));
+                dm.SetImageDeviceId(Camera);
+                dm.SetStreamDeviceInfo_Image(new StreamInfo());
+
+                Assert.Matches(@"^\d+\.\d+\.\d+$", dm.GetDriverVersion());
+                dm.SetDriverMode((DriverMode)2);
+                dm.SetDriverInputMode((DriverInputMode)5);
+                Assert.Equal((DriverMode)2, dm.GetDriverMode());
+                Assert.Equal((DriverInputMode)5, dm.GetDriverInputMode());
+                dm.SetDeviceStatus(Camera, dm.GetDeviceStatus(Camera));
+                Assert.Throws<BriteriaProtocolException>(() => dm.GetDeviceStatus((DeviceID)9));
+
+                CcbParam param = dm.GetParamCcb();
+                param.BoardSN.Value = "SN-TEST-2";
+                dm.SetParamCcb(param);
+                dm.CleanParamCcb();
+                Assert.Equal(string.Empty, dm.GetParamCcb().BoardSN.Value);
+                dm.CleanParamFcb(Camera);
+                Assert.Throws<BriteriaProtocolException>(() => dm.CleanParamFcb(DeviceID.DeviceCcb));
+            }
+        }
+
+        [Fact]
+        public void LightPwmProtectionModeAndTestLastUntilReset()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                Func<int> brightest = () =>
+                {
+                    Capture(dm);
+                    byte[] image;
+                    dm.GetImage(Camera, out image, null);
+                    return image.Max();
+                };
+                byte[] setting;
+                dm.GetSetting(Camera, out setting, null);
+                int lit = brightest();
+                dm.CacheLoadFromCcbSetting();
+                LedPwm stored = dm.GetSettingLightSourcePwm(), live = dm.GetLightSourcePwm();
+                live.Pulse /= 4;
+                dm.SetLightSourcePwm(live);
+                Assert.Equal(live.Pulse, dm.GetLightSourcePwm().Pulse);
+                Assert.Equal(stored.Pulse, dm.GetSettingLightSourcePwm().Pulse);
+                Assert.True(brightest() < lit);
+                live.Pulse = (ushort)(live.Period + 1);
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetLightSourcePwm(live));
+                dm.SetDeviceLightOff();
+                Assert.True(brightest() < lit / 2);
+                dm.ProtectFlash();
+                Assert.Throws<BriteriaProtocolException>(() => dm.SetSetting(Camera, setting, null));
+                Assert.Throws<BriteriaProtocolException>(() => dm.CacheSaveToCcbSetting());
+                Assert.True(dm.SetTest(Camera));
+                Assert.True(dm.GetTest(Camera));
+                Assert.False(dm.GetTest((DeviceID)1));
+
+                dm.Reset();
+                Assert.Equal(stored.Pulse, dm.GetLightSourcePwm().Pulse);
+                Assert.True(brightest() > lit / 2);
+                Assert.False(dm.GetTest(Camera));
+                Assert.Equal(DeviceMode.On, dm.GetDeviceMode(Camera));
+                dm.SetSetting(Camera, setting, null);
+            }
+        }
+
+        [Fact]
+        public void InputReportsArriveByKindWhileSubscribed()
+        {
+            using (DeviceManager dm = OpenFirst())
+            {
+                var first = new ConcurrentDictionary<byte, byte[]>();
+                int rawdata = 0;
+                Action<byte[]> received = data => first.TryAdd(data[0], data);
+                // The finger starts at the left end of the top stroke, on the top-left key.
+                dm.ReceiveVirtualKey += received;
+                dm.ReceiveTouch += received;
+                dm.ReceiveRawpoint += received;
+                dm.ReceiveRawdata += data => { if (data[0] == 0x04) Interlocked.Increment(ref rawdata); };
                 Thread.Sleep(200);
-                Assert.True(reports >= dm.DeviceCount);
-                Assert.Equal(0x04, reportId);
+                Assert.True(rawdata >= dm.DeviceCount);
+                Assert.Equal(new byte[] { 0x02, 0x01, 0x07, 0x03, 0x07 }, new[] { first[2][0], first[2][1], first[1][1], first[3][0], first[3][1] });
+                int x = BitConverter.ToUInt16(first[1], 3), y = BitConverter.ToUInt16(first[1], 5);
+                Assert.Equal(77, y);
+                Assert.InRange(x, 77, 150);
+                Assert.InRange(BitConverter.ToUInt16(first[3], 3), x + 1, x + 48);
+                Assert.InRange(BitConverter.ToUInt16(first[3], 5), y - 32, y + 32);
             }
         }
 
