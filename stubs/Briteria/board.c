@@ -3,6 +3,7 @@
  * of the master, the master's light-source PWM (flash setting, cache, live value) and the
  * boards' parameter blocks (written, read and emptied).
  */
+#include <stddef.h>
 #include <string.h>
 #include "briteria.h"
 
@@ -67,13 +68,6 @@ uint8_t BriteriaSetDeviceMode(void *handle, uint8_t devId, uint8_t mode)
 	return (uint8_t)(b && mode <= 1);
 }
 
-/* The light-source PWM lives on the master only. */
-static board_t *master_of(void *handle, uint8_t devId)
-{
-	board_t *b = board_of(handle, devId);
-	return b == &frame.master ? b : NULL;
-}
-
 uint8_t BriteriaSetCacheLoadFromCcbSetting(void *handle, uint8_t devId)
 {
 	board_t *b;
@@ -101,19 +95,21 @@ uint8_t BriteriaSetCacheSaveToCcbSetting(void *handle, uint8_t devId)
 	return (uint8_t)ok;
 }
 
-uint8_t BriteriaGetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm *pwm)
+/* The light-source PWM lives on the master only: the cache of the flash setting (pwm_cache) and
+   the live value that drives the light now (pwm_live), each at its offset in board_t. */
+static uint8_t pwm_get(void *handle, uint8_t devId, size_t field, LedPwm *pwm)
 {
 	board_t *b;
 	frame_lock();
 	b = master_of(handle, devId);
 	if (b && pwm)
-		*pwm = b->pwm_cache;
+		*pwm = *(LedPwm *)((uint8_t *)b + field);
 	frame_unlock();
 	return (uint8_t)(b && pwm);
 }
 
 /* A pulse longer than the period is refused. */
-uint8_t BriteriaSetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm pwm)
+static uint8_t pwm_set(void *handle, uint8_t devId, size_t field, LedPwm pwm)
 {
 	board_t *b;
 	int ok;
@@ -121,34 +117,29 @@ uint8_t BriteriaSetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm pwm
 	b = master_of(handle, devId);
 	ok = b && pwm.Period > 0 && pwm.Pulse <= pwm.Period;
 	if (ok)
-		b->pwm_cache = pwm;
+		*(LedPwm *)((uint8_t *)b + field) = pwm;
 	frame_unlock();
 	return (uint8_t)ok;
 }
 
-/* The live PWM drives the light now; the flash setting stays as it is. */
+uint8_t BriteriaGetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm *pwm)
+{
+	return pwm_get(handle, devId, offsetof(board_t, pwm_cache), pwm);
+}
+
+uint8_t BriteriaSetSettingLightSourcePwm(void *handle, uint8_t devId, LedPwm pwm)
+{
+	return pwm_set(handle, devId, offsetof(board_t, pwm_cache), pwm);
+}
+
 uint8_t BriteriaGetLightSourcePwm(void *handle, uint8_t devId, LedPwm *pwm)
 {
-	board_t *b;
-	frame_lock();
-	b = master_of(handle, devId);
-	if (b && pwm)
-		*pwm = b->pwm_live;
-	frame_unlock();
-	return (uint8_t)(b && pwm);
+	return pwm_get(handle, devId, offsetof(board_t, pwm_live), pwm);
 }
 
 uint8_t BriteriaSetLightSourcePwm(void *handle, uint8_t devId, LedPwm pwm)
 {
-	board_t *b;
-	int ok;
-	frame_lock();
-	b = master_of(handle, devId);
-	ok = b && pwm.Period > 0 && pwm.Pulse <= pwm.Period;
-	if (ok)
-		b->pwm_live = pwm;
-	frame_unlock();
-	return (uint8_t)ok;
+	return pwm_set(handle, devId, offsetof(board_t, pwm_live), pwm);
 }
 
 uint8_t ODT_GetCcbParam(void *handle, CcbParam *param)

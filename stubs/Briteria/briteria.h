@@ -206,6 +206,9 @@ INTERNAL void frame_lock(void);
 INTERNAL void frame_unlock(void);
 /* Looks up an open handle and the board at devId; NULL if either is unknown. Call locked. */
 INTERNAL board_t *board_of(void *handle, uint8_t devId);
+/* The same for the master only, or for a camera board only. */
+INTERNAL board_t *master_of(void *handle, uint8_t devId);
+INTERNAL board_t *camera_of(void *handle, uint8_t devId);
 INTERNAL int handle_is_open(void *handle);
 INTERNAL void *handle_open(void);
 INTERNAL int handle_close(void *handle);

@@ -11,13 +11,13 @@ uint8_t BriteriaSetBeep(void *handle, uint8_t devId, BeepParameter beepParameter
 {
 	board_t *b;
 	frame_lock();
-	b = board_of(handle, devId);
-	if (b == &frame.master) {
+	b = master_of(handle, devId);
+	if (b) {
 		b->beep = beepParameter;
 		b->beep_count++;
 	}
 	frame_unlock();
-	return (uint8_t)(b == &frame.master);
+	return (uint8_t)(b != NULL);
 }
 
 uint8_t BriteriaSetDeviceLight(void *handle, uint8_t devId, uint8_t light)

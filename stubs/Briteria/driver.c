@@ -5,12 +5,6 @@
 #include <stddef.h>
 #include "briteria.h"
 
-static board_t *master_of(void *handle, uint8_t devId)
-{
-	board_t *b = board_of(handle, devId);
-	return b == &frame.master ? b : NULL;
-}
-
 uint8_t BriteriaGetDriverVersion(void *handle, uint8_t devId, DriverVersion *version)
 {
 	board_t *b;

@@ -14,12 +14,6 @@
 #define IMAGE_BLOCK_COUNT (IMAGE_SIZE / IMAGE_BLOCK_SIZE)
 #define BAND_HALF_HEIGHT 5.0
 
-static board_t *camera_of(void *handle, uint8_t devId)
-{
-	board_t *b = board_of(handle, devId);
-	return b && b->camera_index >= 0 ? b : NULL;
-}
-
 int image_capture(board_t *b)
 {
 	uint16_t start_row = get_u16(b->context + IP_START_ROW);
@@ -166,8 +160,8 @@ uint8_t ODT_SetImageDeviceId(void *handle, uint8_t devId, uint8_t imageDeviceId)
 	board_t *b;
 	int ok;
 	frame_lock();
-	b = board_of(handle, devId);
-	ok = b == &frame.master && camera_of(handle, imageDeviceId);
+	b = master_of(handle, devId);
+	ok = b && camera_of(handle, imageDeviceId);
 	if (ok) {
 		b->image_device = imageDeviceId;
 		b->image_stream = 0;
@@ -182,8 +176,8 @@ uint8_t ODT_SetStreamDeviceInfo_Image(void *handle, uint8_t devId, StreamInfo *i
 	board_t *b;
 	int ok;
 	frame_lock();
-	b = board_of(handle, devId);
-	ok = b == &frame.master && b->image_device && info;
+	b = master_of(handle, devId);
+	ok = b && b->image_device && info;
 	if (ok)
 		b->image_stream = 1;
 	frame_unlock();

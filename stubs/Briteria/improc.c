@@ -53,12 +53,6 @@ const command_t *command_find(uint8_t id)
 	return NULL;
 }
 
-static board_t *camera_of(void *handle, uint8_t devId)
-{
-	board_t *b = board_of(handle, devId);
-	return b && b->camera_index >= 0 ? b : NULL;
-}
-
 /* The area a setting or context command works on: the stored values, or their cache. */
 static uint8_t *area_of(board_t *b, const command_t *cmd, int by_cache)
 {

@@ -8,12 +8,6 @@
 
 #define SETTING_BLOCK_COUNT (SETTING_SECTOR_SIZE / SETTING_BLOCK_SIZE)
 
-static board_t *camera_of(void *handle, uint8_t devId)
-{
-	board_t *b = board_of(handle, devId);
-	return b && b->camera_index >= 0 ? b : NULL;
-}
-
 uint8_t BriteriaGetSettingInfo(void *handle, uint8_t devId, SectorInfo *info)
 {
 	board_t *b;

@@ -164,6 +164,18 @@ board_t *board_of(void *handle, uint8_t devId)
 	return NULL;
 }
 
+board_t *master_of(void *handle, uint8_t devId)
+{
+	board_t *b = board_of(handle, devId);
+	return b == &frame.master ? b : NULL;
+}
+
+board_t *camera_of(void *handle, uint8_t devId)
+{
+	board_t *b = board_of(handle, devId);
+	return b && b->camera_index >= 0 ? b : NULL;
+}
+
 double sim_time(void)
 {
 	struct timespec ts;
