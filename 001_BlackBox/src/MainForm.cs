@@ -163,7 +163,9 @@ namespace BlackBox {
 		}
 
 		private void OnDeviceNotFound(IDevice device) {
-			this.infoPanel.DeviceNotFound(device);
+			this.InvokeIfRequired(delegate {
+				this.infoPanel.DeviceNotFound(device);
+			});
 		}
 
 		private void OnDeviceRemoved(IDevice device) {
@@ -191,14 +193,18 @@ namespace BlackBox {
 					}
 				});
 
-				this.infoPanel.ExecutionEnvironment = null;
-				this.scopeForm.scopePanel.Device = null;
-				this.infoPanel.NoDeviceInfo();
+				this.InvokeIfRequired(delegate {
+					this.infoPanel.ExecutionEnvironment = null;
+					this.scopeForm.scopePanel.Device = null;
+					this.infoPanel.NoDeviceInfo();
+				});
 			}
 		}
 
 		private void OnInfoUpdate(object sender, EventArgs e) {
-			this.infoPanel.UpdateInfo();
+			this.InvokeIfRequired(delegate {
+				this.infoPanel.UpdateInfo();
+			});
 		}
 
 		private void OnNWZFileClosed(object sender, EventArgs e) {
