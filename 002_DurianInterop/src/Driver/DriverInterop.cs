@@ -89,9 +89,11 @@ namespace Durian.Interop.Driver
         /// should set it to the marshalled size of PuckSetupSettings.
         /// </summary>
         [DllImport("NW_Driver.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool NWDriver_PuckSetupGetSettings(ref PuckSetupSettings settings, ref UInt32 size); // get a settings struct
 
         [DllImport("NW_Driver.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool NWDriver_PuckSetupSetSettings(UInt32 deviceId, ref PuckSetupSettings settings, UInt32 size);
 
         /// <summary>

@@ -25,6 +25,7 @@ namespace Durian.Interop.PuckSetup
         public static extern void NWPuckSetup_SetOnFileCallback(FileCallback p_pCallback);
 
         [DllImport("NW_PuckSetup.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, ExactSpelling = false)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool NWPuckSetup_GetSettings(ref PuckSetupSettings settings, ref uint size);
 
         /// <summary>
@@ -32,6 +33,7 @@ namespace Durian.Interop.PuckSetup
         /// Marshal.SizeOf(typeof(PuckSetupSettings)).
         /// </summary>
         [DllImport("NW_PuckSetup.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, ExactSpelling = false)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool NWPuckSetup_SetSettings(uint deviceId, ref PuckSetupSettings settings, uint size);
 
         [DllImport("NW_PuckSetup.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, ExactSpelling = false)]
