@@ -353,6 +353,10 @@ namespace Gardenor.Client.Helper
                     this.OnSendMessage(String.Format(Gardenor.Client.Helper.Properties.Resources.ReceiveData,
                         fitUnit.Count + 1));
                 }
+                if (dataLength >= MAX_DATA_LENGTH)
+                {
+                    return;
+                }
                 dataSource[dataLength] = fittingRadians;
                 points[dataLength] = point;
                 dataLength++;
