@@ -99,7 +99,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool {
 				// board's settings with only the light PWM replaced.
 				deviceManager.CacheLoadFromCcbSetting();
 				LedPwm ledPwm = DefaultLedPwm;
-				ledPwm.Pulse = (UInt16)this.PulseEasyEditNumericUpDown.Value;
+				ledPwm.Pulse = (UInt16)(decimal)this.Invoke( new Func<decimal>( () => this.PulseEasyEditNumericUpDown.Value ) );
 				deviceManager.SetSettingLightSourcePwm( ledPwm );
 				deviceManager.CacheSaveToCcbSetting();
 				this.ShowMessage( this.StringProvider.Done );
