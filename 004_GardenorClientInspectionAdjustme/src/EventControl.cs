@@ -187,12 +187,16 @@ namespace Gardenor.Client.InspectionAdjustmentTool {
                         ShowError(e.Message);
                     } finally {
                         // Re-enabling the host and clearing the thread field are marshalled to the
-                        // UI thread, so both happen in one UI step. This needs a created handle,
-                        // and BeginInvoke throws if the control was disposed first.
-                        this.BeginInvoke((MethodInvoker)delegate() {
-                            SetOwnnerEnable(true);
-                            this.thread = null;
-                        });
+                        // UI thread, so both happen in one UI step. This needs a created handle;
+                        // once the control is disposed there is nothing left to re-enable.
+                        try {
+                            this.BeginInvoke((MethodInvoker)delegate() {
+                                SetOwnnerEnable(true);
+                                this.thread = null;
+                            });
+                        } catch (ObjectDisposedException) {
+                        } catch (InvalidOperationException) {
+                        }
                     }
                 }
             });
