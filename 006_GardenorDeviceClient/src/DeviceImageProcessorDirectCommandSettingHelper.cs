@@ -209,10 +209,11 @@ namespace Gardenor.Device.Client
 		// <param name="progress">操作进度通知。</param>
 		public void SetAutoExposure(bool isAutoExposure, ProcessStatusHandler progress = null)
 		{
-			// This payload is always one byte long, whatever DataSize the descriptor declares.
+			// The buffer is sized by the descriptor, with the flag as 1 or 0 in byte 0.
 			AlgInfo info = this.dm.GetImageProcessorCommandInfo(this.deviceID, CommandIDSetting.SET_IS_AUTO_EXPOSURE);
 			// 准备设置图像处理器命令的参数
-			byte[] setData = new byte[] { isAutoExposure ? (byte)1 : (byte)0 };
+			byte[] setData = new byte[info.DataSize];
+			setData[0] = isAutoExposure ? (byte)1 : (byte)0;
 			// 设置图像处理器命令的参数
 			this.dm.ImageProcessorSetCommand(this.deviceID, info, setData, progress);
 
