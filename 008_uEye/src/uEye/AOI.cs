@@ -138,16 +138,15 @@ namespace uEye
         public Status SetPosFast(System.Drawing.Point Point)
         {
             Status ret = Status.SUCCESS;
-            // A point of (0,0) counts as empty, so it is not sent to the driver and the method
-            // still returns SUCCESS. Because of this, the AOI cannot be moved to the origin
-            // through this overload.
+            // A point of (0,0) counts as empty, but it is still a valid position, so it is sent
+            // to the driver as well and the AOI can be moved to the origin.
             if (!Point.IsEmpty)
             {
                 ret = this.SetPosFast(Point.X, Point.Y);
             }
             else
             {
-                ret = Status.SUCCESS;
+                ret = this.SetPosFast(0, 0);
             }
 
             return ret;
