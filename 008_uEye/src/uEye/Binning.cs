@@ -7,10 +7,10 @@ namespace uEye
 	public class Binning : IBaseCamera
     {
         /// <summary>
-        /// GetBinning and GetSupportedBinning have the same value, so both getters send the same
+        /// GetBinning and GetSupportedBinning have different values, so each getter sends its own
         /// query to SetBinning.
         /// </summary>
-        private const Int32 GetBinning = 0x8001;
+        private const Int32 GetBinning = 0x8000;
         private const Int32 GetSupportedBinning = 0x8001;
         private const Int32 GetBinningType = 0x8002;
         private const Int32 GetHorizontalBinningFactor = 0x8004;
