@@ -50,9 +50,9 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status Get(out int s32Mode)
         {
-            // This status is never updated, so the method always reports NO_SUCCESS whatever the
-            // driver returned.
-            int nRet = (int)Status.NO_SUCCESS;
+            // The driver returns the mode itself rather than a status, so the method reports
+            // SUCCESS.
+            int nRet = (int)Status.SUCCESS;
 
             // Command 32768 makes the driver return the current mode as the function result.
             s32Mode = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32768, -1, 0);
@@ -92,7 +92,7 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status GetDefault(out int s32Mode)
         {
-            int nRet = (int)Status.NO_SUCCESS;
+            int nRet = (int)Status.SUCCESS;
 
             // Command 32770 returns the start-up mode as the function result.
             s32Mode = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32770, -1, 0);
@@ -129,15 +129,16 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status GetSupported(out bool bSupported)
         {
-            // As in Get, the returned status is fixed and does not reflect the driver call.
-            int nRet = (int)Status.NO_SUCCESS;
+            // As in Get, the driver returns the value itself rather than a status, so the method
+            // reports SUCCESS.
+            int nRet = (int)Status.SUCCESS;
             int nSupported = 0;
 
-            // Command 32772 returns the supported-mode value; only exactly 1 is treated as
-            // supported here.
+            // Command 32772 returns the supported-mode mask; the mode counts as supported when
+            // the mask holds 1.
             nSupported = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32772, -1, 0);
 
-            if (nSupported == 1)
+            if ((nSupported & 1) == 1)
             {
                 bSupported = true;
             }
@@ -156,10 +157,10 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status GetSupported(out int s32Mode)
         {
-            int nRet = (int)Status.NO_SUCCESS;
+            int nRet = (int)Status.SUCCESS;
 
             // Returns the raw value of command 32772, the same query GetSupported(out bool)
-            // compares against 1.
+            // tests for 1.
             s32Mode = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32772, -1, 0);
 
             return (Status)nRet;
@@ -216,7 +217,7 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status GetOffset(out int s32Offset)
         {
-            int nRet = (int)Status.NO_SUCCESS;
+            int nRet = (int)Status.SUCCESS;
 
             // Command 32769 returns the current offset as the function result.
             s32Offset = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32769, -1, 0);
@@ -235,7 +236,7 @@ namespace uEye
         {
             // The range comes from these fixed values, not from the driver: 0 to 255 in steps of
             // 1.
-            int nRet = (int)Status.NO_SUCCESS;
+            int nRet = (int)Status.SUCCESS;
 
             // No driver call is made, so the same numbers are returned for every camera.
             s32Min = 0;
@@ -281,7 +282,7 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status GetDefaultOffset(out int s32Offset)
         {
-            int nRet = (int)Status.NO_SUCCESS;
+            int nRet = (int)Status.SUCCESS;
 
             // Command 32771 returns the default offset as the function result.
             s32Offset = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32771, -1, 0);
@@ -296,15 +297,15 @@ namespace uEye
         /// <returns>if successful, return no error - otherwise return the specific error</returns>
         public Status GetSupportedOffset(out bool bSupported)
         {
-            int nRet = (int)Status.NO_SUCCESS;
+            int nRet = (int)Status.SUCCESS;
 
             int nSupported = 0;
 
-            // Uses the same query code as mode support, but offset support is read as a result of
-            // exactly 32.
+            // Uses the same query code as mode support, but offset support is read from the 32 in
+            // the mask.
             nSupported = uEye.Interface.C.SetBlCompensation(m_CameraHandle, 32772, -1, 0);
-            // Any other value, including 33 where further bits are set, reads as unsupported.
-            if (nSupported == 32)
+            // Other bits, such as 1 in 33, do not affect the result.
+            if ((nSupported & 32) == 32)
             {
                 bSupported = true;
             }
