@@ -102,10 +102,10 @@ namespace uEye
 
         public Defines.Status Init()
         {
-            // m_CameraHandle is passed by reference, so the handle written back by the native open
-            // lands directly in the field.
-            m_CameraHandle = 0;
-            return InitCamera(ref m_CameraHandle, 0);
+            // A local set to 0 is passed by reference. InitCamera stores the handle written back by
+            // the native open in the field.
+            Int32 s32Cam = 0;
+            return InitCamera(ref s32Cam, 0);
         }
 
         public Defines.Status Exit()
