@@ -54,8 +54,8 @@ namespace uEye
       // Setting the flag alone would not wake a thread blocked in WaitAny; Interrupt is what ends
       // the wait and runs the cleanup.
       m_bFrameStop = true;
-      // Throws NullReferenceException if run was never called, because EventThread is only
-      // assigned there.
+      // Nothing to stop if run was never called, because EventThread is only assigned there.
+      if (EventThread == null) return;
       EventThread.Interrupt();
       EventThread.Join();
     }
@@ -124,7 +124,7 @@ namespace uEye
             case 7:
               if (OnEvent != null) OnEvent(this, new WhichEventArgs(10));
               break;
-            // Any other index ends the loop without the cleanup in the catch block.
+            // Any other index ends the loop; the cleanup in the finally block still runs.
             default:
               m_bFrameStop = true;
               break;
@@ -133,6 +133,9 @@ namespace uEye
         }
       }
       catch (ThreadInterruptedException)
+      {
+      }
+      finally
       {
         // Each handle is closed and its event disabled and exited with the same id it was set up
         // with.
