@@ -111,12 +111,12 @@ namespace uEye
         /// <param name="correctionMode">The supported color correction mode.</param>
         public unsafe Defines.Status GetSupported(out Defines.ColorCorrectionMode correctionMode)
 	    {
-		    Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+		    Int32 Status = (Int32)Defines.Status.SUCCESS;
             Int32 Mode;
             double value = 0;
 
             // With GetSupported the return value is the supported-mode mask; the method then
-            // always reports NO_SUCCESS, whatever the camera answered.
+            // reports SUCCESS.
             Mode = uEye.Interface.C.SetColorCorrection(m_CameraHandle, (Int32)Defines.Commands.GetSupported, &value);
             correctionMode = (Defines.ColorCorrectionMode)Mode;
 
@@ -128,11 +128,11 @@ namespace uEye
         /// <param name="s32Supported">The supported color correction mode.</param>
         public unsafe Defines.Status GetSupported(out Int32 s32Supported)
 	    {
-		    Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+		    Int32 Status = (Int32)Defines.Status.SUCCESS;
             double f64CorFactor = 0;
 
-            // The mask comes back as the function result; the status returned below is fixed and
-            // independent of this call.
+            // The mask comes back as the function result; the status returned below reports
+            // success.
             s32Supported = uEye.Interface.C.SetColorCorrection(m_CameraHandle, (Int32)Defines.Commands.GetSupported, &f64CorFactor);
 
             return (Defines.Status)Status;
@@ -144,7 +144,7 @@ namespace uEye
         /// <param name="correctionMode">The default color correction mode.</param>
         public unsafe Defines.Status GetDefault(out Defines.ColorCorrectionMode correctionMode)
         {
-            Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+            Int32 Status = (Int32)Defines.Status.SUCCESS;
             Int32 Mode = 0;
             double value = 0;
 
@@ -161,11 +161,11 @@ namespace uEye
         /// <param name="s32Default">The default color correction mode.</param>
         public unsafe Defines.Status GetDefault(out Int32 s32Default)
         {
-            Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+            Int32 Status = (Int32)Defines.Status.SUCCESS;
             double f64CorFactor = 0;
 
             // As above, the default mode arrives as the function result and the returned status
-            // does not reflect it.
+            // reports success.
             s32Default = uEye.Interface.C.SetColorCorrection(m_CameraHandle, (Int32)Defines.Commands.GetDefault, &f64CorFactor);
             return (Defines.Status)Status;
         }
