@@ -227,9 +227,9 @@ namespace uEye.Configuration
             {
                 nRet = uEye.Interface.C.BootBoost(0, BOOTBOOST_CMD_GET_IDLIST, (void*)pIdList, nSizeListData);
 
-                // The count is read back from the buffer whether or not the second call succeeded,
-                // and the loop trusts it to be no larger than nSizeData.
-                nSize = Marshal.ReadInt32(pIdList, 0);
+                // The count is read back from the buffer only when the second call succeeded,
+                // and it is capped at nSizeData.
+                nSize = (nRet == 0) ? Math.Min(Marshal.ReadInt32(pIdList, 0), (int)nSizeData) : 0;
 
                 for (int i = 0; i < nSize; i++)
                 {
