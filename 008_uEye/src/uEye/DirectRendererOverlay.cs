@@ -316,12 +316,20 @@ namespace uEye
         public unsafe Status GetDC(out Int32 hDC)
         {
             Int32 ret;
-            // Pins the out parameter so the driver can write the handle straight into it. The
-            // buffer size passed is IntPtr.Size.
-            fixed (Int32* ps32DC = &hDC)
-            {
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetDC, ps32DC, (UInt32)IntPtr.Size);
-            }
+            // The driver writes the handle into a pointer-sized buffer, which is then narrowed to
+            // the Int32 out parameter.
+            IntPtr handle;
+            ret = (Int32)GetDCHandle(out handle);
+            hDC = unchecked((Int32)handle.ToInt64());
+            return (uEye.Defines.Status)ret;
+        }
+
+        private unsafe Status GetDCHandle(out IntPtr hDC)
+        {
+            Int32 ret;
+            IntPtr handle = IntPtr.Zero;
+            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetDC, &handle, (UInt32)IntPtr.Size);
+            hDC = handle;
             return (uEye.Defines.Status)ret;
         }
         /// <summary>
@@ -425,16 +433,16 @@ namespace uEye
         public Status GetGraphics(out Graphics graphics)
         {
             Status result = Status.SUCCESS;
-            Int32 hDC = 0;
+            IntPtr hDC = IntPtr.Zero;
 
             // A failed GetDC leaves graphics null, so callers must check the status before
             // drawing.
-            result = GetDC(out hDC);
+            result = GetDCHandle(out hDC);
 
             graphics = null;
             if (result == Status.SUCCESS)
             {
-                IntPtr i_hDC = new IntPtr(hDC);
+                IntPtr i_hDC = hDC;
                 // The Graphics draws into the overlay's device context. Hand it to SetGraphics
                 // when finished, so the context is released before the Graphics is disposed.
                 graphics = Graphics.FromHdc(i_hDC);
