@@ -35,9 +35,9 @@ namespace uEye
             // The size passed is one more than the string length.
             Int32 s32Size = strData.Length + 1; // Size to write
             Char[] cData = new Char[s32Size];
-            // This array has the string's exact length. It replaces the one made above, and an
-            // empty string leaves no element at index 0.
-            cData = strData.ToCharArray();
+            // The string's chars are copied into the array made above, which keeps a zero char
+            // at the end, so index 0 always exists.
+            strData.CopyTo(0, cData, 0, strData.Length);
 
             fixed (Char* ch = &cData[0])
             {
