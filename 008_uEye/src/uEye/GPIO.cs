@@ -142,7 +142,7 @@ namespace uEye
             {
                 // Each pin rereads the current word before it is changed, so earlier pins' updates
                 // are kept.
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
 
                 if ((u32Direction & 0x1) == 0x1)
                 {
@@ -153,12 +153,12 @@ namespace uEye
                     u32Current &= ~(UInt32)enumIoGpio.IOGPIO_1;
                 }
 
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
             }
 
             if ((u32Gpio & (int)enumIoGpio.IOGPIO_2) == (int)enumIoGpio.IOGPIO_2)
             {
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
 
                 if ((u32Direction & 0x2) == 0x2)
                 {
@@ -169,12 +169,12 @@ namespace uEye
                     u32Current &= ~(UInt32)enumIoGpio.IOGPIO_2;
                 }
 
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
             }
 
             if ((u32Gpio & (int)enumIoGpio.IOGPIO_3) == (int)enumIoGpio.IOGPIO_3)
             {
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
 
                 if ((u32Direction & 0x4) == 0x4)
                 {
@@ -185,12 +185,12 @@ namespace uEye
                     u32Current &= ~(UInt32)enumIoGpio.IOGPIO_3;
                 }
 
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
             }
 
             if ((u32Gpio & (int)enumIoGpio.IOGPIO_4) == (int)enumIoGpio.IOGPIO_4)
             {
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
 
                 if ((u32Direction & 0x8) == 0x8)
                 {
@@ -201,7 +201,7 @@ namespace uEye
                     u32Current &= ~(UInt32)enumIoGpio.IOGPIO_4;
                 }
 
-                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+                ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_SET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
             }
 
             // As in SetState, only the status of the last driver call is returned.
@@ -216,7 +216,7 @@ namespace uEye
 
             UInt32 u32Current = 0;
 
-            ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_STATE, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
+            ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_DIRECTION, (void*)&u32Current, (UInt32)Marshal.SizeOf(u32Current));
 
             u32Direction = u32Current & u32Gpio;
 
@@ -273,8 +273,7 @@ namespace uEye
                     bSupported = false;
                 }
 
-                // The flags are assigned in sequence, so after these checks each flag reflects the
-                // IOGPIO_4 bit only.
+                // The flags are assigned in sequence and are then set from the selected pins only.
                 if ((u32Value & (UInt32)enumIoGpio.IOGPIO_4) == (UInt32)enumIoGpio.IOGPIO_4)
                 {
                     bSupported = true;
@@ -283,6 +282,8 @@ namespace uEye
                 {
                     bSupported = false;
                 }
+
+                bSupported = (u32Value & u32Gpio) == u32Gpio;
             }
             else
             {
@@ -330,6 +331,8 @@ namespace uEye
                 {
                     bInput = false;
                 }
+
+                bInput = (u32Input & u32Gpio) == u32Gpio;
             }
             else
             {
@@ -376,6 +379,8 @@ namespace uEye
                 {
                     bOutput = false;
                 }
+
+                bOutput = (u32Output & u32Gpio) == u32Gpio;
             }
             else
             {
