@@ -46,9 +46,9 @@ namespace uEye
         {
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
 
-            // s32Mode is passed by value, so the queried value is lost to the caller; the method
-            // always returns the initial NO_SUCCESS.
-            s32Mode = uEye.Interface.C.SetGlobalShutter(this.m_CameraHandle, (Int32)Defines.Commands.GetGlobalShutter);
+            // s32Mode is passed by value, so the queried value reaches the caller as the returned
+            // value.
+            s32Mode = Status = uEye.Interface.C.SetGlobalShutter(this.m_CameraHandle, (Int32)Defines.Commands.GetGlobalShutter);
 
             return (Defines.Status)Status;
         }
@@ -66,6 +66,7 @@ namespace uEye
             // Only a result of exactly 1 counts as supported; any other value, errors included,
             // gives false.
             Supported = uEye.Interface.C.SetGlobalShutter(this.m_CameraHandle, (Int32)Defines.Commands.GetSupportedGlobalShutter);
+            Status = (Int32)Defines.Status.SUCCESS;
 
             if (Supported == 1)
             {
