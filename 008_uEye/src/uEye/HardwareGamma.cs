@@ -47,6 +47,7 @@ namespace uEye
             if (Status == 1)
             {
                 bEnable = true;
+                Status = (Int32)Defines.Status.SUCCESS;
             }
 
             return (Defines.Status)Status;
@@ -79,10 +80,11 @@ namespace uEye
             Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
             Int32 Supported = 0;
 
-            // Uses the same GetGamma command as GetEnable, so this reports whether gamma is
-            // currently on, and a value of 1 is read as supported.
-            Supported = uEye.Interface.C.SetHardwareGamma(m_CameraHandle, (Int32)Defines.Commands.GetGamma);
+            // Uses the supported-gamma query, not the GetGamma command of GetEnable, so a value of 1
+            // means supported whether gamma is on or off.
+            Supported = uEye.Interface.C.SetHardwareGamma(m_CameraHandle, uEye.Interface.DEFINES.HARDWARE.GET_HW_SUPPORTED_GAMMA);
             bSupported = ((Supported == 1) ? true : false);
+            Status = (((Supported == 0) || (Supported == 1)) ? (Int32)Defines.Status.SUCCESS : Supported);
 
             return (Defines.Status)Status;
         }
