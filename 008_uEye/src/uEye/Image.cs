@@ -44,7 +44,7 @@ namespace uEye
 
             // A null strFilename throws NullReferenceException here, before any native call is
             // made.
-            cFilename = strFilename.ToCharArray();
+            cFilename = strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray();
 
             // Load
             if (strFilename.Length > 0)
@@ -82,7 +82,7 @@ namespace uEye
             Int32 s32MemId = s32MemID;
             Int32 s32Quality = 0;
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray();
 
             // Load
             if (strFilename.Length > 0)
@@ -115,7 +115,7 @@ namespace uEye
             Int32 s32MemId = 0;
             Int32 s32Quality = 0;
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray();
 
             // An empty name sends a null pointer to the driver instead of a file name.
             if (strFilename.Length > 0)
@@ -151,7 +151,7 @@ namespace uEye
             Int32 s32MemId = 0;
             Int32 s32Quality = 0;
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray();
 
             if (strFilename.Length > 0)
             {
@@ -186,7 +186,7 @@ namespace uEye
             // Quality is passed through as given, with no range check in this wrapper.
             Int32 quality = s32Quality;
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray();
 
             if (strFilename.Length > 0)
             {
@@ -219,7 +219,7 @@ namespace uEye
             Int32 s32MemId = s32MemID;
             Int32 s32Quality = 0;
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray();
 
             if (strFilename.Length > 0)
             {
@@ -254,8 +254,9 @@ namespace uEye
             Int32 s32Quality = 0;
 
 
-            // This overload has no empty-name branch. The array is pinned even when it is empty.
-            cFilename = strFilename.ToCharArray();
+            // This overload has no empty-name branch. The array is pinned even when it is empty;
+            // an empty name stays an empty array, which pins as a null pointer.
+            cFilename = (strFilename.Length > 0) ? strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray() : new Char[0];
 
             fixed (Char* cPointer = cFilename)
             {
@@ -283,9 +284,10 @@ namespace uEye
             Int32 s32MemId = s32MemID;
             Int32 quality = s32Quality;
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = (strFilename.Length > 0) ? strFilename.PadRight(strFilename.Length + 1, '\0').ToCharArray() : new Char[0];
 
-            // The name is always pinned and passed, with no null-pointer branch for an empty name.
+            // The name is always pinned and passed, with no empty-name branch; an empty name stays
+            // an empty array, which pins as a null pointer.
             fixed (Char* cPointer = cFilename)
             {
                 s32Ret = Interface.C.ImageFile(this.m_CameraHandle, u32Mode, cPointer, s32Format, quality, s32MemId);
