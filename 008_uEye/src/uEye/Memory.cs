@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using uEye.Defines;
 using uEye.Interface;
 using uEye.Types;
@@ -68,7 +69,7 @@ namespace uEye
 				}
 			}
 
-			return Defines.Status.SUCCESS;
+			return statusRet;
 		}
 
 
@@ -292,6 +293,9 @@ namespace uEye
 			return statusRet;
 		}
 
+		/// <summary>
+		/// The destination is allocated with Marshal.AllocHGlobal; the caller releases it with Marshal.FreeHGlobal.
+		/// </summary>
 		public Defines.Status CopyImageMem(IntPtr ptrSrc, Int32 s32Id, out IntPtr ptrDst)
 		{
 			Defines.Status statusRet = Defines.Status.SUCCESS;
@@ -301,13 +305,26 @@ namespace uEye
 				char* pChar1;
 				char* pChar2;
 
-				IntPtr outPtr = new IntPtr();
+				IntPtr outPtr = ptrSrc;
 				pChar1 = (char*)outPtr.ToPointer();
 
-				IntPtr inPtr = new IntPtr();
+				Int32 s32Width, s32Height, s32Bpp, s32Pitch;
+				statusRet = Inquire(s32Id, out s32Width, out s32Height, out s32Bpp, out s32Pitch);
+				if (statusRet != Defines.Status.SUCCESS)
+				{
+					ptrDst = IntPtr.Zero;
+					return statusRet;
+				}
+
+				IntPtr inPtr = Marshal.AllocHGlobal(s32Pitch * s32Height);
 				pChar2 = (char*)inPtr.ToPointer();
 
 				statusRet = (Defines.Status)  C.CopyImageMem(m_CameraHandle, pChar1, s32Id, pChar2);
+				if (statusRet != Defines.Status.SUCCESS)
+				{
+					Marshal.FreeHGlobal(inPtr);
+					pChar2 = null;
+				}
 				ptrSrc = new System.IntPtr(pChar1);
 				ptrDst = new System.IntPtr(pChar2);
 			}
@@ -315,6 +332,9 @@ namespace uEye
 			return statusRet;
 		}
 
+		/// <summary>
+		/// The destination is allocated with Marshal.AllocHGlobal; the caller releases it with Marshal.FreeHGlobal.
+		/// </summary>
 		public Defines.Status CopyImageMemLines(IntPtr ptrSrc, Int32 s32Id, Int32 s32Lines, out IntPtr ptrDst)
 		{
 			Defines.Status statusRet = Defines.Status.SUCCESS;
@@ -324,13 +344,26 @@ namespace uEye
 				char* ptrc1;
 				char* ptrc2;
 
-				IntPtr outPtr = new IntPtr();
+				IntPtr outPtr = ptrSrc;
 				ptrc1 = (char*)outPtr.ToPointer();
 
-				IntPtr inPtr = new IntPtr();
+				Int32 s32Width, s32Height, s32Bpp, s32Pitch;
+				statusRet = Inquire(s32Id, out s32Width, out s32Height, out s32Bpp, out s32Pitch);
+				if (statusRet != Defines.Status.SUCCESS)
+				{
+					ptrDst = IntPtr.Zero;
+					return statusRet;
+				}
+
+				IntPtr inPtr = Marshal.AllocHGlobal(s32Pitch * s32Lines);
 				ptrc2 = (char*)inPtr.ToPointer();
 
 				statusRet = (Defines.Status)  C.CopyImageMemLines(m_CameraHandle, ptrc1, s32Id, s32Lines, ptrc2);
+				if (statusRet != Defines.Status.SUCCESS)
+				{
+					Marshal.FreeHGlobal(inPtr);
+					ptrc2 = null;
+				}
 				ptrSrc = new System.IntPtr(ptrc1);
 				ptrDst = new System.IntPtr(ptrc2);
 			}
