@@ -46,9 +46,9 @@ namespace uEye
 	    {
 		    Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
 
-            // With GetMode the native result is the mode itself, so this method always returns the
-            // initial NO_SUCCESS.
+            // With GetMode the native result is the mode itself, so the status is set separately.
             s32Mode = uEye.Interface.C.SetDisplayMode(this.m_CameraHandle, (Int32)Defines.Commands.GetMode);
+            Status = (Int32)Defines.Status.SUCCESS;
             return (Defines.Status)Status;
 	    }
         /// <summary>
@@ -64,7 +64,7 @@ namespace uEye
 		    Status = this.Get(out s32Mode);
 		    if( Status == Defines.Status.SUCCESS )
 		    {
-			    // Never reached while the Int32 overload returns NO_SUCCESS, so mode stays 0.
+			    // Reached when the Int32 overload has read the mode.
 			    mode = (Defines.DisplayMode)s32Mode;
 		    }
 
