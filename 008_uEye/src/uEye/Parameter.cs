@@ -37,13 +37,12 @@ namespace uEye
             UInt32 u32Mode = DEFINES.IS_PARAMETERSET_CMD_LOAD_FILE; /* load data from a file; data are in file 'pchFileName */
             Char[] cFilename = new Char[255];
 
-            // The 255-char array made above is replaced here by one the length of the string.
-            cFilename = strFilename.ToCharArray();
+            // The 255-char array made above is replaced here by one the length of the string plus a terminating null.
+            cFilename = (strFilename + "\0").ToCharArray();
 
             if (strFilename.Length > 0)
             {
-                // Taking &cFilename[0] needs at least one element, which is why the empty-string
-                // case goes to the branch below.
+                // The empty-string case goes to the branch below, which passes a null pointer.
                 fixed (Char* p = &cFilename[0])
                 {
                     s32Ret = Interface.C.ParameterSet(this.m_CameraHandle, u32Mode, p, 0);
@@ -69,7 +68,7 @@ namespace uEye
             UInt32 u32Mode = DEFINES.IS_PARAMETERSET_CMD_SAVE_FILE;
             Char[] cFilename = new Char[255];
 
-            cFilename = strFilename.ToCharArray();
+            cFilename = (strFilename + "\0").ToCharArray();
 
             if (strFilename.Length > 0)
             {
