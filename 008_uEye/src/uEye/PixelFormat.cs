@@ -120,10 +120,10 @@ namespace uEye
             Status e = Status.SUCCESS;
 
             e = GetBitsPerPixel(out bpp);
-            // Integer division: 12 bits gives 1 byte and 15 bits gives 1 byte, so packed 12- and
-            // 15-bit modes report a rounded-down size.
-            bpp = bpp / 8;
-            // Any mode below 8 bits, including an unlisted one, ends up here as NO_SUCCESS.
+            // Rounded up: 12 bits gives 2 bytes and 15 bits gives 2 bytes, so packed 12- and
+            // 15-bit modes report the full size.
+            bpp = (bpp + 7) / 8;
+            // An unlisted mode (0 bits) ends up here as NO_SUCCESS.
             if (bpp == 0)
             {
                 return Status.NO_SUCCESS;
