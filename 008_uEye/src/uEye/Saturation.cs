@@ -232,10 +232,9 @@ namespace uEye
 
             if (BoardType.Usb_XS == CamInfo.BoardType)
             {
-                // The support check reuses the default-saturation command and treats a result of
-                // exactly 1 as supported.
-                nRet = uEye.Interface.C.Saturation(m_CameraHandle, DEVICE_FEATURE_CMD_GET_DEFAULT_SATURATION, &s32Supported, (UInt32)Marshal.SizeOf(s32Supported));
-                if (nRet == (int)Status.SUCCESS && s32Supported == 1)
+                // The support check reads the capability flags and tests the saturation flag.
+                nRet = uEye.Interface.C.Saturation(m_CameraHandle, uEye.Interface.DEFINES.SATURATION.GET_CAPABILITIES, &s32Supported, (UInt32)Marshal.SizeOf(s32Supported));
+                if (nRet == (int)Status.SUCCESS && (s32Supported & uEye.Interface.DEFINES.SATURATION.CAP_SATURATION_SUPPORTED) != 0)
                 {
                     bSupported = true;
                 }
