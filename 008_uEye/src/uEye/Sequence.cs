@@ -73,13 +73,13 @@ namespace uEye
 		}
 
 		/// <summary>
-		/// Resets the counter to 0, which differs from the initial value of 1. The next Add after
-		/// Clear therefore uses position 0.
+		/// Resets the counter to its initial value of 1. The next Add after
+		/// Clear therefore uses position 1.
 		/// </summary>
 		public Defines.Status Clear()
 		{
 			Int32 s32Ret = 0;
-			m_s32SeqNumCounter =0;
+			m_s32SeqNumCounter =1;
 
 			s32Ret = C.ClearSequence(m_CameraHandle);
 
@@ -188,7 +188,7 @@ namespace uEye
 				}
 			}
 
-			return Defines.Status.SUCCESS;
+			return statusRet;
 		}
 
 		#endregion --- function calls ---
