@@ -36,7 +36,7 @@ namespace uEye
         /// <param name="s32Value">Gamma value to adjust.</param>
         public Defines.Status Get(out Int32 s32Value)
         {
-            Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+            Int32 Status = (Int32)Defines.Status.SUCCESS;
 
             // With the GetGamma command the native result is the current value itself, not a
             // status, so a failure would show up as a gamma value.
@@ -52,7 +52,7 @@ namespace uEye
         /// <param name="s32Inc">Increment of gamma value.</param>
         public Defines.Status GetRange(out Int32 s32Min, out Int32 s32Max, out Int32 s32Inc)
         {
-            Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+            Int32 Status = (Int32)Defines.Status.SUCCESS;
             
             // The range is fixed in managed code and no camera is queried: 1 to 1000 in steps of
             // 1.
@@ -88,7 +88,7 @@ namespace uEye
         /// </summary>
         public Defines.Status GetDefault(out Int32 s32Value)
         {
-            Int32 Status = (Int32)Defines.Status.NO_SUCCESS;
+            Int32 Status = (Int32)Defines.Status.SUCCESS;
 
             // Fixed at 100 without asking the camera; on the same 1–1000 scale this is commonly
             // read as gamma 1.0 times 100.
