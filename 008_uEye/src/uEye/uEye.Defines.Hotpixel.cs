@@ -226,9 +226,9 @@ namespace uEye
             char[] cHotpixel = new char[255];
             // strFile must not be null, because ToCharArray throws before any driver call is made.
             cHotpixel = strFile.ToCharArray();
+            Array.Resize(ref cHotpixel, cHotpixel.Length + 1);
 
-            // An empty name is sent as a null buffer. Taking &cHotpixel[0] of an empty array would
-            // throw.
+            // An empty name is sent as a null buffer.
             if (strFile.Length > 0)
             {
                 unsafe
@@ -260,7 +260,8 @@ namespace uEye
             char[] cHotpixel = new char[255];
             // strFile must not be null, because ToCharArray throws before any driver call is made.
             cHotpixel = strFile.ToCharArray();
-            // An empty name is sent as a null buffer, since indexing an empty array would throw.
+            Array.Resize(ref cHotpixel, cHotpixel.Length + 1);
+            // An empty name is sent as a null buffer.
             if (strFile.Length > 0)
             {
                 unsafe
