@@ -79,8 +79,8 @@ namespace velraNex
         }
 
         /// <summary>
-        /// Supported only when the result equals 1 exactly. A combined result that includes other
-        /// bits reads as false.
+        /// Supported when the result has flag 1 set. A combined result that includes other
+        /// bits also reads as true.
         /// </summary>
         public int GetSupportedMode(
             ref bool bSupported
@@ -95,7 +95,7 @@ namespace velraNex
                 0
                 );
 
-            if (nSupport == IS_BLC_MODE_SUPPORTED)
+            if ((nSupport & IS_BLC_MODE_SUPPORTED) == IS_BLC_MODE_SUPPORTED)
             {
                 bSupported = true;
             }
@@ -176,8 +176,8 @@ namespace velraNex
         }
 
         /// <summary>
-        /// Uses the same supported query as GetSupportedMode but tests for exactly 32, so a result
-        /// carrying both bits matches neither.
+        /// Uses the same supported query as GetSupportedMode but tests for flag 32, so a result
+        /// carrying both bits matches both.
         /// </summary>
         public int GetSupportedOffset(
             ref bool bSupported
@@ -192,7 +192,7 @@ namespace velraNex
                 0
                 );
 
-            if (nSupport == IS_BLC_OFFSET_SUPPORTED)
+            if ((nSupport & IS_BLC_OFFSET_SUPPORTED) == IS_BLC_OFFSET_SUPPORTED)
             {
                 bSupported = true;
             }
