@@ -192,9 +192,10 @@ namespace velraNex
                 }
             
                 Int32 iNumberOfElements = 0;
-                // The loop trusts the count read back from the buffer, even though this call's
-                // status is not checked first.
-                iNumberOfElements = Marshal.ReadInt32(ptrBuffer, 0);
+                // The count read back from the buffer is used only after a successful call and
+                // never exceeds the number of elements the buffer was sized for.
+                if (CInterface.IS_SUCCESS == nRet)
+                    iNumberOfElements = Math.Min(Marshal.ReadInt32(ptrBuffer, 0), (int)u32NumberOfElements);
  
                 int i;
                 for (i = 0; i < iNumberOfElements; i++)
