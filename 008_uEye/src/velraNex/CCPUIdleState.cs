@@ -63,8 +63,11 @@ namespace velraNex
             UInt32 u32Value = 0;
 			
 
-            // The value starts at 0, so only this scheme's bit is sent, and the other scheme's bit
-            // is always cleared.
+            // The current bits are read first, so the other scheme's bit is kept as it is.
+            if (CInterface.Configuration(5, (void*)&u32Value, (UInt32)Marshal.SizeOf(u32Value)) != DEFINES.IS_SUCCESS)
+            {
+                u32Value = 0;
+            }
             if (bStateAC)
             {
                 u32Value |= 1;
@@ -97,6 +100,10 @@ namespace velraNex
             
 
 
+            if (CInterface.Configuration(5, (void*)&u32Value, (UInt32)Marshal.SizeOf(u32Value)) != DEFINES.IS_SUCCESS)
+            {
+                u32Value = 0;
+            }
             if (bStateDC)
             {
                 u32Value |= 2;

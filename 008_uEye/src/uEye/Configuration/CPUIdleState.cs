@@ -61,6 +61,12 @@ namespace uEye.Configuration
                 int nRet = 0;
                 uint u32Flag = 0;
 
+                // The current bits are read first, so the DC bit is kept as it is.
+                if (uEye.Interface.C.Configuration(IS_CONFIGURATION_CPU_IDLESTATE_GET_DISABLEONOPEN, (void*)&u32Flag, (uint)Marshal.SizeOf(u32Flag)) != 0)
+                {
+                    u32Flag = 0;
+                }
+
                 if (bStateAC)
                 {
                     u32Flag |= IS_CONFIGURATION_CPU_IDLESTATE_AC;
@@ -70,8 +76,6 @@ namespace uEye.Configuration
                     u32Flag &= ~IS_CONFIGURATION_CPU_IDLESTATE_AC;
                 }
 
-                // Only the AC bit is ever set in the word sent, so enabling AC sends 1 and
-                // disabling sends 0. The DC bit is always 0 here.
                 nRet = uEye.Interface.C.Configuration(IS_CONFIGURATION_CPU_IDLESTATE_SET, (void*)&u32Flag, (uint)Marshal.SizeOf(u32Flag));
 
                 return (Defines.Status)nRet;
@@ -87,6 +91,12 @@ namespace uEye.Configuration
                 int nRet = 0;
                 uint u32Flag = 0;
 
+                // The current bits are read first, so the AC bit is kept as it is.
+                if (uEye.Interface.C.Configuration(IS_CONFIGURATION_CPU_IDLESTATE_GET_DISABLEONOPEN, (void*)&u32Flag, (uint)Marshal.SizeOf(u32Flag)) != 0)
+                {
+                    u32Flag = 0;
+                }
+
                 if (bStateDC)
                 {
                     u32Flag |= IS_CONFIGURATION_CPU_IDLESTATE_DC;
@@ -96,8 +106,6 @@ namespace uEye.Configuration
                     u32Flag &= ~IS_CONFIGURATION_CPU_IDLESTATE_DC;
                 }
                 
-                // Only the DC bit is ever set in the word sent, so enabling DC sends 2 and
-                // disabling sends 0. The AC bit is always 0 here.
                 nRet = uEye.Interface.C.Configuration(IS_CONFIGURATION_CPU_IDLESTATE_SET, (void*)&u32Flag, (uint)Marshal.SizeOf(u32Flag));
                 
                 return (Defines.Status) nRet;
