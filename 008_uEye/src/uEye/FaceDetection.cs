@@ -323,14 +323,11 @@ namespace uEye
                         uint nDetected = 0;
 
                         nStructSize = BitConverter.ToUInt32(byBuffer, 0);
-                        // The second header field is the driver's face count, which is what sizes
-                        // the result.
-                        nDetected = BitConverter.ToUInt32(byBuffer, 4);
+                        // The second header field is the driver's face count, limited to the
+                        // number of records the buffer was sized for; it sizes the result.
+                        nDetected = Math.Min(BitConverter.ToUInt32(byBuffer, 4), nDetectedFaces);
                         UInt32 reserved = BitConverter.ToUInt32(byBuffer, 8);
 
-                        // Sized by the driver's count, but the buffer was sized by the earlier
-                        // count; if faces increased between the two calls, reading runs past the
-                        // buffer and BitConverter throws ArgumentException.
                         FaceInfoList = new FaceDetectionInformation[nDetected];
                         // The face records start after the 32-byte header.
                         int index = 4 * 8;

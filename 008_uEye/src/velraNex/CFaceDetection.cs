@@ -321,9 +321,8 @@ namespace velraNex
                             /* Parameter */
                             TemporaryUint32 = BitConverter.ToUInt32(buffer, 0);
                             // The face count is read back from offset 4 of the returned header,
-                            // and the loop trusts it. A count larger than the buffer holds makes
-                            // BitConverter throw ArgumentException.
-                            TemporaryUint32NrFaces = BitConverter.ToUInt32(buffer, 4);
+                            // and is limited to the number of entries the buffer was sized for.
+                            TemporaryUint32NrFaces = Math.Min(BitConverter.ToUInt32(buffer, 4), u32NrFaces);
                             TemporaryUint32CurrentStruct = BitConverter.ToUInt32(buffer, 8);
                             /* FaceList */
                             int nPtr = 32;
