@@ -268,9 +268,9 @@ namespace velraNex
 
             /* Convert Filepath to char[]*/
             char[] s8File = new char[255];
-            // This replaces the 255-char array with an array exactly as long as the string. No
-            // terminating zero is appended.
-            s8File = strFile.ToCharArray();
+            // This replaces the 255-char array with an array holding the string's chars followed
+            // by a terminating zero.
+            s8File = (strFile + "\0").ToCharArray();
 
             // The length check must come before pinning, because &s8File[0] on an empty array
             // would throw IndexOutOfRangeException.
@@ -309,7 +309,7 @@ namespace velraNex
 
             /* Convert Filepath to char[]*/
             char[] s8File = new char[255];
-            s8File = strFile.ToCharArray();
+            s8File = (strFile + "\0").ToCharArray();
 
             if (strFile.Length > 0)
             {
@@ -475,8 +475,8 @@ namespace velraNex
         }
 
         /// <summary>
-        /// The byte size sent is taken from the camera's current entry count, not from List.Length.
-        /// For a count of 4 that is (1 + 2*4) * 2 = 18 bytes, whatever the array length is.
+        /// The byte size sent is taken from List.Length, not from the camera's current entry count.
+        /// For a list of 9 shorts that is 9 * 2 = 18 bytes.
         /// </summary>
         public unsafe int SetCameraUserList(
             short[] List
@@ -492,7 +492,7 @@ namespace velraNex
                 );
             if (nRet != CInterface.IS_SUCCESS)
                 return nRet;
-            s32Size = 1 + 2 * s32Flags;
+            s32Size = List.Length;
 
             fixed (short* ptr_List = List)
             {
