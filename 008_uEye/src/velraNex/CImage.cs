@@ -23,9 +23,9 @@ namespace velraNex
 
 			Char[] pChar = null;
 
-			// A null filename throws here. The char array is not null-terminated, so the driver
-			// depends on what lies past the end of the string.
-			pChar = strFilename.ToCharArray();
+			// A null filename throws at the length check below. The char array is null-terminated
+			// for the driver.
+			pChar = (strFilename + "\0").ToCharArray();
 
 			// An empty name passes null to the driver instead of a pointer to an empty array.
 			if (strFilename.Length > 0 )
@@ -64,7 +64,7 @@ namespace velraNex
 
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = (strFilename + "\0").ToCharArray();
 
 			if (strFilename.Length > 0 )
 			{
@@ -102,7 +102,7 @@ namespace velraNex
 
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = (strFilename + "\0").ToCharArray();
 
 			if (strFilename.Length > 0 )
 			{
@@ -139,7 +139,7 @@ namespace velraNex
 
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = (strFilename + "\0").ToCharArray();
 
 			if (strFilename.Length > 0 )
 			{
@@ -175,7 +175,7 @@ namespace velraNex
 
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = (strFilename + "\0").ToCharArray();
 
 			if (strFilename.Length > 0 )
 			{
@@ -212,7 +212,7 @@ namespace velraNex
 
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = (strFilename + "\0").ToCharArray();
 
 			if (strFilename.Length > 0 )
 			{
@@ -248,7 +248,7 @@ namespace velraNex
 			
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = strFilename.Length > 0 ? (strFilename + "\0").ToCharArray() : strFilename.ToCharArray();
 
             // These overloads have no empty-name branch, so an empty string is pinned, which gives
             // a null pointer, the same effect as the other overloads.
@@ -273,7 +273,7 @@ namespace velraNex
 			
 			Char[] pChar = null;
 
-			pChar = strFilename.ToCharArray();
+			pChar = strFilename.Length > 0 ? (strFilename + "\0").ToCharArray() : strFilename.ToCharArray();
 
             fixed (Char* ssz = pChar)
             {
