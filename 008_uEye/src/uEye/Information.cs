@@ -562,23 +562,23 @@ namespace uEye
             {
                 CaptureStatus.Total = (UInt64)GetLongFromByte(pucData, 0);
 
-                // Each counter is read as four little-endian bytes at the base of 60 plus a
-                // per-counter offset.
-                Int32 s32BaseIndex = 60;
+                // Each counter is four little-endian bytes, so the counter with index k is read at
+                // the base of 64 plus 4 * k.
+                Int32 s32BaseIndex = 64;
 
-                CaptureStatus.Api.NoDestMem = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 162));
-                CaptureStatus.Api.ConversionFailed = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 163));
-                CaptureStatus.Api.ImageLocked = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 165));
+                CaptureStatus.Api.NoDestMem = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 162));
+                CaptureStatus.Api.ConversionFailed = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 163));
+                CaptureStatus.Api.ImageLocked = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 165));
 
-                CaptureStatus.Driver.OutOfBuffer = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 178));
-                CaptureStatus.Driver.DeviceNotReady = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 180));
+                CaptureStatus.Driver.OutOfBuffer = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 178));
+                CaptureStatus.Driver.DeviceNotReady = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 180));
 
-                CaptureStatus.Usb.TransferFailed = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 199));
+                CaptureStatus.Usb.TransferFailed = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 199));
 
-                CaptureStatus.DevTimeout = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 214));
+                CaptureStatus.DevTimeout = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 214));
 
-                CaptureStatus.Eth.BufferOverrun = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 228));
-                CaptureStatus.Eth.MissedImages = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 229));
+                CaptureStatus.Eth.BufferOverrun = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 228));
+                CaptureStatus.Eth.MissedImages = System.Convert.ToUInt64(GetLongFromByte(pucData, s32BaseIndex + 4 * 229));
             }
             return (uEye.Defines.Status)iRet;
         }

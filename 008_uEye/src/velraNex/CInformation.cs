@@ -315,20 +315,19 @@ namespace velraNex
 				{			
 					CaptureStatus.u64StatusTotal = (ulong) GetLongFromByte(pByte, 0);
 
-					int lpData     = 60;
+					int lpData     = 64;
 
-					// The offsets start at 60 + 162 = 222 and add per-counter steps, for example
-					// 222 + 16 = 238 for out-of-buffers. Some of these steps are not multiples of
-					// 4, so neighbouring reads can overlap.
-					CaptureStatus.u64StatusApiNoDestMem = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81));
-					CaptureStatus.u64StatusApiConversionFailed = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 1));
-					CaptureStatus.u64StatusApiImageLocked = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 3));
-					CaptureStatus.u64StatusDrvOutOfBuffers = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 16));
-					CaptureStatus.u64StatusDrvDeviceNotReady = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 18)); 
-					CaptureStatus.u64StatusUsbTransferFailed = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 37));
-					CaptureStatus.u64StatusDevTimeout = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 52));
-					CaptureStatus.u64StatusEthBufferOverrun = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 66));
-					CaptureStatus.u64StatusEthMissedImages = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 2 * 81 + 67));
+					// Each counter is 4 bytes wide, so the counter with index 162 + k is read at
+					// 64 + 4 * (162 + k), for example 64 + 4 * 178 = 776 for out-of-buffers.
+					CaptureStatus.u64StatusApiNoDestMem = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81)));
+					CaptureStatus.u64StatusApiConversionFailed = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 1)));
+					CaptureStatus.u64StatusApiImageLocked = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 3)));
+					CaptureStatus.u64StatusDrvOutOfBuffers = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 16)));
+					CaptureStatus.u64StatusDrvDeviceNotReady = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 18))); 
+					CaptureStatus.u64StatusUsbTransferFailed = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 37)));
+					CaptureStatus.u64StatusDevTimeout = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 52)));
+					CaptureStatus.u64StatusEthBufferOverrun = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 66)));
+					CaptureStatus.u64StatusEthMissedImages = Convert.ToUInt64(GetLongFromByte(pByte, lpData + 4 * (2 * 81 + 67)));
 				}
 				return result;
 		 }
@@ -381,16 +380,17 @@ namespace velraNex
 		{
 			int result = DEFINES.IS_SUCCESS;
 
-			// The buffer's address is passed as a char** so the driver can fill in the text, which
-			// is then read back as a null-terminated string.
+			// The address of a pointer is passed as a char** so the driver can return its text,
+			// which is then read back as a null-terminated string.
 			Char[] pChar = new Char[255];
+			Char* pText = null;
 
 			fixed(Char* lpChar = pChar)
 			{
 				fixed(Int32* lpInt32 = &s32Error)
 				{
-					result = CInterface.GetError(lpInt32, (Char**)lpChar);
-					strText = new String(lpChar);
+					result = CInterface.GetError(lpInt32, &pText);
+					strText = Marshal.PtrToStringAnsi((IntPtr)pText);
 				}
 			}
 			return result;
@@ -493,8 +493,8 @@ namespace velraNex
 
 				if (result == DEFINES.IS_SUCCESS)
 				{
-					// get the number of camera entries out of the buffer
-					lNumberCams = GetLongFromByte(pByte, 0);
+					// get the number of camera entries out of the buffer, at most the number it was sized for
+					lNumberCams = Math.Min(GetLongFromByte(pByte, 0), s32NumberCams);
 
 					for (int index = 0; index < lNumberCams; index++)
                     {

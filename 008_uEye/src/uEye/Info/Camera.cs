@@ -113,9 +113,9 @@ namespace uEye.Info
                 if (s32Res == (int)Status.SUCCESS)
                 {
                     // The header is read back after the call, so the loop runs over the count the
-                    // native side wrote rather than the count asked for. If a camera was unplugged
+                    // native side wrote, at most the count asked for. If a camera was unplugged
                     // in between, the tail of CameraList stays at default values.
-                    s64Count = GetLongFromByte(pByte, 0);
+                    s64Count = Math.Min(GetLongFromByte(pByte, 0), s64Count);
                     for (int s32Counter = 0; s32Counter < s64Count; s32Counter++)
                     {
                         // Byte offsets inside one record: ID fields at +4, +8, +12 and +16, serial
