@@ -33,9 +33,9 @@ namespace velraNex
 
 			Char[] pChar = new Char[255];
 
-			// The 255-char array is replaced at once by the filename's chars; it has no
+			// The 255-char array is replaced at once by the filename's chars plus a
 			// terminator, and a null name throws.
-			pChar = strFilename.ToCharArray();
+			pChar = (strFilename + "\0").ToCharArray();
 
 			uint u32Mode = DEFINES.IS_PARAMETERSET_CMD_LOAD_FILE; 
 
@@ -66,7 +66,7 @@ namespace velraNex
 
             Char[] pChar = new Char[255];
 
-            pChar = strFilename.ToCharArray();
+            pChar = (strFilename + "\0").ToCharArray();
 
             uint u32Mode = DEFINES.IS_PARAMETERSET_CMD_SAVE_FILE;
 
