@@ -24,9 +24,9 @@ namespace velraNex
             UInt32 u32Support = 0;
             UInt32 u32Reserved = 4;
             Types.EthAddrMac EthAddrMac = new Types.EthAddrMac();
-            // abyOut holds one byte while 4 is passed as its length, so only bit 0 of that first
-            // byte is read back.
-            Byte[] abyOut = new Byte[] { 0 };
+            // abyOut holds the 4 bytes passed as its length; only bit 0 of its first byte is
+            // read back.
+            Byte[] abyOut = new Byte[] { 0, 0, 0, 0 };
             Byte[] ay = new Byte[6];
 
             EthAddrMac.abyOctet = new List<Byte>();
@@ -75,7 +75,7 @@ namespace velraNex
             UInt32 u32Support = 0;
             Int32 s32DeviceId = -1;
             UInt32 u32Reserved = 4;
-            Byte[] abyOut = new Byte[] { 0 };
+            Byte[] abyOut = new Byte[] { 0, 0, 0, 0 };
             Byte[] ay = new Byte[6];
 
             for (Int32 i = 0; i < Mac.abyOctet.Count; i++)
