@@ -16,7 +16,7 @@ namespace velraNex
 		{
 			int nRet = 0;
 
-			nRet = CInterface.SetTimeout(0, u32Timeout);
+			nRet = CInterface.SetTimeout(u32Mode, u32Timeout);
 
 			return nRet;
 		}
@@ -28,7 +28,7 @@ namespace velraNex
 			// Pinned so the driver can write straight into the caller's variable.
 			fixed (System.UInt32* pTimeout = &u32Timeout)
 			{
-				nRet = CInterface.GetTimeout(0, pTimeout);
+				nRet = CInterface.GetTimeout(u32Mode, pTimeout);
 			}
 
 			return nRet;
