@@ -598,7 +598,7 @@ namespace velraNex
             int Ret = 0;
             fixed(double* f64ValuePtr = &f64Value)
             {
-                Ret = CInterface.SetFrameRate((double)(e_frames_per_second.IS_GET_FRAMERATE), f64ValuePtr);
+                Ret = CInterface.SetFrameRate((double)(e_frames_per_second.IS_GET_DEFAULT_FRAMERATE), f64ValuePtr);
             }
             return Ret;
         }
@@ -1103,43 +1103,43 @@ namespace velraNex
             UInt32 u32CurDirection = 0;
 
             if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
-                Ret = CInterface.IO((uint)(e_io_cmd.IS_IO_CMD_GPIOS_GET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((uint)(e_io_cmd.IS_IO_CMD_GPIOS_GET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
                 if ((u32Direction & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
                     u32CurDirection |= (UInt32)(e_gpio_bitmask.IS_GPIO_1);
                 } else {
                     u32CurDirection &= 0xfffffffe;
                 }
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
             }
 
             if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
                 if ((u32Direction & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
                     u32CurDirection |= (UInt32)(e_gpio_bitmask.IS_GPIO_2);
                 } else {
                     u32CurDirection &= 0xfffffffd;
                 }
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
             }
 
             if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
                 if ((u32Direction & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
                     u32CurDirection |= (UInt32)(e_gpio_bitmask.IS_GPIO_3);
                 } else {
                     u32CurDirection &= 0xfffffffb;
                 }
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
             }
 
             if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
                 if ((u32Direction & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
                     u32CurDirection |= (UInt32)(e_gpio_bitmask.IS_GPIO_4);
                 } else {
                     u32CurDirection &= 0xfffffff7;
                 }
-                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+                Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_SET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
             }
 
             return Ret;
@@ -1150,7 +1150,7 @@ namespace velraNex
             int Ret = 0;
 
             UInt32 u32CurDirection = 0;
-            Ret = CInterface.IO((uint)(e_io_cmd.IS_IO_CMD_GPIOS_GET_STATE), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
+            Ret = CInterface.IO((uint)(e_io_cmd.IS_IO_CMD_GPIOS_GET_DIRECTION), &u32CurDirection, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32CurDirection)));
 
             // As with GetState, the result is masked to the pins in u32Gpio.
             u32Direction = u32CurDirection & u32Gpio;
@@ -1169,25 +1169,25 @@ namespace velraNex
             // The queries stop at the first failure, leaving the flags that are not yet assigned
             // untouched.
             if (Ret == (int)(e_errorinfo.IS_SUCCESS)) {
-                if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
                     bSupported = true;
                 } else {
                     bSupported = false;
                 }
 
-                if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
                     bSupported = true;
                 } else {
                     bSupported = false;
                 }
 
-                if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
                     bSupported = true;
                 } else {
                     bSupported = false;
                 }
 
-                if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) if ((u32SupportedGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
                     bSupported = true;
                 } else {
                     bSupported = false;
@@ -1198,25 +1198,25 @@ namespace velraNex
 
             Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_SUPPORTED_INPUTS), &u32InputGpios, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32InputGpios)));
             if (Ret == (int)(e_errorinfo.IS_SUCCESS)) {
-                if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
                     bInput = true;
                 } else {
                     bInput = false;
                 }
 
-                if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
                     bInput = true;
                 } else {
                     bInput = false;
                 }
 
-                if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
                     bInput = true;
                 } else {
                     bInput = false;
                 }
 
-                if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) if ((u32InputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
                     bInput = true;
                 } else {
                     bInput = false;
@@ -1227,24 +1227,24 @@ namespace velraNex
 
             Ret = CInterface.IO((UInt32)(e_io_cmd.IS_IO_CMD_GPIOS_GET_SUPPORTED_OUTPUTS), &u32OutputGpios, (UInt32)(System.Runtime.InteropServices.Marshal.SizeOf(u32OutputGpios)));
             if (Ret == (int)(e_errorinfo.IS_SUCCESS)) {
-                if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_1)) == (UInt32)(e_gpio_bitmask.IS_GPIO_1)) {
                     bOutput = true;
                 } else {
                     bOutput = false;
                 }
 
-                if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_2)) == (UInt32)(e_gpio_bitmask.IS_GPIO_2)) {
                     bOutput = true;
                 } else {
                     bOutput = false;
                 }
 
-                if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_3)) == (UInt32)(e_gpio_bitmask.IS_GPIO_3)) {
                     bOutput = true;
                 } else {
                     bOutput = false;
                 }
-                if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
+                if ((u32Gpio & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) if ((u32OutputGpios & (UInt32)(e_gpio_bitmask.IS_GPIO_4)) == (UInt32)(e_gpio_bitmask.IS_GPIO_4)) {
                     bOutput = true;
                 } else {
                     bOutput = false;
