@@ -1544,12 +1544,11 @@ namespace velraNex
             s32Type = pInfo.byType;
             if (67 == s32Type)
             {
-                // This uses command 5, the same code GetDefault uses. Only a result of exactly 1
-                // is treated as supported.
-                sRet = CInterface.Saturation(5u, &s32Value, (uint)sizeof(Int32));
+                // Command 0 returns the capability flags; the saturation flag is 1.
+                sRet = CInterface.Saturation(0u, &s32Value, (uint)sizeof(Int32));
                 if (sRet == 0)
                 {
-                    if (s32Value == 1)
+                    if ((s32Value & 1) == 1)
                     {
                         bSupported = true;
                     }
@@ -1922,7 +1921,7 @@ namespace velraNex
         public int GetSupported(ref Int32 s32SupportedModes)
         {
             int sRet = 0;
-            s32SupportedModes = CInterface.SetHardwareGamma(0x8000);
+            s32SupportedModes = CInterface.SetHardwareGamma(0x8001);
 
             return sRet;
         }
@@ -2030,12 +2029,11 @@ namespace velraNex
             sRet = CInterface.DeviceFeature(1u, &u32Mode, (uint)sizeof(UInt32));
             if (sRet == 0)
             {
-                // Only the exact values 4 or 8 are passed on. Any other value, including a
-                // combination of flags, puts 125 into u32Supported while the method still returns
-                // 0.
-                if (u32Mode == 4)
+                // The line-scan flags 4 and 8 are passed on. A value with neither flag puts 125
+                // into u32Supported while the method still returns 0.
+                if ((u32Mode & 12) != 0)
                 {
-                    u32Supported = 4;
+                    u32Supported = u32Mode & 12;
                 }
                 else if (u32Mode == 8)
                 {
@@ -2116,11 +2114,11 @@ namespace velraNex
             sRet = CInterface.DeviceFeature(1u, &u32Mode, (uint)sizeof(UInt32));
             if (sRet == 0)
             {
-                // Only the exact values 1 or 2 are passed on. Anything else puts 125 into
+                // The shutter flags 1 and 2 are passed on. A value with neither flag puts 125 into
                 // u32Supported, and the result code is still the driver's 0.
-                if (u32Mode == 1)
+                if ((u32Mode & 3) != 0)
                 {
-                    u32Supported = 1;
+                    u32Supported = u32Mode & 3;
                 }
                 else if (u32Mode == 2)
                 {
