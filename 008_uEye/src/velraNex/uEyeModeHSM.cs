@@ -55,9 +55,9 @@ namespace velraNex
 			// If the capability query fails, u32Supported is left as the caller passed it.
 			if (nRet == 0)
 			{				
-				// A capability of exactly 16 is reported as is; every other successful result maps
-				// to 125.
-				if (u32Capabilities == 16)
+				// A capability with flag 16 set is reported as 16; every other successful result
+				// maps to 125.
+				if ((u32Capabilities & 16) != 0)
 				{
 					u32Supported = 16;
 				}
@@ -102,7 +102,7 @@ namespace velraNex
 		{
 			int nRet = 0;
 
-			s32Mode = CInterface.SetGlobalShutter(16);
+			s32Mode = nRet = CInterface.SetGlobalShutter(16);
 
 			return nRet;
 		}
