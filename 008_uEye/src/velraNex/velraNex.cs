@@ -28,13 +28,13 @@ namespace velraNex
         }
 
         /// <summary>
-        /// This forwards to CInterfaceUnsafe.GetImageMem, not to a pitch query, so the value
-        /// written through ps32Pitch is the same one GetImageMem produces.
+        /// This forwards to CInterfaceUnsafe.GetImageMemPitch, so the value written through
+        /// ps32Pitch is the line pitch of the image memory.
         /// </summary>
         public unsafe int GetImagePitch(Int32* ps32Pitch)
         {
             int s32Ret = 0;
-            s32Ret = CInterfaceUnsafe.GetImageMem(ps32Pitch);
+            s32Ret = CInterfaceUnsafe.GetImageMemPitch(ps32Pitch);
             return s32Ret;
         }
 
