@@ -86,6 +86,21 @@ namespace Gardenor.Client.Helper.Tests
         }
 
         [Fact]
+        public void ReadingsPastTheFullBufferAreDropped()
+        {
+            CameraParamEdgeCollection cameras = TrueCameras();
+            CodeCollection touch = Touch(cameras, 200, 300);
+            using (FitHelper helper = NewHelper(cameras, new List<string>()))
+            {
+                for (int i = 0; i <= UInt16.MaxValue; i++)
+                {
+                    helper.SendRadians(touch, null);
+                }
+                Assert.Equal(UInt16.MaxValue, helper.PointCount);
+            }
+        }
+
+        [Fact]
         public void FitMovesTheCamerasSoThatTheStrokesLieOnTheirPaths()
         {
             CameraParamEdgeCollection cameras = TrueCameras();
