@@ -3,9 +3,9 @@
  * calls through P/Invoke. It is built as an ELF shared object under that DllImport name and simulates ONE
  * camera (camera ID 1 unless set otherwise, device ID 1, a colour sensor of 1280 x 1024). It holds only the
  * exports on the camera jobs' paths (open/close, list, camera/sensor info, camera ID, DLL version, colour mode,
- * AOI, exposure, gain, frame rate, image memory and image info, freeze, live capture and its frame rate,
- * software trigger, save and load an image file, save and load a parameter file), with the signatures C.cs
- * declares. IO, flash, PWM, GigE, EEPROM, I2C, LUT, HDR, display and the rest are not served.
+ * AOI, exposure, gain, frame rate, image memory, its copy and image info, freeze, live capture and its
+ * frame rate, software trigger, save and load an image file, save and load a parameter file), with the
+ * signatures C.cs declares. IO, flash, PWM, GigE, EEPROM, I2C, LUT, HDR, display and the rest are not served.
  *
  * It keeps state per camera handle: open flag, colour mode, AOI, exposure, gain, frame rate, trigger mode, the
  * allocated memories and the active one. Every frame is computed from that state when it is taken (a test
@@ -547,6 +547,20 @@ EXPORT int32_t GetMemPointer(int32_t hCam, char **ppMem, int32_t id)
     mem_t *m = find_mem(c, id);
     *ppMem = m ? m->data : NULL;
     return m ? SUCCESS : INVALID_PARAMETER;
+}
+
+/* Copies memory id, whose data the source must be, to the destination: pitch x height bytes. */
+EXPORT int32_t CopyImageMem(int32_t hCam, char *src, int32_t id, char *dst)
+{
+    cam_t *c = cam_of(hCam);
+    if (!c) return INVALID_CAMERA_HANDLE;
+    if (!src || !dst) return NULL_POINTER;
+    lock();
+    mem_t *m = find_mem(c, id);
+    int32_t r = (m && m->data == src) ? SUCCESS : INVALID_PARAMETER;
+    if (r == SUCCESS) memcpy(dst, src, (size_t)m->pitch * m->height);
+    unlock();
+    return r;
 }
 
 /* ---------------------------------------------------------------- capture */
