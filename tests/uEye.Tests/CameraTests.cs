@@ -379,5 +379,23 @@ namespace uEye.Tests
             Marshal.Copy(ptr, data, 0, data.Length);
             return data;
         }
+
+        [Fact]
+        public void CopyImageMemory()
+        {
+            m_Camera.Size.AOI.Set(0, 0, 96, 40);
+            int s32MemId;
+            m_Camera.Memory.Allocate(out s32MemId, true);
+            m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+            IntPtr ptrSrc, ptrDst;
+            m_Camera.Memory.ToIntPtr(s32MemId, out ptrSrc);
+
+            // the copy goes from the caller's source into a buffer of the memory's size
+            Assert.Equal(Status.SUCCESS, m_Camera.Memory.CopyImageMem(ptrSrc, s32MemId, out ptrDst));
+            byte[] frame = ReadMemory(s32MemId), copy = new byte[frame.Length];
+            Marshal.Copy(ptrDst, copy, 0, copy.Length);
+            Marshal.FreeHGlobal(ptrDst);
+            Assert.Equal(frame, copy);
+        }
     }
 }
