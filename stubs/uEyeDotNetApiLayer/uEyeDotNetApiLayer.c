@@ -4,8 +4,9 @@
  * camera (camera ID 1 unless set otherwise, device ID 1, a colour sensor of 1280 x 1024). It holds only the
  * exports on the camera jobs' paths (open/close, list, camera/sensor info, camera ID, DLL version, colour mode,
  * AOI, exposure, gain, frame rate, image memory, its copy and image info, freeze, live capture and its
- * frame rate, software trigger, save and load an image file, save and load a parameter file), with the
- * signatures C.cs declares. IO, flash, PWM, GigE, EEPROM, I2C, LUT, HDR, display and the rest are not served.
+ * frame rate, software trigger, save and load an image file, save and load a parameter file, GPIO direction
+ * and level), with the signatures C.cs declares. The other IO commands, flash, PWM, GigE, EEPROM, I2C, LUT,
+ * HDR, display and the rest are not served.
  *
  * It keeps state per camera handle: open flag, colour mode, AOI, exposure, gain, frame rate, trigger mode, the
  * allocated memories and the active one. Every frame is computed from that state when it is taken (a test
@@ -87,6 +88,7 @@
 #define FRAMETIME_MAX 10.0       /* s */
 #define FRAMETIME_INC 0.0001     /* s */
 #define TRIGGER_WAIT  1.0        /* s: how long a waiting FreezeVideo in trigger mode waits for its trigger */
+#define GPIOS         0x3        /* GPIO_1 and GPIO_2, each usable as input or output */
 
 typedef struct mem {
     int32_t id, width, height, bpp, pitch;
@@ -108,6 +110,7 @@ typedef struct {
     int32_t activeMem, nextMemId;
     uint32_t events;             /* bit per event id set up with InitEvent */
     int32_t trigger;             /* TRIGGER_OFF or TRIGGER_SOFTWARE */
+    uint32_t gpioDir, gpioLevel; /* bit per GPIO: 1 = output; level set for it (read as low while an input) */
     int live, armed;             /* live capture running; a FreezeVideo waiting for its trigger */
     uint64_t frames;             /* frames taken since the camera opened */
     uint64_t liveFrames;         /* frames of the running live capture, first and last at these times */
@@ -369,6 +372,13 @@ EXPORT int32_t AOI(int32_t hCam, uint32_t cmd, void *param, uint32_t size)
         if (size != 8) return INVALID_BUFFER_SIZE;
         p[0] = cmd == 0x0008 ? AOI_MIN_W : cmd == 0x0010 ? SENSOR_W : AOI_INC_W;
         p[1] = cmd == 0x0008 ? AOI_MIN_H : cmd == 0x0010 ? SENSOR_H : AOI_INC_H;
+        return SUCCESS;
+    case 0x0020:                                         /* IMAGE_SET_POS_FAST: x, y; the size stays */
+        if (size != 8) return INVALID_BUFFER_SIZE;
+        if (!aoi_ok(p[0], p[1], c->aoiW, c->aoiH)) return INVALID_PARAMETER;
+        lock();
+        c->aoiX = p[0]; c->aoiY = p[1];
+        unlock();
         return SUCCESS;
     default:
         return NOT_SUPPORTED;
@@ -783,6 +793,29 @@ EXPORT int32_t ForceTrigger(int32_t hCam)
     }
     unlock();
     return r;
+}
+
+/* ---------------------------------------------------------------- GPIO */
+
+/* IO commands as in Interface/DEFINES.cs (IO) 1..7: supported GPIOs, inputs and outputs; get and set the
+ * direction mask; get and set the level mask. The other IO commands are not served. */
+EXPORT int32_t IO(int32_t hCam, uint32_t cmd, void *param, uint32_t size)
+{
+    cam_t *c = cam_of(hCam);
+    if (!c) return INVALID_CAMERA_HANDLE;
+    if (!param) return NULL_POINTER;
+    if (cmd < 1 || cmd > 7) return NOT_SUPPORTED;
+    if (size != 4) return INVALID_BUFFER_SIZE;
+    uint32_t *p = param;
+    if ((cmd == 5 || cmd == 7) && (*p & ~(uint32_t)GPIOS)) return INVALID_PARAMETER;
+    switch (cmd) {
+    case 1: case 2: case 3: *p = GPIOS; break;
+    case 4: *p = c->gpioDir; break;
+    case 5: c->gpioDir = *p; break;
+    case 6: *p = c->gpioLevel & c->gpioDir; break;
+    default: c->gpioLevel = *p; break;
+    }
+    return SUCCESS;
 }
 
 /* ---------------------------------------------------------------- image info */
