@@ -397,5 +397,54 @@ namespace uEye.Tests
             Marshal.FreeHGlobal(ptrDst);
             Assert.Equal(frame, copy);
         }
+
+        [Fact]
+        public void SecondParameterlessOpenIsRefusedAndKeepsTheCamera()
+        {
+            m_Camera.Exit();
+            Assert.Equal(Status.SUCCESS, m_Camera.Init());
+            int s32Handle;
+            m_Camera.GetHandle(out s32Handle);
+            try
+            {
+                Assert.Equal(Status.ALREADY_OPENED, m_Camera.Init());
+                Assert.True(m_Camera.IsOpened);
+                Assert.Equal(Status.SUCCESS, m_Camera.PixelFormat.Set(ColorMode.MONO8));
+            }
+            finally
+            {
+                // a lost handle would leave the camera open for the tests after this one
+                if (!m_Camera.IsOpened) uEye.Interface.C.ExitCamera(s32Handle);
+            }
+        }
+
+        [Fact]
+        public void AoiMovesToTheOrigin()
+        {
+            m_Camera.Size.AOI.Set(100, 50, 320, 240);
+            Assert.Equal(Status.SUCCESS, m_Camera.Size.AOI.SetPosFast(new Point(0, 0)));
+            Rectangle aoi;
+            m_Camera.Size.AOI.Get(out aoi);
+            Assert.Equal(new Rectangle(0, 0, 320, 240), aoi);
+        }
+
+        [Fact]
+        public void GpioDirectionAndLevel()
+        {
+            GPIO gpio = m_Camera.IO.GPIO;
+            bool bSupported, bInput, bOutput;
+            Assert.Equal(Status.SUCCESS, gpio.GetSupported(1, out bSupported, out bInput, out bOutput));
+            Assert.True(bSupported && bInput && bOutput);
+
+            // GPIO 1 an output set high; making GPIO 2 an output too leaves the levels as they are
+            Assert.Equal(Status.SUCCESS, gpio.SetDirection(1, 1));
+            Assert.Equal(Status.SUCCESS, gpio.SetState(1, 1));
+            Assert.Equal(Status.SUCCESS, gpio.SetDirection(2, 2));
+            uint u32Direction, u32State;
+            gpio.GetDirection(3, out u32Direction);
+            gpio.GetState(3, out u32State);
+            Assert.Equal(3u, u32Direction);
+            Assert.Equal(1u, u32State);
+        }
     }
 }
