@@ -241,48 +241,11 @@ namespace uEye
             // All flags start false so that an early return leaves them defined.
             bSupported = bInput = bOutput = false;
 
-            // The driver returns a bit mask of supported pins. Each check below tests one pin's
-            // bit.
+            // The driver returns a bit mask of supported pins, and the selected pins' bits are
+            // tested.
             ret = C.IO(m_CameraHandle, (UInt32)enumIoCommand.IO_CMD_GPIOS_GET_SUPPORTED, (void*)&u32Value, (UInt32)Marshal.SizeOf(u32Value));
             if (ret == (int)uEye.Defines.Status.SUCCESS)
             {
-                if ((u32Value & (UInt32)enumIoGpio.IOGPIO_1) == (UInt32)enumIoGpio.IOGPIO_1)
-                {
-                    bSupported = true;
-                }
-                else
-                {
-                    bSupported = false;
-                }
-
-                if ((u32Value & (UInt32)enumIoGpio.IOGPIO_2) == (UInt32)enumIoGpio.IOGPIO_2)
-                {
-                    bSupported = true;
-                }
-                else
-                {
-                    bSupported = false;
-                }
-
-                if ((u32Value & (UInt32)enumIoGpio.IOGPIO_3) == (UInt32)enumIoGpio.IOGPIO_3)
-                {
-                    bSupported = true;
-                }
-                else
-                {
-                    bSupported = false;
-                }
-
-                // The flags are assigned in sequence and are then set from the selected pins only.
-                if ((u32Value & (UInt32)enumIoGpio.IOGPIO_4) == (UInt32)enumIoGpio.IOGPIO_4)
-                {
-                    bSupported = true;
-                }
-                else
-                {
-                    bSupported = false;
-                }
-
                 bSupported = (u32Value & u32Gpio) == u32Gpio;
             }
             else
@@ -296,42 +259,6 @@ namespace uEye
 
             if (ret == (int)uEye.Defines.Status.SUCCESS)
             {
-                if ((u32Input & (UInt32)enumIoGpio.IOGPIO_1) == (UInt32)enumIoGpio.IOGPIO_1)
-                {
-                    bInput = true;
-                }
-                else
-                {
-                    bInput = false;
-                }
-
-                if ((u32Input & (UInt32)enumIoGpio.IOGPIO_2) == (UInt32)enumIoGpio.IOGPIO_2)
-                {
-                    bInput = true;
-                }
-                else
-                {
-                    bInput = false;
-                }
-
-                if ((u32Input & (UInt32)enumIoGpio.IOGPIO_3) == (UInt32)enumIoGpio.IOGPIO_3)
-                {
-                    bInput = true;
-                }
-                else
-                {
-                    bInput = false;
-                }
-
-                if ((u32Input & (UInt32)enumIoGpio.IOGPIO_4) == (UInt32)enumIoGpio.IOGPIO_4)
-                {
-                    bInput = true;
-                }
-                else
-                {
-                    bInput = false;
-                }
-
                 bInput = (u32Input & u32Gpio) == u32Gpio;
             }
             else
@@ -344,42 +271,6 @@ namespace uEye
 
             if (ret == (int)uEye.Defines.Status.SUCCESS)
             {
-                if ((u32Output & (UInt32)enumIoGpio.IOGPIO_1) == (UInt32)enumIoGpio.IOGPIO_1)
-                {
-                    bOutput = true;
-                }
-                else
-                {
-                    bOutput = false;
-                }
-
-                if ((u32Output & (UInt32)enumIoGpio.IOGPIO_2) == (UInt32)enumIoGpio.IOGPIO_2)
-                {
-                    bOutput = true;
-                }
-                else
-                {
-                    bOutput = false;
-                }
-
-                if ((u32Output & (UInt32)enumIoGpio.IOGPIO_3) == (UInt32)enumIoGpio.IOGPIO_3)
-                {
-                    bOutput = true;
-                }
-                else
-                {
-                    bOutput = false;
-                }
-
-                if ((u32Output & (UInt32)enumIoGpio.IOGPIO_4) == (UInt32)enumIoGpio.IOGPIO_4)
-                {
-                    bOutput = true;
-                }
-                else
-                {
-                    bOutput = false;
-                }
-
                 bOutput = (u32Output & u32Gpio) == u32Gpio;
             }
             else
