@@ -140,14 +140,7 @@ namespace uEye
             Status ret = Status.SUCCESS;
             // A point of (0,0) counts as empty, but it is still a valid position, so it is sent
             // to the driver as well and the AOI can be moved to the origin.
-            if (!Point.IsEmpty)
-            {
-                ret = this.SetPosFast(Point.X, Point.Y);
-            }
-            else
-            {
-                ret = this.SetPosFast(0, 0);
-            }
+            ret = this.SetPosFast(Point.X, Point.Y);
 
             return ret;
         }
