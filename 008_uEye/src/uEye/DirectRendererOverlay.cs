@@ -442,10 +442,9 @@ namespace uEye
             graphics = null;
             if (result == Status.SUCCESS)
             {
-                IntPtr i_hDC = hDC;
                 // The Graphics draws into the overlay's device context. Hand it to SetGraphics
                 // when finished, so the context is released before the Graphics is disposed.
-                graphics = Graphics.FromHdc(i_hDC);
+                graphics = Graphics.FromHdc(hDC);
             }
             return result;
         }

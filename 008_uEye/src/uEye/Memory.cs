@@ -305,8 +305,7 @@ namespace uEye
 				char* pChar1;
 				char* pChar2;
 
-				IntPtr outPtr = ptrSrc;
-				pChar1 = (char*)outPtr.ToPointer();
+				pChar1 = (char*)ptrSrc.ToPointer();
 
 				Int32 s32Width, s32Height, s32Bpp, s32Pitch;
 				statusRet = Inquire(s32Id, out s32Width, out s32Height, out s32Bpp, out s32Pitch);
@@ -316,13 +315,13 @@ namespace uEye
 					return statusRet;
 				}
 
-				IntPtr inPtr = Marshal.AllocHGlobal(s32Pitch * s32Height);
-				pChar2 = (char*)inPtr.ToPointer();
+				IntPtr dstPtr = Marshal.AllocHGlobal(s32Pitch * s32Height);
+				pChar2 = (char*)dstPtr.ToPointer();
 
 				statusRet = (Defines.Status)  C.CopyImageMem(m_CameraHandle, pChar1, s32Id, pChar2);
 				if (statusRet != Defines.Status.SUCCESS)
 				{
-					Marshal.FreeHGlobal(inPtr);
+					Marshal.FreeHGlobal(dstPtr);
 					pChar2 = null;
 				}
 				ptrSrc = new System.IntPtr(pChar1);
@@ -344,8 +343,7 @@ namespace uEye
 				char* ptrc1;
 				char* ptrc2;
 
-				IntPtr outPtr = ptrSrc;
-				ptrc1 = (char*)outPtr.ToPointer();
+				ptrc1 = (char*)ptrSrc.ToPointer();
 
 				Int32 s32Width, s32Height, s32Bpp, s32Pitch;
 				statusRet = Inquire(s32Id, out s32Width, out s32Height, out s32Bpp, out s32Pitch);
@@ -355,13 +353,13 @@ namespace uEye
 					return statusRet;
 				}
 
-				IntPtr inPtr = Marshal.AllocHGlobal(s32Pitch * s32Lines);
-				ptrc2 = (char*)inPtr.ToPointer();
+				IntPtr dstPtr = Marshal.AllocHGlobal(s32Pitch * s32Lines);
+				ptrc2 = (char*)dstPtr.ToPointer();
 
 				statusRet = (Defines.Status)  C.CopyImageMemLines(m_CameraHandle, ptrc1, s32Id, s32Lines, ptrc2);
 				if (statusRet != Defines.Status.SUCCESS)
 				{
-					Marshal.FreeHGlobal(inPtr);
+					Marshal.FreeHGlobal(dstPtr);
 					ptrc2 = null;
 				}
 				ptrSrc = new System.IntPtr(ptrc1);
