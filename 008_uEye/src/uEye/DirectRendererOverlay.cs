@@ -40,7 +40,7 @@ namespace uEye
             Int32 ret;
             // Hands the device context taken by GetDC back to the driver; call it once GDI+
             // drawing is done.
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.ReleaseDC, null, 0);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.ReleaseDC, null, 0);
             return (uEye.Defines.Status)ret;
         }
 
@@ -49,7 +49,7 @@ namespace uEye
             Int32 ret;
             // Clears the overlay memory; it takes no data, so the pointer is null and the size is
             // zero.
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.Clear, null, 0);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.Clear, null, 0);
             return (uEye.Defines.Status)ret;
         }
 
@@ -79,7 +79,7 @@ namespace uEye
                 // The length is given in bytes, two per UTF-16 char. For example, "logo.bmp" has 8
                 // chars, so 16 bytes are passed. No terminating null char is added or counted.
                 len = System.Convert.ToUInt32(2 * charValue.Length);
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.LoadImage, pcharValue, len);
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.LoadImage, pcharValue, len);
             }
             return (uEye.Defines.Status)ret;
         }
@@ -97,7 +97,7 @@ namespace uEye
             // The enable and disable requests are separate driver commands, not one command with a
             // flag, so the command code itself carries the on/off choice.
             nMode = (Int32)((Int32)uEye.Defines.DirectRenderer.CameraCommand.SetSemiTransparentEnable);
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)nMode, null, 0);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)nMode, null, 0);
             return (uEye.Defines.Status)ret;
         }
 
@@ -112,7 +112,7 @@ namespace uEye
 
             // Uses the disable command; like the enable command, it takes no data.
             nMode = (Int32)((Int32)uEye.Defines.DirectRenderer.CameraCommand.SetSemiTransparentDisable);
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)nMode, null, 0);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)nMode, null, 0);
             return (uEye.Defines.Status)ret;
         }
         /// <returns>IS_SUCCESS</returns>
@@ -136,7 +136,7 @@ namespace uEye
             Int32 ret;
             // The driver draws the overlay over the live image; the key colour and transparency
             // set elsewhere decide how it blends.
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.Show, null, 0);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.Show, null, 0);
             return (uEye.Defines.Status)ret;
         }
 
@@ -147,7 +147,7 @@ namespace uEye
         public unsafe Status Hide()
         {
             Int32 ret;
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.Hide, null, 0);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.Hide, null, 0);
             return (uEye.Defines.Status)ret;
         }
 
@@ -185,7 +185,7 @@ namespace uEye
             u32Height = u32Width = 0;
             fixed (UInt32* pu32Size = u32Size)
             {
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetSize, pu32Size, 2 * 4);
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetSize, pu32Size, 2 * 4);
                 if (ret == (Int32)Status.SUCCESS)
                 {
                     u32Width = u32Size[0];
@@ -228,7 +228,7 @@ namespace uEye
             s32Red = s32Green = s32Blue = 0;
             fixed (Int32* ps32Color = s32Color)
             {
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle,
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle,
                     (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetKeyColor, ps32Color, 3 * 4);
                 if (ret == (Int32)Status.SUCCESS)
                 {
@@ -277,7 +277,7 @@ namespace uEye
                 // Computed from the array length: 4 bytes times 2 elements gives 8, the same size
                 // GetSize passes as a literal.
                 UInt32 szSize = System.Convert.ToUInt32(4 * u32Size.Length);
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetMaxSize, pu32Size, szSize);
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetMaxSize, pu32Size, szSize);
                 if (ret == (Int32)Status.SUCCESS)
                 {
                     u32MaxWidth = u32Size[0];
@@ -328,7 +328,7 @@ namespace uEye
         {
             Int32 ret;
             IntPtr handle = IntPtr.Zero;
-            ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetDC, &handle, (UInt32)IntPtr.Size);
+            ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.GetDC, &handle, (UInt32)IntPtr.Size);
             hDC = handle;
             return (uEye.Defines.Status)ret;
         }
@@ -348,7 +348,7 @@ namespace uEye
             fixed (UInt32* pu32Size = u32Size)
             {
                 // 8 bytes covers the two 32-bit values in the array.
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.SetSize, pu32Size, 8);
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.SetSize, pu32Size, 8);
             }
             return (uEye.Defines.Status)ret;
         }
@@ -379,7 +379,7 @@ namespace uEye
 
             fixed (UInt32* pu32Position = u32Position)
             {
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle,
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle,
                     (UInt32)uEye.Defines.DirectRenderer.CameraCommand.SetPosition, pu32Position, 2 * 4);
             }
             return (uEye.Defines.Status)ret;
@@ -408,7 +408,7 @@ namespace uEye
             s32Color[2] = s32Blue;
             fixed (Int32* ps32Color = s32Color)
             {
-                ret = (Int32)uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.SetKeyColor, ps32Color, 3 * 4);
+                ret = uEye.Interface.C.DirectRenderer(m_CameraHandle, (UInt32)uEye.Defines.DirectRenderer.CameraCommand.SetKeyColor, ps32Color, 3 * 4);
             }
             return (uEye.Defines.Status)ret;
         }

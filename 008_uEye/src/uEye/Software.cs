@@ -55,7 +55,7 @@ namespace uEye
             }
             // The same SetAutoParameter entry point serves both setting and reading; the command
             // code alone decides which.
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.ENABLE_AUTO_GAIN, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.ENABLE_AUTO_GAIN, &d1, &d2);
             return (uEye.Defines.Status)ret;
         }
 
@@ -70,7 +70,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             bEnable = false;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_GAIN, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_GAIN, &d1, &d2);
 
             // Only exactly 1.0 counts as enabled; any other value the driver writes, or a failed
             // call, reports false.
@@ -101,7 +101,7 @@ namespace uEye
                 d1 = 0;
             }
             // The enable flag is passed as 1.0 in d1; false sends 0.0.
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.ENABLE_AUTO_SHUTTER, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -117,7 +117,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             bEnable = false;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_SHUTTER, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_SHUTTER, &d1, &d2);
 
             // Only d1 == 1 reports enabled, and a failed call also reports false.
             if ((ret == (Int32)Status.SUCCESS) && (d1 == 1))
@@ -147,7 +147,7 @@ namespace uEye
                 d1 = 0;
             }
             // The enable flag is passed as 1.0 in d1; false sends 0.0.
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, 
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, 
                 (UInt32)PARAMETER.ENABLE_AUTO_WHITEBALANCE, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -163,7 +163,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             bEnable = false;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_WHITEBALANCE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_WHITEBALANCE, &d1, &d2);
 
             // Only d1 == 1 reports enabled, and a failed call also reports false.
             if ((ret == (Int32)Status.SUCCESS) && (d1 == 1))
@@ -197,7 +197,7 @@ namespace uEye
                 d1 = 0;
             }
             // The enable flag is passed as 1.0 in d1; false sends 0.0.
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_ENABLE_AUTO_FRAMERATE, &d1, &d2);
             return (uEye.Defines.Status)ret;
         }
@@ -212,7 +212,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             bEnable = false;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_FRAMERATE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_FRAMERATE, &d1, &d2);
 
             // Only d1 == 1 reports enabled, and a failed call also reports false.
             if ((ret == (Int32)Status.SUCCESS) && (d1 == 1))
@@ -238,7 +238,7 @@ namespace uEye
             // driver as given.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_REFERENCE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_REFERENCE, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
         }
@@ -253,7 +253,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             s32Value = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_REFERENCE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_REFERENCE, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 // The cast to Int32 truncates toward zero, so 127.9 becomes 127.
@@ -319,7 +319,7 @@ namespace uEye
             // The int is widened to double and passed without a range check.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_GAIN_MAX, &d1, &d2);
             return (uEye.Defines.Status)ret;
         }
@@ -334,7 +334,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             s32Value = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_GAIN_MAX, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_GAIN_MAX, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 // The cast to Int32 truncates any fractional gain value the driver returns.
@@ -352,7 +352,7 @@ namespace uEye
             Int32 ret;
             Double d2 = 0;
             // The caller's double is passed by address; the driver reads it from d1's position.
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_SHUTTER_MAX, &f64Value, &d2);
             return (uEye.Defines.Status)ret;
         }
@@ -369,7 +369,7 @@ namespace uEye
             // The value is whatever the driver leaves there, even on failure.
             fixed (Double* f64Result = &f64Value)
             {
-                ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_SHUTTER_MAX, f64Result, &d1);
+                ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_SHUTTER_MAX, f64Result, &d1);
             }
             
             return (uEye.Defines.Status)ret;
@@ -398,7 +398,7 @@ namespace uEye
             {
                 d1 = 0;
             }
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_ENABLE_AUTO_BRIGHTNESS_ONCE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_ENABLE_AUTO_BRIGHTNESS_ONCE, &d1, &d2);
             return (uEye.Defines.Status)ret;
         }
 
@@ -412,7 +412,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             bEnable = false;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_BRIGHTNESS_ONCE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_ENABLE_AUTO_BRIGHTNESS_ONCE, &d1, &d2);
 
             // Only d1 == 1 reports enabled, and a failed call also reports false.
             if ((ret == (Int32)Status.SUCCESS) && (d1 == 1))
@@ -438,7 +438,7 @@ namespace uEye
             // Per the range method below, 0..100 is expected, but the value is not clamped here.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_SPEED, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_SPEED, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
         }
@@ -456,7 +456,7 @@ namespace uEye
             double d1 = 0, d2 = 0;
             s32Value = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_SPEED, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_SPEED, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 // The cast to Int32 truncates any fractional value.
@@ -509,7 +509,7 @@ namespace uEye
             // The int is widened to double without checking it against GetAutoSkipframeRange.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_SKIPFRAMES, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -525,7 +525,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             s32Value = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle 
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle 
                 , (UInt32)PARAMETER.GET_AUTO_SKIPFRAMES, &d1, &d2);
 
             if (ret == (Int32)Status.SUCCESS)
@@ -549,7 +549,7 @@ namespace uEye
             // All three outputs stay zero when the driver call fails.
             s32Min = s32Max = s32Inc = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle
                 , (UInt32)PARAMETER.GET_AUTO_SKIPFRAME_RANGE, &d1, &d2);
 
             if (ret == (Int32)Status.SUCCESS)
@@ -574,7 +574,7 @@ namespace uEye
             // The int is widened to double without checking it against GetAutoHysteresisRange.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_HYSTERESIS, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_HYSTERESIS, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
         }
@@ -589,7 +589,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             s32Value = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_HYSTERESIS, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_HYSTERESIS, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 s32Value = (Int32)d1;
@@ -610,7 +610,7 @@ namespace uEye
 
             s32Min = s32Max = s32Inc = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle 
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle 
                 , (UInt32)PARAMETER.GET_AUTO_HYSTERESIS_RANGE, &d1, &d2);
 
             if (ret == (Int32)Status.SUCCESS)
@@ -634,7 +634,7 @@ namespace uEye
             // -50..50.
             double d1 = s32RedOffset, d2 = s32BlueOffset;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_WB_OFFSET, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -651,7 +651,7 @@ namespace uEye
 
             s32RedOffset = s32BlueOffset = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_OFFSET, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_OFFSET, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 // Red is read from d1 and blue from d2, the same slots the setter uses.
@@ -700,7 +700,7 @@ namespace uEye
             // Only the minimum and maximum reach the driver, in d1 and d2.
             double d1 = s32Min, d2 = s32Max;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_WB_GAIN_RANGE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.SET_AUTO_WB_GAIN_RANGE, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
         }
@@ -717,7 +717,7 @@ namespace uEye
 
             s32Min = s32Max = s32Inc = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_GAIN_RANGE, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_GAIN_RANGE, &d1, &d2);
 
             if (ret == (Int32)Status.SUCCESS)
             {
@@ -748,7 +748,7 @@ namespace uEye
             {
                 d1 = 0;
             }
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, 
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, 
                 (UInt32)PARAMETER.SET_ENABLE_AUTO_WB_ONCE, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -764,7 +764,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             bEnable = false;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, 
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, 
                 (UInt32)PARAMETER.GET_ENABLE_AUTO_WB_ONCE, &d1, &d2);
 
             // Only d1 == 1 reports enabled, and a failed call also reports false.
@@ -786,7 +786,7 @@ namespace uEye
             // Per the range method below, 0..100 is expected, but the value is not clamped.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_WB_SPEED, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -802,7 +802,7 @@ namespace uEye
             Double d1 = 0, d2 = 0;
             s32Value = 0; // 0 min ; 100 max
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_SPEED, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_SPEED, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 s32Value = (Int32)d1;
@@ -848,7 +848,7 @@ namespace uEye
             // The int is widened to double without checking it against the hysteresis range.
             Double d1 = s32Value, d2 = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_WB_HYSTERESIS, &d1, &d2);
 
             return (uEye.Defines.Status)ret;
@@ -862,7 +862,7 @@ namespace uEye
             Int32 ret;
             Double d1 = 0, d2 = 0;
             s32Value = 0;
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_HYSTERESIS, &d1, &d2);
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_HYSTERESIS, &d1, &d2);
             if (ret == (Int32)Status.SUCCESS)
             {
                 s32Value = (Int32)d1;
@@ -880,7 +880,7 @@ namespace uEye
             Double d1 = 0, d2 = 0, d3 = 1;
             s32Min = s32Max = s32Inc = 0;
 
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(
+            ret = uEye.Interface.C.SetAutoParameter(
                 m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_HYSTERESIS_RANGE, &d1, &d2);
 
             if (ret == (Int32)Status.SUCCESS)
@@ -904,7 +904,7 @@ namespace uEye
             double d1 = 0;
 
             // The caller's double is passed by address straight through to the driver.
-            ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle,
+            ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle,
                 (UInt32)PARAMETER.SET_AUTO_WB_SKIPFRAMES, &f64Value, &d1);
 
             return (uEye.Defines.Status)ret;
@@ -921,7 +921,7 @@ namespace uEye
             // the driver leaves there, even on failure.
             fixed (Double* f64Result = &f64Value)
             {
-                ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_SKIPFRAMES, f64Result, &d1);
+                ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_SKIPFRAMES, f64Result, &d1);
             }
             return (uEye.Defines.Status)ret;
         }
@@ -942,7 +942,7 @@ namespace uEye
             {
                 fixed (Double* f64_max = &f64Max)
                 {
-                    ret = (Int32)uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_SKIPFRAME_RANGE, f64_min, f64_max);
+                    ret = uEye.Interface.C.SetAutoParameter(m_CameraHandle, (UInt32)PARAMETER.GET_AUTO_WB_SKIPFRAME_RANGE, f64_min, f64_max);
                 }
             }
             return (uEye.Defines.Status)ret;

@@ -26,70 +26,70 @@ namespace uEye
         {
             // The initial SUCCESS is always overwritten by the driver's return code.
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.FRAME);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.FRAME);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status Trigger()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.TRIGGER);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.TRIGGER);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status Sequence()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.SEQUENCE);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.SEQUENCE);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status Steal()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.STEAL);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.STEAL);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status CaptureStatus()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.CAPTURE_STATUS);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.CAPTURE_STATUS);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status DeviceReconnected()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.DEVICE_RECONNECTED);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.DEVICE_RECONNECTED);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status AWBFinished()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.AUTOWHITEBALANCE_FINISHED);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.AUTOWHITEBALANCE_FINISHED);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status AESFinished()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.AUTOBRIGHTNESS_FINISHED);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.AUTOBRIGHTNESS_FINISHED);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status OverlayDataLost()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.OVERLAY_DATA_LOST);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.OVERLAY_DATA_LOST);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status DeviceRemoved()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.DEVICE_REMOVED);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.DEVICE_REMOVED);
             return (Defines.Status)s32Status;
         }
 
@@ -100,14 +100,14 @@ namespace uEye
         public Defines.Status DeviceRemoval()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.DEVICE_REMOVAL);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.DEVICE_REMOVAL);
             return (Defines.Status)s32Status;
         }
 
         public Defines.Status NewDevice()
         {
             int s32Status = (int)Defines.Status.SUCCESS;
-            s32Status = Interface.C.EnableEvent((int)m_CameraHandle, (int)Defines.Event.Event.NEW_DEVICE);
+            s32Status = Interface.C.EnableEvent(m_CameraHandle, (int)Defines.Event.Event.NEW_DEVICE);
             return (Defines.Status)s32Status;
         }
 

@@ -34,7 +34,7 @@ namespace uEye
             unsafe
             {
                 // Only the return code sets bExist. The value written into s32temp is never read.
-                s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_FACTORY_LIST_EXISTS,
+                s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_FACTORY_LIST_EXISTS,
                     (void*)&s32temp, (uint)Marshal.SizeOf(s32temp));
             }
             if (s32ret == (int)Defines.Status.SUCCESS)
@@ -68,7 +68,7 @@ namespace uEye
             unsafe
             {
                 // Pixel count. Each pixel takes two Int16 values, x then y.
-                s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_FACTORY_LIST_NUMBER,
+                s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_FACTORY_LIST_NUMBER,
                     (void*)&s32Num, (uint)Marshal.SizeOf(s32Num));
             }
             // s16List stays null when the count query fails.
@@ -82,7 +82,7 @@ namespace uEye
                 {
                     // Byte size: 7 elements at 2 bytes each give 14.
                     u32TotalSize = (uint)((1 + (2 * s32Num)) * 2);
-                    s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_FACTORY_LIST,
+                    s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_FACTORY_LIST,
                         ptrs16List, u32TotalSize);
                     if (s32ret == (int)Defines.Status.SUCCESS)
                     {
@@ -161,7 +161,7 @@ namespace uEye
 
             unsafe
             {
-                s32Status = Interface.C.HotPixel((int)m_CameraHandle, (uint)Mode, null, 0);
+                s32Status = Interface.C.HotPixel(m_CameraHandle, (uint)Mode, null, 0);
             }
 
             return (Defines.Status)s32Status;
@@ -182,7 +182,7 @@ namespace uEye
             unsafe
             {
                 // Only the return code sets bExist. The value written into s32temp is never read.
-                s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_EXISTS,
+                s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_EXISTS,
                     (void*)&s32temp, (uint)Marshal.SizeOf(s32temp));
             }
             if (s32ret == (int)Defines.Status.SUCCESS )
@@ -212,7 +212,7 @@ namespace uEye
                 // address goes to the driver. Marshal.SizeOf of an int is 4.
                 fixed (int* ptrs32Number = &s32Number)
                 {
-                    s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_NUMBER,
+                    s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_NUMBER,
                         ptrs32Number, (uint)Marshal.SizeOf(s32Number));
                 }
             }
@@ -236,7 +236,7 @@ namespace uEye
             unsafe
             {
                 // Pixel count. Each pixel takes two Int16 values, x then y.
-                s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_NUMBER,
+                s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_NUMBER,
                     (void*)&s32Num, (uint)Marshal.SizeOf(s32Num));
             }
             // s16List stays null when the count query fails.
@@ -250,7 +250,7 @@ namespace uEye
                 {
                     // Byte size: 7 elements at 2 bytes each give 14.
                     u32TotalSize = (uint)((1 + (2 * s32Num)) * 2);
-                    s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST,
+                    s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST,
                         ptrs16List, u32TotalSize);
                     if (s32ret == (int)Defines.Status.SUCCESS)
                     {
@@ -290,7 +290,7 @@ namespace uEye
                 {
                     // Byte size, header included: 7 elements give 14 bytes.
                     s32Size = s16TempList.Count() * 2;
-                    s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_SET_CAMERA_LIST,
+                    s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_SET_CAMERA_LIST,
                         ptrs16List, (uint)s32Size);
                 }
             }
@@ -356,7 +356,7 @@ namespace uEye
             unsafe
             {
                 // A zeroed int is passed as the buffer, 4 bytes in size.
-                s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_DELETE_CAMERA_LIST,
+                s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_DELETE_CAMERA_LIST,
                     &s32Mode, (uint)Marshal.SizeOf(s32Mode));
             }
 
@@ -376,7 +376,7 @@ namespace uEye
                 // address goes to the driver.
                 fixed (int* ptrs32Number = &s32Number)
                 {
-                    s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_MAX_NUMBER,
+                    s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_CAMERA_LIST_MAX_NUMBER,
                         ptrs32Number, (uint)Marshal.SizeOf(s32Number));
                 }
             }

@@ -44,7 +44,7 @@ namespace uEye
 
             unsafe
             {
-                s32Status = Interface.C.HotPixel((int)m_CameraHandle, (uint)Mode, null, 0);
+                s32Status = Interface.C.HotPixel(m_CameraHandle, (uint)Mode, null, 0);
             }
 
             return (Defines.Status)s32Status;
@@ -65,7 +65,7 @@ namespace uEye
             {
                 // Only the return code sets bExist. The value written into s32Number is never
                 // read.
-                s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_SOFTWARE_LIST_EXISTS,
+                s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_SOFTWARE_LIST_EXISTS,
                      &s32Number, (uint)Marshal.SizeOf(s32Number));
             }
             if (s32ret == (int)Defines.Status.SUCCESS)
@@ -99,7 +99,7 @@ namespace uEye
             unsafe
             {
                 // The count is in pixels, and each pixel takes two Int16 values, x then y.
-                s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_SOFTWARE_LIST_NUMBER,
+                s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_SOFTWARE_LIST_NUMBER,
                     &s32Num, (uint)Marshal.SizeOf(s32Num));
             }
             if (s32ret != ((int)Defines.Status.SUCCESS))
@@ -119,7 +119,7 @@ namespace uEye
                 {
                     // Size in bytes, at 2 per Int16: 7 elements give 14 bytes.
                     u32TotalSize = (uint)((1 + (2 * s32Num)) * 2);
-                    s32ret = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_GET_SOFTWARE_LIST,
+                    s32ret = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_GET_SOFTWARE_LIST,
                         ptrs16List, u32TotalSize);
                     if (s32ret == (int)Defines.Status.SUCCESS)
                     {
@@ -184,7 +184,7 @@ namespace uEye
                 {
                     // Byte size, header included: 7 elements give 14 bytes.
                     uint u32Size = (uint)(s16TempList.Length * 2);
-                    s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_SET_SOFTWARE_LIST,
+                    s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_SET_SOFTWARE_LIST,
                         ptrHPList, u32Size);
                 }
             }
@@ -236,7 +236,7 @@ namespace uEye
                     fixed (char* ptrHPL = &cHotpixel[0])
                     {
                         // The size argument is 0 when the buffer holds a file name.
-                        s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_SAVE_SOFTWARE_LIST, ptrHPL, 0);
+                        s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_SAVE_SOFTWARE_LIST, ptrHPL, 0);
                     }
                 }
             }
@@ -244,7 +244,7 @@ namespace uEye
             {
                 unsafe
                 {
-                    s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_SAVE_SOFTWARE_LIST, null, 0);
+                    s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_SAVE_SOFTWARE_LIST, null, 0);
                 }
             }
             return (Defines.Status)s32Status;
@@ -268,7 +268,7 @@ namespace uEye
                 {
                     fixed (char* ptrHPL = &cHotpixel[0])
                     {
-                        s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_LOAD_SOFTWARE_LIST, ptrHPL, 0);
+                        s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_LOAD_SOFTWARE_LIST, ptrHPL, 0);
                     }
                 }
             }
@@ -276,7 +276,7 @@ namespace uEye
             {
                 unsafe
                 {
-                    s32Status = Interface.C.HotPixel((int)m_CameraHandle, HOTPIXEL_LOAD_SOFTWARE_LIST, null, 0);
+                    s32Status = Interface.C.HotPixel(m_CameraHandle, HOTPIXEL_LOAD_SOFTWARE_LIST, null, 0);
                 }
             }
             return (Defines.Status)s32Status;

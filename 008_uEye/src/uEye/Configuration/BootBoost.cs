@@ -221,7 +221,7 @@ namespace uEye.Configuration
             IdList = new int[nSizeData];
 
             // Same count-plus-bytes layout as SetIdList: 4 bytes of count, then one byte per ID.
-            nSizeListData = 8 + (uint)(nSizeData - 1);
+            nSizeListData = 8 + (nSizeData - 1);
             IntPtr pIdList = Marshal.AllocHGlobal((int)nSizeListData);
             try
             {
