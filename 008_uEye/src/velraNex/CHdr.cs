@@ -24,7 +24,7 @@ namespace velraNex
 			else
 				s32Value			= (int)DEFINES.FALSE_0;
 
-			s32Ret					= CInterface.EnableHdr((int)s32Value);
+			s32Ret					= CInterface.EnableHdr(s32Value);
 			return s32Ret;
 		}
 

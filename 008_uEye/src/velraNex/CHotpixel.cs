@@ -249,7 +249,7 @@ namespace velraNex
                 nRet = CInterface.HotPixel(
                     IS_HOTPIXEL_SET_SOFTWARE_USER_LIST,
                     (void*)ptr_List,
-                    (uint)nSize
+                    nSize
                     );
             }
 
