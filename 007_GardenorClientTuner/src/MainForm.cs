@@ -84,11 +84,11 @@ namespace Gardenor.Client.Tuner
                 // Preview points are blue crosses. Captured points are red circles.
                 if (e.Preview)
                 {
-                    this.DrawPt1ToGraphics(g, e.Point);
+                    this.DrawPreviewPoint(g, e.Point);
                 }
                 else
                 {
-                    this.DrawPt0ToGraphics(g, e.Point);
+                    this.DrawCapturedPoint(g, e.Point);
                 }
             }
             this.PaintPanel.Invalidate();
@@ -131,11 +131,11 @@ namespace Gardenor.Client.Tuner
         {
             SafeExecute((o, ea) =>
             {
-                string camaraIP = this.DeviceComboBox.Text;
+                string deviceName = this.DeviceComboBox.Text;
 
-                if (!string.IsNullOrEmpty(camaraIP))
+                if (!string.IsNullOrEmpty(deviceName))
                 {
-                    this.helper.Reset(camaraIP);
+                    this.helper.Reset(deviceName);
                 }
             });
         }
@@ -146,11 +146,11 @@ namespace Gardenor.Client.Tuner
             {
                 try
                 {
-                    string camaraIP = this.DeviceComboBox.Text;
+                    string deviceName = this.DeviceComboBox.Text;
 
-                    if (!string.IsNullOrEmpty(camaraIP))
+                    if (!string.IsNullOrEmpty(deviceName))
                     {
-                        this.helper.Start(camaraIP);
+                        this.helper.Start(deviceName);
 
                         using (Graphics g = this.PaintPanel.CreateCacheGraphics())
                         {
@@ -266,11 +266,11 @@ namespace Gardenor.Client.Tuner
         {
             SafeExecute((o, ea) =>
             {
-                string camaraIP = this.DeviceComboBox.Text;
+                string deviceName = this.DeviceComboBox.Text;
 
                 // Cancel runs only when a device is selected, but Apply and Retry have no such
                 // check.
-                if (!string.IsNullOrEmpty(camaraIP))
+                if (!string.IsNullOrEmpty(deviceName))
                 {
                     try
                     {
@@ -333,12 +333,12 @@ namespace Gardenor.Client.Tuner
             this.ShowMessage(message);
         }
 
-        private void DrawPt0ToGraphics(Graphics g, Point p)
+        private void DrawCapturedPoint(Graphics g, Point p)
         {
             g.DrawEllipse(Pens.Red, new Rectangle(p.X - RadiusOfPoint, p.Y - RadiusOfPoint, RadiusOfPoint * 2, RadiusOfPoint * 2));
         }
 
-        private void DrawPt1ToGraphics(Graphics g, Point p)
+        private void DrawPreviewPoint(Graphics g, Point p)
         {
             g.DrawLine(Pens.Blue, p.X - RadiusOfPoint, p.Y - RadiusOfPoint, p.X + RadiusOfPoint, p.Y + RadiusOfPoint);
             g.DrawLine(Pens.Blue, p.X + RadiusOfPoint, p.Y - RadiusOfPoint, p.X - RadiusOfPoint, p.Y + RadiusOfPoint);
