@@ -171,7 +171,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool {
         /// still pending is dropped silently, since the thread field is cleared only after the
         /// completion callback runs on the UI thread.
         /// </summary>
-        protected void Process(MethodInvoker progress) {
+        protected void Process(MethodInvoker job) {
             if (this.thread != null)
                 return;
 
@@ -180,7 +180,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool {
                 // a second panel's job waits here while its host is already disabled.
                 lock (this.Lock) {
                     try {
-                        progress();
+                        job();
                     } catch (Exception e) {
                         // The exception is reported only through the Error event and then
                         // swallowed. If nobody subscribes, the failure is silent.
