@@ -156,13 +156,13 @@ namespace Gardenor.Client.Helper
                 try
                 {
                     this.OnSendMessage(Gardenor.Client.Helper.Properties.Resources.Calculating);
-                    var temp = CameraParamEdgeCollection.Default;
-                    this.fitter.Fit(fittingRadians, fitUnit.ToArray(), (Byte)fitUnit.Count, pContext, ref temp, onSendProgress);
+                    var fittedCameraParams = CameraParamEdgeCollection.Default;
+                    this.fitter.Fit(fittingRadians, fitUnit.ToArray(), (Byte)fitUnit.Count, pContext, ref fittedCameraParams, onSendProgress);
 
-                    this.fitter.GetFittedPoints(fittingRadians, (UInt16)dataLength, temp, pContext, pointCollection);
+                    this.fitter.GetFittedPoints(fittingRadians, (UInt16)dataLength, fittedCameraParams, pContext, pointCollection);
                     // The edge parameters are published only after both fitter calls have
                     // returned.
-                    this.CameraParamEdgeCollection = temp;
+                    this.CameraParamEdgeCollection = fittedCameraParams;
                     points = new X_PointD[dataLength];
                     for (int i = 0; i < dataLength; i++)
                     {
