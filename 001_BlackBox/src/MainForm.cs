@@ -363,7 +363,7 @@ namespace BlackBox {
 						case TaskResult.Bin2:
 							executionEnvironment.IsPassed = true;
 							using(PassFailForm pass_form = new PassFailForm()) {
-								pass_form.SetPassState((TaskResult)args.Result);
+								pass_form.SetPassState(args.Result);
 								// With auto-close, the pass dialog closes after 1000 ms, then the
 								// shared timer fires 500 ms later with autoStart false and closes
 								// the form, about 1.5 s in all.
