@@ -315,13 +315,12 @@ namespace uEye
         /// <returns>IS_SUCCESS</returns>
         public unsafe Status GetDC(out Int32 hDC)
         {
-            Int32 ret;
             // The driver writes the handle into a pointer-sized buffer, which is then narrowed to
             // the Int32 out parameter.
             IntPtr handle;
-            ret = (Int32)GetDCHandle(out handle);
+            Status ret = GetDCHandle(out handle);
             hDC = unchecked((Int32)handle.ToInt64());
-            return (uEye.Defines.Status)ret;
+            return ret;
         }
 
         private unsafe Status GetDCHandle(out IntPtr hDC)
