@@ -35,12 +35,16 @@ namespace uEye
         public unsafe Status Write(Int32 s32DeviceAddr, Int32 s32RegisterAddr, Byte byData, Int32 s32DataLength)
         {
             Int32 s32Ret = 0;
-            // The byte is widened to a Char so its address can be passed. Only this one local is
-            // pinned, whatever s32DataLength says.
-            Char chData = (Char)byData;
+            // The driver reads s32DataLength bytes, so the buffer holds that many: the byte first,
+            // then zeros.
+            Char[] chData = new Char[(Math.Max(s32DataLength, 2) + 1) / 2];
+            chData[0] = (Char)byData;
 
             // Call native DLL method.
-            s32Ret = Interface.C.WriteI2C(this.m_CameraHandle, s32DeviceAddr, s32RegisterAddr, &chData, s32DataLength);
+            fixed (Char* pData = &chData[0])
+            {
+                s32Ret = Interface.C.WriteI2C(this.m_CameraHandle, s32DeviceAddr, s32RegisterAddr, pData, s32DataLength);
+            }
 
             return ((Status)s32Ret);
         }
@@ -58,13 +62,18 @@ namespace uEye
         public unsafe Status Read(Int32 s32DeviceAddr, Int32 s32RegisterAddr, out Byte byData, Int32 s32DataLength)
         {
             Int32 s32Ret = 0;
-            Char chData;
+            // The driver writes s32DataLength bytes, so the buffer holds that many.
+            Char[] chData = new Char[(Math.Max(s32DataLength, 2) + 1) / 2];
 
             // Call native DLL method.
-            s32Ret = Interface.C.ReadI2C(this.m_CameraHandle, s32DeviceAddr, s32RegisterAddr, &chData, s32DataLength);
+            fixed (Char* pData = &chData[0])
+            {
+                s32Ret = Interface.C.ReadI2C(this.m_CameraHandle, s32DeviceAddr, s32RegisterAddr, pData, s32DataLength);
+            }
 
-            // Narrowing back to Byte keeps only the low 8 bits of the char.
-            byData = (Byte)chData;
+            // Narrowing back to Byte keeps only the low 8 bits of the first char, the first byte
+            // read.
+            byData = (Byte)chData[0];
 
             return ((Status)s32Ret);
         }

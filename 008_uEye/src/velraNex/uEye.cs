@@ -244,12 +244,15 @@ namespace velraNex
         {
             int s32Ret = 0;
 
-            // The byte is widened into a single local char, and its address goes to the driver.
-            // Only that one char of storage exists behind the pointer.
-            char cData = (char)byData;
+            // The driver reads s32DataLength bytes, so the buffer holds that many: the byte first,
+            // then zeros.
+            char[] cData = new char[(Math.Max(s32DataLength, 2) + 1) / 2];
+            cData[0] = (char)byData;
 
-            // A stack local has a fixed address, so taking its address needs no fixed block.
-            s32Ret = CInterface.WriteI2C(s32DeviceAddr, s32RegisterAddr, &cData, s32DataLength);   
+            fixed (char* pcData = &cData[0])
+            {
+                s32Ret = CInterface.WriteI2C(s32DeviceAddr, s32RegisterAddr, pcData, s32DataLength);   
+            }
 
             return s32Ret;
         }
@@ -266,15 +269,17 @@ namespace velraNex
         {
             int s32Ret = 0;
 
-            // The driver writes into a single stack char. Only its low byte comes back to the
-            // caller, through the cast below.
-            char cData;
-            char* pcData = &cData;
+            // The driver writes s32DataLength bytes, so the buffer holds that many. Only the first
+            // byte comes back to the caller, through the cast below.
+            char[] cData = new char[(Math.Max(s32DataLength, 2) + 1) / 2];
 
-            s32Ret = CInterface.ReadI2C(s32DeviceAddr, s32RegisterAddr, pcData, s32DataLength);
+            fixed (char* pcData = &cData[0])
+            {
+                s32Ret = CInterface.ReadI2C(s32DeviceAddr, s32RegisterAddr, pcData, s32DataLength);
+            }
 
-            // The cast to byte keeps the low 8 bits of what the driver wrote.
-            byData = (byte)cData;
+            // The cast to byte keeps the low 8 bits of the first char, the first byte read.
+            byData = (byte)cData[0];
 
             return s32Ret;
         }
