@@ -175,6 +175,31 @@ namespace uEye.Tests
         }
 
         [Fact]
+        public void RgbOrderedFramesKeepTheirColoursInTheBitmap()
+        {
+            m_Camera.Size.AOI.Set(0, 0, 64, 32);
+            m_Camera.Timing.Exposure.Set(15.0);
+            // the 32-bit modes: libgdiplus reads a 24-bit frame in its own 32-bit layout
+            ColorMode[] modes = { ColorMode.BGRA8_PACKED, ColorMode.RGBA8_PACKED };
+            int[] colours = new int[modes.Length];
+            for (int i = 0; i < modes.Length; i++)
+            {
+                m_Camera.PixelFormat.Set(modes[i]);
+                int s32MemId;
+                m_Camera.Memory.Allocate(out s32MemId, true);
+                m_Camera.Acquisition.Freeze(DeviceParameter.Wait);
+                Bitmap bitmap;
+                Assert.Equal(Status.SUCCESS, m_Camera.Memory.CopyToBitmap(s32MemId, out bitmap));
+                colours[i] = bitmap.GetPixel(10, 10).ToArgb();
+                bitmap.Dispose();
+            }
+
+            Color blue = Color.FromArgb(colours[0]);
+            Assert.True(blue.B > blue.R + 150);             // the left of the scene is blue
+            Assert.Equal(colours[0], colours[1]);
+        }
+
+        [Fact]
         public void SaveImage()
         {
             string strFile = Path.Combine(Path.GetTempPath(), "uEye.Tests.save.bmp");

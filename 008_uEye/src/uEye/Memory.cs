@@ -386,9 +386,10 @@ namespace uEye
 		}
 
 		/// <summary>
-		/// Builds a Bitmap over the driver's buffer without copying. The bitmap becomes invalid
-		/// once the buffer is freed. The pitch from Inquire is used as the stride, so any row
-		/// padding is respected. Color modes not listed return NO_SUCCESS and leave bitmap null.
+		/// Builds a Bitmap over the driver's buffer without copying (RGB-ordered modes excepted, see
+		/// below). The bitmap becomes invalid once the buffer is freed. The pitch from Inquire is
+		/// used as the stride, so any row padding is respected. Color modes not listed return
+		/// NO_SUCCESS and leave bitmap null.
 		/// </summary>
 		public Defines.Status ToBitmap(Int32 s32MemId, out Bitmap bitmap)
 		{
@@ -434,6 +435,30 @@ namespace uEye
 					}
 
 					bitmap = new Bitmap(Width, Height, Pitch, bitmapPixelFormat, intPtr);
+
+					// GDI+ keeps blue first, so an RGB-ordered frame is copied into a bitmap of its
+					// own with red and blue swapped. That bitmap doesn't follow the buffer.
+					if(colorMode == ColorMode.RGBA8_PACKED || colorMode == ColorMode.RGB8_PACKED)
+					{
+						Bitmap view = bitmap;
+						bitmap = view.Clone(new Rectangle(0, 0, Width, Height), bitmapPixelFormat);
+						view.Dispose();
+						System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new Rectangle(0, 0, Width, Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmapPixelFormat);
+						unsafe
+						{
+							for(int y = 0; y < Height; y++)
+							{
+								Byte* pRow = (Byte*)data.Scan0 + y * data.Stride;
+								for(int x = 0; x < Width * Bpp / 8; x += Bpp / 8)
+								{
+									Byte red = pRow[x];
+									pRow[x] = pRow[x + 2];
+									pRow[x + 2] = red;
+								}
+							}
+						}
+						bitmap.UnlockBits(data);
+					}
 
 					// An 8-bit indexed bitmap starts with no grayscale palette. Writing 256 gray
 					// entries makes index i display as gray level i.
