@@ -140,8 +140,7 @@ namespace uEye
         }
 
         /// <summary>
-        /// The default value is reinterpreted as a ColorModelMode; DefinedAtWhiteBalance is kept on
-        /// failure.
+        /// Gets the default RGB color model; DefinedAtWhiteBalance is kept on failure.
         /// </summary>
         public Status GetDefaultModel(out ColorModelMode modelMode)
         {
@@ -151,7 +150,7 @@ namespace uEye
 
             modelMode = ColorModelMode.DefinedAtWhiteBalance;
 
-            retVal = GetDefault(out temp);
+            retVal = m_RGBColorModel.GetDefault(out temp);
 
             if (retVal == Status.SUCCESS)
             {
